@@ -1,0 +1,141 @@
+using P7DataCenter;
+using TelderexLogManager;
+using System;
+using System.CodeDom.Compiler;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Markup;
+
+namespace AlleVo.SecondaryControls.Patient
+{
+	public class PathologieCombobox : UserControl, IComponentConnector
+{
+	public delegate void SelectionChangedEventHandler(object sender, object newValue);
+
+	public delegate void RemovedEventHandler(object sender);
+
+	internal ComboBox cmbPathology;
+
+	internal Image imgRemove;
+
+	private bool _contentLoaded;
+
+	public string Path_ID
+	{
+		get
+		{
+			if (cmbPathology != null)
+			{
+				if (cmbPathology.SelectedValue != null)
+				{
+					return cmbPathology.SelectedValue.ToString();
+				}
+				return string.Empty;
+			}
+			return null;
+		}
+		set
+		{
+			cmbPathology.SelectedValue = value;
+		}
+	}
+
+	public string Path_Name
+	{
+		get;
+		set;
+	}
+
+	public event EventHandler PathChanged;
+
+	public event SelectionChangedEventHandler SelectionChanged;
+
+	public event RemovedEventHandler Removed;
+
+	public PathologieCombobox(bool hideRemoveImage)
+	{
+		InitializeComponent();
+		if (hideRemoveImage)
+		{
+			imgRemove.Visibility = Visibility.Collapsed;
+		}
+	}
+
+	private void UserControl_Loaded(object sender, RoutedEventArgs e)
+	{
+		List<Pathology> pathologies = TelderexDataProvider.GetPathologies(Tools.CurrentPrat.Prac_AgencyID);
+		pathologies.Insert(0, new Pathology
+		{
+			Path_ID = "none",
+			Path_Name = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "none")
+		});
+		cmbPathology.ItemsSource = pathologies;
+		if (!string.IsNullOrEmpty(Path_ID))
+		{
+			cmbPathology.SelectedValue = Path_ID;
+		}
+	}
+
+	private void imgRemove_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+	{
+		(base.Parent as Panel)?.Children.Remove(this);
+		if (this.Removed != null)
+		{
+			this.Removed(this);
+		}
+	}
+
+	private void cmbPathology_SelectionChanged(object sender, SelectionChangedEventArgs e)
+	{
+		if (this.SelectionChanged != null)
+		{
+			object newValue = null;
+			if (cmbPathology.SelectedValue != null)
+			{
+				newValue = cmbPathology.SelectedValue;
+			}
+			this.SelectionChanged(this, newValue);
+		}
+	}
+
+	[DebuggerNonUserCode]
+	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+	public void InitializeComponent()
+	{
+		if (!_contentLoaded)
+		{
+			_contentLoaded = true;
+			Uri resourceLocator = new Uri("/AlleVo;component/secondarycontrols/patient/pathologiecombobox.xaml", UriKind.Relative);
+			Application.LoadComponent(this, resourceLocator);
+		}
+	}
+
+	[DebuggerNonUserCode]
+	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	void IComponentConnector.Connect(int connectionId, object target)
+	{
+		switch (connectionId)
+		{
+		case 1:
+			((PathologieCombobox)target).Loaded += UserControl_Loaded;
+			break;
+		case 2:
+			cmbPathology = (ComboBox)target;
+			cmbPathology.SelectionChanged += cmbPathology_SelectionChanged;
+			break;
+		case 3:
+			imgRemove = (Image)target;
+			imgRemove.MouseLeftButtonUp += imgRemove_MouseLeftButtonUp;
+			break;
+		default:
+			_contentLoaded = true;
+			break;
+		}
+	}
+}
+}

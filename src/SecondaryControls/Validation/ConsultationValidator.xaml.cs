@@ -1,0 +1,110 @@
+using P7DataCenter;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace AlleVo.SecondaryControls.Validation
+{
+    /// <summary>
+    /// Logique d'interaction pour ConsultationValidator.xaml
+    /// </summary>
+    public partial class ConsultationValidator : UserControl
+    {
+        public event ValidatedEventHandler Validated;
+        public delegate void ValidatedEventHandler(object sender);
+
+        public event NextEventHandler Next;
+
+        public delegate void NextEventHandler(object sender);
+
+        private string _createdUserID;
+        /// <summary>
+        /// Setting a non-empty ID looks up the practitioner right away and shows the name; setting
+        /// null or empty leaves the previous name on screen.
+        /// </summary>
+        public string CreatedUserID
+        {
+            get { return _createdUserID; }
+            set
+            {
+                _createdUserID = value;
+
+                if (!string.IsNullOrEmpty(_createdUserID))
+                {
+                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_createdUserID);
+                    tbCreatedUserName.Text = prat.Prac_FullName;
+                }
+            }
+        }
+
+        private string _updatedUserID;
+        public string UpdatedUserID
+        {
+            get { return _updatedUserID; }
+            set
+            {
+                _updatedUserID = value; 
+                if (!string.IsNullOrEmpty(_updatedUserID))
+                {
+                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_updatedUserID);
+                    tbUpdatedUserName.Text = prat.Prac_FullName;
+                }
+            }
+        }
+
+
+        private string _validatedUserID;
+        /// <summary>
+        /// Unlike the other two IDs, only null is skipped here, so an empty string still triggers a
+        /// lookup.
+        /// </summary>
+        public string ValidatedUserID
+        {
+            get { return _validatedUserID; }
+            set
+            {
+                _validatedUserID = value;
+
+                if (_validatedUserID != null)
+                {
+                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_validatedUserID);
+                    tbValidatedUserName.Text = prat.Prac_FullName;
+                    // Once a validator is set, the validate button is hidden for good, because
+                    // nothing here shows it again.
+                    grdValidate.Visibility = Visibility.Hidden;
+                }
+            }
+        }
+
+        public ConsultationValidator()
+        {
+            InitializeComponent();
+        }
+
+        private void UserControl_Loaded(object sender, RoutedEventArgs e)
+        {
+            MultiLanguageHelper.InitialiseUserInterface(Layoutroot, "Validator");
+        }
+
+        /// <summary>
+        /// The control only raises the event; the handler is expected to do the actual validation
+        /// and set ValidatedUserID.
+        /// </summary>
+        private void btnValidate_Click(object sender, RoutedEventArgs e)
+        {
+            if (Validated != null)
+            {
+                Validated(this);
+            }
+        }
+
+        private void btnNext_Click(object sender, RoutedEventArgs e)
+        {
+            if(Next != null)
+            {
+                Next(this);
+            }
+        }
+
+
+    }
+}

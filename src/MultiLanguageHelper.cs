@@ -6,11 +6,10 @@ using System.Windows.Controls;
 using AlleVo;
 using System.Windows.Input;
 using P7DataCenter.CustomClasses;
-using TelderexLogManager;
+using PodosatLogManager;
 using Telerik.Windows.Controls;
 using System.Windows;
 using P7DataCenter;
-using SystemApp;
 using System.ServiceModel;
 
 namespace AlleVo
@@ -113,11 +112,11 @@ namespace AlleVo
                         if (item != null)
                             (child as TelderexRadioButton).Uid = item.Display;
                     }
-                    else if (child is TelderexCheckBox)
+                    else if (child is PodosatCheckBox)
                     {
-                        CaptionVM item = ReturnCustomCaption(Tools.CaptionList, (child as TelderexCheckBox).Name.ToString(), "display");
+                        CaptionVM item = ReturnCustomCaption(Tools.CaptionList, (child as PodosatCheckBox).Name.ToString(), "display");
                         if (item != null)
-                            (child as TelderexCheckBox).Uid = item.Display;
+                            (child as PodosatCheckBox).Uid = item.Display;
                     }
                     else if (child is System.Windows.Controls.DataGrid)
                     {
@@ -143,13 +142,13 @@ namespace AlleVo
                             }
                         }
                     }
-                    else if (child is TelderexMenuButton)
+                    else if (child is PodosatMenuButton)
                     {
                         // Menu buttons use their own "menu-button" family, so the same Name can
                         // carry a different caption here than in "display".
-                        CaptionVM item = ReturnCustomCaption(Tools.CaptionList, (child as TelderexMenuButton).Name.ToString(), "menu-button");
+                        CaptionVM item = ReturnCustomCaption(Tools.CaptionList, (child as PodosatMenuButton).Name.ToString(), "menu-button");
                         if (item != null)
-                            (child as TelderexMenuButton).Display = item.Display;
+                            (child as PodosatMenuButton).Display = item.Display;
                       
                     }
 
@@ -236,7 +235,7 @@ namespace AlleVo
             }
             catch (Exception x)
             {
-                TelderexLogManager.LogManager.ParseError(x, "InitialiseUserInterface_" + Screen, false);
+                PodosatLogManager.LogManager.ParseError(x, "InitialiseUserInterface_" + Screen, false);
             }
         }
 
@@ -289,7 +288,7 @@ namespace AlleVo
             }
             catch (Exception x)
             {
-                TelderexLogManager.LogManager.ParseError(x, "FillCombobox", false);
+                PodosatLogManager.LogManager.ParseError(x, "FillCombobox", false);
             }
         }
     
@@ -319,7 +318,7 @@ namespace AlleVo
             }
             catch (Exception x)
             {
-                TelderexLogManager.LogManager.ParseError(x, "FillCombobox", false);
+                PodosatLogManager.LogManager.ParseError(x, "FillCombobox", false);
             }
         }
 

@@ -382,10 +382,10 @@ namespace AlleVo
         /// Returns a new proxy on every call. Message sizes are raised to Int32.MaxValue. Replies
         /// wait up to 10 s and sends up to 300 s.
         /// </summary>
-        public static AlleVo.Podosat7WebService.ServiceClient GenerateServiceReference()
+        public static AlleVo.Telderex7WebService.ServiceClient GenerateServiceReference()
         {
-            var endPoint = new EndpointAddress(new Uri("https://webservice.example/Service.svc"));
-            var serviceProxy = new AlleVo.Podosat7WebService.ServiceClient(new System.ServiceModel.BasicHttpsBinding()
+            var endPoint = new EndpointAddress(new Uri(ConfigurationManager.AppSettings["WebServiceAddress"]));
+            var serviceProxy = new AlleVo.Telderex7WebService.ServiceClient(new System.ServiceModel.BasicHttpsBinding()
             {
                 MaxReceivedMessageSize = 2147483647,
                 MaxBufferPoolSize = 2147483647,

@@ -1,4 +1,4 @@
-namespace AlleVo.Podosat7WebService {
+namespace AlleVo.Telderex7WebService {
     using System.Runtime.Serialization;
     using System;
     

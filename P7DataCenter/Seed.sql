@@ -1,0 +1,45 @@
+-- Seed of a new database, run once when the database is made.
+-- The first agency, its administrator practitioner and the administrator profile.
+INSERT INTO Agency (Agen_ID, Agen_Name) VALUES ('7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f01', 'Cabinet');
+INSERT INTO Profil (Prof_ID, Prof_Code, Prof_AgencyID) VALUES ('7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f02', 'admin', '7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f01');
+INSERT INTO Practitioner (Prac_ID, Prac_AgencyID, Prac_ProfilID, Prac_FullName, Prac_MailAddress, Prac_Country) VALUES ('7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f03', '7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f01', '7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f02', 'Administrateur', NULL, 'FR');
+
+-- Captions (FR, EN): Capt_ID, family, code, order, FR, EN
+CREATE TEMP TABLE SeedCaption (Family TEXT, Code TEXT, Ord INTEGER, FR TEXT, EN TEXT, Tag TEXT);
+
+-- The start and its menu
+INSERT INTO SeedCaption VALUES
+('menu-button', 'home', 1, 'Accueil', 'Home', NULL),
+('menu-button', 'patients', 2, 'Patients', 'Patients', NULL),
+('menu-button', 'consultation', 3, 'Consultation', 'Consultation', NULL),
+('menu-button', 'workshop', 4, 'Atelier', 'Workshop', NULL),
+('menu-button', 'recettes', 5, 'Recettes', 'Takings', NULL),
+('menu-button', 'statistics', 6, 'Statistiques', 'Statistics', NULL),
+('menu-button', 'settings', 7, 'Paramètres', 'Settings', NULL),
+('display', 'none', 0, 'Aucun', 'None', NULL),
+('message', 'unexpected-error', NULL, 'Une erreur inattendue est survenue.', 'An unexpected error occurred.', NULL),
+('messages', 'validate-step', NULL, 'Veuillez valider cette étape.', 'Please validate this step.', NULL),
+('messages', 'delete-item', NULL, 'Voulez-vous vraiment supprimer cet élément ?', 'Do you really want to delete this item?', NULL),
+('messages', 'fill-required-fields', NULL, 'Veuillez remplir les champs obligatoires.', 'Please fill in the required fields.', NULL);
+
+-- Generic controls and caption manager
+
+
+-- Patients
+
+
+-- Consultation
+
+
+-- Examinations
+
+
+-- Workshop
+
+
+-- Settings, rights, reports, statistics and takings
+
+
+INSERT INTO CustomCaption (Capt_ID, Capt_Family, Capt_Code, Capt_Order, Capt_FR, Capt_EN, Capt_Tag)
+SELECT lower(hex(randomblob(16))), Family, Code, Ord, FR, EN, Tag FROM SeedCaption;
+DROP TABLE SeedCaption;

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace AlleVo.Pages
+{
+    public partial class WorkshopPage : UserControl
+    {
+        public WorkshopPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

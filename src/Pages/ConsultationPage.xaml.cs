@@ -8,5 +8,11 @@ namespace AlleVo.Pages
         {
             InitializeComponent();
         }
+
+        /// <summary>
+        /// Shows the examinations of the current appointment in ExaminationsRoot
+        /// (ConsultationPage.Examinations.cs); called each time the appointment shown changes.
+        /// </summary>
+        partial void ShowExaminations();
     }
 }

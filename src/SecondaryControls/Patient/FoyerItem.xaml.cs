@@ -15,35 +15,13 @@ using System.Windows.Threading;
 
 namespace AlleVo.SecondaryControls.Patient
 {
-	public class FoyerItem : UserControl, IComponentConnector
+	public partial class FoyerItem : UserControl
 {
 	public delegate void RefreshNeededEventHandler(object sender);
 
 	private DispatcherTimer timer;
 
 	private List<PatientVM> patientSource = new List<PatientVM>();
-
-	internal TextBox txtFirstLastName;
-
-	internal ComboBox cmbRole;
-
-	internal Image imgDelete;
-
-	internal Grid grdNewPatient;
-
-	internal Image imgRemove;
-
-	internal ComboBox cmbPatient;
-
-	internal ProgressBar prgWait;
-
-	internal Image imgValidate;
-
-	internal ComboBox cmbNewRole;
-
-	internal TextBox txtRole;
-
-	private bool _contentLoaded;
 
 	public Foyer CurrentFoyer
 	{
@@ -225,71 +203,6 @@ namespace AlleVo.SecondaryControls.Patient
 		{
 			timer.Stop();
 			prgWait.Visibility = Visibility.Collapsed;
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	public void InitializeComponent()
-	{
-		if (!_contentLoaded)
-		{
-			_contentLoaded = true;
-			Uri resourceLocator = new Uri("/AlleVo;component/secondarycontrols/patient/foyeritem.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	void IComponentConnector.Connect(int connectionId, object target)
-	{
-		switch (connectionId)
-		{
-		case 1:
-			((FoyerItem)target).Loaded += UserControl_Loaded;
-			break;
-		case 2:
-			txtFirstLastName = (TextBox)target;
-			break;
-		case 3:
-			cmbRole = (ComboBox)target;
-			cmbRole.SelectionChanged += cmbRole_SelectionChanged;
-			break;
-		case 4:
-			imgDelete = (Image)target;
-			imgDelete.MouseLeftButtonUp += imgDelete_MouseLeftButtonUp;
-			break;
-		case 5:
-			grdNewPatient = (Grid)target;
-			break;
-		case 6:
-			imgRemove = (Image)target;
-			imgRemove.MouseLeftButtonUp += imgRemove_MouseLeftButtonUp;
-			break;
-		case 7:
-			cmbPatient = (ComboBox)target;
-			cmbPatient.KeyDown += cmbPatient_KeyDown;
-			cmbPatient.SelectionChanged += cmbPatient_SelectionChanged;
-			cmbPatient.KeyUp += cmbPatient_KeyUp;
-			break;
-		case 8:
-			prgWait = (ProgressBar)target;
-			break;
-		case 9:
-			imgValidate = (Image)target;
-			imgValidate.MouseLeftButtonUp += imgValidate_MouseLeftButtonUp;
-			break;
-		case 10:
-			cmbNewRole = (ComboBox)target;
-			break;
-		case 11:
-			txtRole = (TextBox)target;
-			break;
-		default:
-			_contentLoaded = true;
-			break;
 		}
 	}
 }

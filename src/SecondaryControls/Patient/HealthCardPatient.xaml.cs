@@ -9,7 +9,7 @@ using System.Windows.Markup;
 
 namespace AlleVo.SecondaryControls.Patient
 {
-	public class HealthCardPatient : UserControl, IComponentConnector
+	public partial class HealthCardPatient : UserControl
 {
 	public delegate void ClickedEventHandler(object sender);
 
@@ -20,24 +20,6 @@ namespace AlleVo.SecondaryControls.Patient
 	public static readonly DependencyProperty PatientNameProperty = DependencyProperty.Register("PatientName", typeof(string), typeof(HealthCardPatient), new PropertyMetadata(""));
 
 	public static readonly DependencyProperty BirthDateNameProperty = DependencyProperty.Register("BirthDate", typeof(string), typeof(HealthCardPatient), new PropertyMetadata(""));
-
-	internal HealthCardPatient ucCard;
-
-	internal Grid Layoutroot;
-
-	internal Border brd1;
-
-	internal TextBlock tbBirthDate;
-
-	internal TextBlock tbPatientName;
-
-	internal Border brd2;
-
-	internal TextBlock tbPatientType;
-
-	internal Button btnClickMe;
-
-	private bool _contentLoaded;
 
 	public P7DataCenter.Patient CardPatient
 	{
@@ -125,57 +107,6 @@ namespace AlleVo.SecondaryControls.Patient
 
 	private void UserControl_Loaded(object sender, RoutedEventArgs e)
 	{
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	public void InitializeComponent()
-	{
-		if (!_contentLoaded)
-		{
-			_contentLoaded = true;
-			Uri resourceLocator = new Uri("/AlleVo;component/secondarycontrols/patient/healthcardpatient.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	void IComponentConnector.Connect(int connectionId, object target)
-	{
-		switch (connectionId)
-		{
-		case 1:
-			ucCard = (HealthCardPatient)target;
-			ucCard.Loaded += UserControl_Loaded;
-			break;
-		case 2:
-			Layoutroot = (Grid)target;
-			break;
-		case 3:
-			brd1 = (Border)target;
-			break;
-		case 4:
-			tbBirthDate = (TextBlock)target;
-			break;
-		case 5:
-			tbPatientName = (TextBlock)target;
-			break;
-		case 6:
-			brd2 = (Border)target;
-			break;
-		case 7:
-			tbPatientType = (TextBlock)target;
-			break;
-		case 8:
-			btnClickMe = (Button)target;
-			btnClickMe.Click += btnClickMe_Click;
-			break;
-		default:
-			_contentLoaded = true;
-			break;
-		}
 	}
 }
 }

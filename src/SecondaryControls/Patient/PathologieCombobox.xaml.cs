@@ -12,17 +12,11 @@ using System.Windows.Markup;
 
 namespace AlleVo.SecondaryControls.Patient
 {
-	public class PathologieCombobox : UserControl, IComponentConnector
+	public partial class PathologieCombobox : UserControl
 {
 	public delegate void SelectionChangedEventHandler(object sender, object newValue);
 
 	public delegate void RemovedEventHandler(object sender);
-
-	internal ComboBox cmbPathology;
-
-	internal Image imgRemove;
-
-	private bool _contentLoaded;
 
 	public string Path_ID
 	{
@@ -99,42 +93,6 @@ namespace AlleVo.SecondaryControls.Patient
 				newValue = cmbPathology.SelectedValue;
 			}
 			this.SelectionChanged(this, newValue);
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	public void InitializeComponent()
-	{
-		if (!_contentLoaded)
-		{
-			_contentLoaded = true;
-			Uri resourceLocator = new Uri("/AlleVo;component/secondarycontrols/patient/pathologiecombobox.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	void IComponentConnector.Connect(int connectionId, object target)
-	{
-		switch (connectionId)
-		{
-		case 1:
-			((PathologieCombobox)target).Loaded += UserControl_Loaded;
-			break;
-		case 2:
-			cmbPathology = (ComboBox)target;
-			cmbPathology.SelectionChanged += cmbPathology_SelectionChanged;
-			break;
-		case 3:
-			imgRemove = (Image)target;
-			imgRemove.MouseLeftButtonUp += imgRemove_MouseLeftButtonUp;
-			break;
-		default:
-			_contentLoaded = true;
-			break;
 		}
 	}
 }

@@ -1,10 +1,8 @@
 using AlleVo.SecondaryControls.Mail;
-using AlleVo.Settings;
 using P7DataCenter;
 using System.Windows;
 using System.Windows.Controls;
 using PodosatLogManager;
-using P7DataCenter.Tools;
 using P7DataCenter.Models;
 
 namespace AlleVo

@@ -27,9 +27,9 @@ namespace AlleVo
                 _onlyImage = value;
                 foreach (var item in spIcons.Children)
                 {
-                    if (item is PodosatVerticalMenuItem)
+                    if (item is TelderexVerticalMenuItem)
                     {
-                        (item as PodosatVerticalMenuItem).OnlyImage = value;                    
+                        (item as TelderexVerticalMenuItem).OnlyImage = value;                    
                     }                
                 }            
             }
@@ -81,12 +81,12 @@ namespace AlleVo
         /// <summary>
         /// This clicks an item from code. It sets On on the first item whose Name matches, such as
         /// "miVisio", raises MenuClick with that item, then stops. An unknown name does nothing.
-        /// The loop casts every child, so the stack must hold only PodosatVerticalMenuItem
+        /// The loop casts every child, so the stack must hold only TelderexVerticalMenuItem
         /// elements.
         /// </summary>
         public void ClickButton(string buttonName)
         {
-            foreach (PodosatVerticalMenuItem pdsVertMenuItem in spIcons.Children)
+            foreach (TelderexVerticalMenuItem pdsVertMenuItem in spIcons.Children)
             {
                 if (pdsVertMenuItem.Name==buttonName)
                 {

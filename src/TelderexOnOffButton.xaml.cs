@@ -85,7 +85,7 @@ namespace AlleVo
         {
             if (!string.IsNullOrEmpty(this.Name))
             {
-                this.DisplayText = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", this.Name);
+                this.DisplayText = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", this.Name);
             }
         }
 

@@ -63,7 +63,7 @@ namespace AlleVo
             this.Code = code;
             if (string.IsNullOrEmpty(display))
             {
-                this.tbContent.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, code);
+                this.tbContent.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, code);
             }
             else
             {
@@ -89,7 +89,7 @@ namespace AlleVo
         /// </summary>
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            Parameter param = TelderexDataProvider.GetParameter(Tools.CurrentPrat.Prac_ID, this.Code);
+            Parameter param = PodosatDataProvider.GetParameter(Tools.CurrentPrat.Prac_ID, this.Code);
             if (param != null)
             {
                 if (param.Param_Value != null && param.Param_Value.ToLower() == "true")
@@ -113,7 +113,7 @@ namespace AlleVo
                 Param_PractitionerID = Tools.CurrentPrat.Prac_ID,
                 Param_Value = this.IsChecked.ToString()
             };
-            TelderexDataProvider.InsertOrUpdateParameter(param);
+            PodosatDataProvider.InsertOrUpdateParameter(param);
         }
     }
 }

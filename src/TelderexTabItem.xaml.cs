@@ -51,7 +51,7 @@ namespace AlleVo
             // Without TabName the caption is never looked up and the text stays as it is.
             if (this.TabName != null)
             {
-                this.tbTabContent.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", TabName);
+                this.tbTabContent.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", TabName);
             }
         }        
 

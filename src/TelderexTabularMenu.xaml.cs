@@ -15,11 +15,11 @@ namespace AlleVo
         /// The default list is shared by all instances, and the constructor replaces it per
         /// control.
         /// </summary>
-        public static readonly DependencyProperty MenuItemsProperty = DependencyProperty.Register("MenuItems", typeof(List<TelderexTabularMenuItem>), typeof(TelderexTabularMenu), new PropertyMetadata(new List<TelderexTabularMenuItem>()));
+        public static readonly DependencyProperty MenuItemsProperty = DependencyProperty.Register("MenuItems", typeof(List<PodosatTabularMenuItem>), typeof(TelderexTabularMenu), new PropertyMetadata(new List<PodosatTabularMenuItem>()));
 
-        public List<TelderexTabularMenuItem> MenuItems
+        public List<PodosatTabularMenuItem> MenuItems
         {
-            get { return (List<TelderexTabularMenuItem>)GetValue(MenuItemsProperty); }
+            get { return (List<PodosatTabularMenuItem>)GetValue(MenuItemsProperty); }
             set { SetValue(MenuItemsProperty, value); }
         }
 
@@ -45,7 +45,7 @@ namespace AlleVo
         /// <summary>
         /// Returns null when no item is active, and the first one when several are.
         /// </summary>
-        public TelderexTabularMenuItem ActiveMenuItem
+        public PodosatTabularMenuItem ActiveMenuItem
         {
             get
             {
@@ -65,7 +65,7 @@ namespace AlleVo
         {
             InitializeComponent();
 
-            MenuItems = new List<TelderexTabularMenuItem>();
+            MenuItems = new List<PodosatTabularMenuItem>();
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
@@ -94,7 +94,7 @@ namespace AlleVo
                     // A separator follows each visible item except the last in the list. With A, B
                     // and C visible the panel holds A | B | C, five children. If C is collapsed, B
                     // still gets one.
-                    if ((tb as TelderexTabularMenuItem).Visibility == Visibility.Visible && MenuItems.IndexOf(tb) < MenuItems.Count - 1)
+                    if ((tb as PodosatTabularMenuItem).Visibility == Visibility.Visible && MenuItems.IndexOf(tb) < MenuItems.Count - 1)
                     {
                         var separator = new Grid
                         {

@@ -50,8 +50,8 @@ namespace AlleVo
         {
             InitializeComponent();
             Value = 0;
-            this.tbHeader.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", headerCode);
-            this.tbMessage.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", messageCode);
+            this.tbHeader.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", headerCode);
+            this.tbMessage.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", messageCode);
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)

@@ -19,8 +19,8 @@ namespace AlleVo
         public WaitMessage(String messageCode)
         {
             InitializeComponent();
-            this.tbPleaseWait.Text = P7DataCenter.TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", "please-wait");
-            this.tbWaitMessage.Text = P7DataCenter.TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", messageCode);
+            this.tbPleaseWait.Text = P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", "please-wait");
+            this.tbWaitMessage.Text = P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", messageCode);
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)

@@ -26,9 +26,9 @@ namespace AlleVo
             InitializeComponent();
             this.sbWait = (Storyboard)this.TryFindResource("sbWait");
             this.sbStopWait = (Storyboard)this.TryFindResource("sbStopWait");
-            this.tbCalcul.Text = P7DataCenter.TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", firstCode);
-            this.tbGeneration.Text= P7DataCenter.TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", secondCode);
-            this.tbFinalisation.Text= P7DataCenter.TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", thirdCode);
+            this.tbCalcul.Text = P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", firstCode);
+            this.tbGeneration.Text= P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", secondCode);
+            this.tbFinalisation.Text= P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", thirdCode);
         }
 
         private void Window_Loaded(object sender, RoutedEventArgs e)

@@ -1,6 +1,6 @@
 using P7DataCenter;
 using AlleVo.SecondaryControls;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Windows;
 using System.Windows.Controls;

@@ -186,29 +186,29 @@ namespace AlleVo
             // Only kinds that actually appear in the panel are saved.
             if (captions.Count > 0)
             {
-                TelderexDataProvider.UpdateCaptionOrder(captions);
+                PodosatDataProvider.UpdateCaptionOrder(captions);
                 // The cached caption list is reloaded for the current language so that later
                 // lookups see the new order.
-                Tools.CaptionList = TelderexDataProvider.GetAllCaptions(Tools.CurrentLanguage);
+                Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
             }
 
             if (childs.Count > 0)
             {
-                TelderexDataProvider.UpdateInterrogatoryChildOrder(childs);
+                PodosatDataProvider.UpdateInterrogatoryChildOrder(childs);
             }
 
             if (headers.Count >0)
             {
-                TelderexDataProvider.UpdateInterrogatoryHeaderOrder(headers);
+                PodosatDataProvider.UpdateInterrogatoryHeaderOrder(headers);
             }
 
             if(prescHeader.Count >0)
             {
-                TelderexDataProvider.UpdatePrescriptionHeaderOrder(prescHeader);
+                PodosatDataProvider.UpdatePrescriptionHeaderOrder(prescHeader);
             }
             if (prescChild.Count >0)
             {
-                TelderexDataProvider.UpdatePrescriptionChildOrder(prescChild);
+                PodosatDataProvider.UpdatePrescriptionChildOrder(prescChild);
             }
 
         }

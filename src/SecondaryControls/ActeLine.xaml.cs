@@ -1,5 +1,5 @@
 using P7DataCenter;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -87,7 +87,7 @@ namespace AlleVo.SecondaryControls
                 this.CurrentActe.Acte_TTC = Convert.ToDecimal(this.rnuPrice.Value);
                 this.tbPrice.Text = string.Format("{0:N2}", this.CurrentActe.Acte_TTC) + " €";
 
-                TelderexDataProvider.UpdateActe(this.CurrentActe);
+                PodosatDataProvider.UpdateActe(this.CurrentActe);
 
                 this.imgEdit.Visibility = System.Windows.Visibility.Visible;
                 this.grdEdit.Visibility = System.Windows.Visibility.Collapsed;
@@ -123,7 +123,7 @@ namespace AlleVo.SecondaryControls
                 // Deletion is a flag saved on the Acte, and Deleted fires only after the user
                 // answers Yes.
                 this.CurrentActe.Acte_Deleted = true;
-                TelderexDataProvider.UpdateActe(this.CurrentActe);
+                PodosatDataProvider.UpdateActe(this.CurrentActe);
 
                 if (this.Deleted != null)
                     this.Deleted(this);

@@ -1,4 +1,3 @@
-using AlleVo.MesControles;
 using PodosatLogManager;
 using P7DataCenter;
 using P7DataCenter.CustomClasses;

@@ -1,6 +1,6 @@
 using AlleVo.Helpers;
 using AlleVo.Telderex7WebService;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -77,7 +77,7 @@ namespace AlleVo.SecondaryControls.Atelier
             // A null result from the service throws here and is caught by the Loaded handler.
             foreach (decimal item in thicknesses)
             {
-                TelderexTabularMenuItem ptmi = new TelderexTabularMenuItem();
+                PodosatTabularMenuItem ptmi = new PodosatTabularMenuItem();
                 ptmi.MenuTag = item;
                 ptmi.DirectDisplay = string.Format("{0:N2}", item) + "mm.";
                 ptmi.Clicked += Ptmi_Clicked;
@@ -98,7 +98,7 @@ namespace AlleVo.SecondaryControls.Atelier
         {
             // Every pick clears the old list and dims Save until a material is chosen again.
             // SelectedMaterialID keeps its previous value, though.
-            SelectedThickness = (decimal)(sender as TelderexTabularMenuItem).MenuTag;
+            SelectedThickness = (decimal)(sender as PodosatTabularMenuItem).MenuTag;
 
 
             spMaterials.Children.Clear();

@@ -2,7 +2,7 @@ using P7DataCenter;
 using P7DataCenter.Models;
 using AlleVo.Helpers;
 using AlleVo.Telderex7WebService;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -149,7 +149,7 @@ namespace AlleVo.SecondaryControls.Atelier
 
         private void Ptmi_Clicked(object sender)
         {
-            SelectedThickness = (decimal)(sender as TelderexTabularMenuItem).MenuTag;
+            SelectedThickness = (decimal)(sender as PodosatTabularMenuItem).MenuTag;
             LoadMaterials();
         }
 

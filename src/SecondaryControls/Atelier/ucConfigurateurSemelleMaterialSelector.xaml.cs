@@ -1,6 +1,6 @@
 using P7DataCenter;
 using P7DataCenter.Models;
-using AlleVo.Podosat7WebService;
+using AlleVo.Telderex7WebService;
 using PodosatLogManager;
 using System;
 using System.Collections.Generic;
@@ -18,7 +18,7 @@ namespace AlleVo.SecondaryControls.Atelier
     /// </summary>
     public partial class ucConfigurateurSemelleMaterialSelector : UserControl
     {
-        Podosat7WebService.ServiceClient sc;
+        Telderex7WebService.ServiceClient sc;
 
         public WorkshopProject_ThermoPieces CurrentPiece { get; set; }
 

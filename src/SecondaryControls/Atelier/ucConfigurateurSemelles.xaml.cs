@@ -1,4 +1,4 @@
-using AlleVo.Podosat7WebService;
+using AlleVo.Telderex7WebService;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -11,7 +11,7 @@ namespace AlleVo.SecondaryControls.Atelier
     public partial class ucConfigurateurSemelles : UserControl
     {
         Storyboard sbMaterial, sbMaterialHide;
-        Podosat7WebService.ServiceClient sc;
+        Telderex7WebService.ServiceClient sc;
         public double CurrentThickness { get; set; }
         public CSPiece CurrentPiece { get; set; }
         public CSMaterialVM CurrentMaterial { get; set; }

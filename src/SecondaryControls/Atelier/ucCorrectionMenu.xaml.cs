@@ -318,7 +318,7 @@ public partial class ucCorrectionMenu
         // been loaded.
         if (Tools.CaptionList != null)
         {
-            P7DataCenter.MultiLanguageHelper.InitialiseUserInterface(Layoutroot, "CorrectionMenu");
+            AlleVo.MultiLanguageHelper.InitialiseUserInterface(Layoutroot, "CorrectionMenu");
         }
     }
 

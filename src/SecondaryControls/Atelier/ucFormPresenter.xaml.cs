@@ -24,7 +24,7 @@ public partial class ucFormPresenter
         InitializeComponent();
         ID = _id;
         // The caption is looked up by family, using the ID as the code.
-        tbName.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, ID.ToString());
+        tbName.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, ID.ToString());
     }
 
     public AlleVo.Telderex7WebService.SubFormVM CurrentSubForm { get; set; }

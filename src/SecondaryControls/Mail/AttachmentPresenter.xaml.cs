@@ -23,7 +23,7 @@ public string FileSizeStr
 get
 {
 // The unit caption is looked up again on every read, so it follows the current language.
-this.UnitOfMeasure = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", "kb");
+this.UnitOfMeasure = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "message", "kb");
 return String.Format("{0:N2}", this.FileSize) + " " + this.UnitOfMeasure;
 }
 }

@@ -38,14 +38,14 @@ private void UserControl_Loaded(object sender, RoutedEventArgs e)
 {
 MultiLanguageHelper.InitialiseUserInterface(this.Layoutroot, "MailAddressBar");
 
-this.tbCaptionMail.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", this.captionCode);
+this.tbCaptionMail.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "display", this.captionCode);
 
 
 if (this.CurrentPatient != null)
 {
 // CurrentMailBar is only set when a patient is given; the toggle buttons then read it, so a null
 // patient leaves it null.
-CurrentMailBar = TelderexDataProvider.GetMailBarOfPatient(this.CurrentPatient.Pati_ID);
+CurrentMailBar = PodosatDataProvider.GetMailBarOfPatient(this.CurrentPatient.Pati_ID);
 
 // Each recipient button is hidden when its address is empty, so it cannot be toggled on to add an
 // empty entry.

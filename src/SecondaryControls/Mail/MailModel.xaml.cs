@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using P7DataCenter;
-using TelderexLogManager;
+using PodosatLogManager;
 
 namespace AlleVo.SecondaryControls.Mail
 {
@@ -27,7 +27,7 @@ private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 // Deletion from the store happens only after the user answers Yes.
 if (LogManager.TorravexMessageBox(Tools.DeleteItemMessage, "Cadélio", true) == MessageBoxResult.Yes)
 {
-TelderexDataProvider.DeleteMailModel(this.CurrentModel.Mamo_ID);
+PodosatDataProvider.DeleteMailModel(this.CurrentModel.Mamo_ID);
 
 (this.Parent as StackPanel).Children.Remove(this);
 }

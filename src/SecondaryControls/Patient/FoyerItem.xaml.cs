@@ -1,6 +1,6 @@
 using P7DataCenter;
 using P7DataCenter.CustomClasses;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -75,7 +75,7 @@ namespace AlleVo.SecondaryControls.Patient
 			}
 			else
 			{
-				patientSource = TelderexDataProvider.GetPatientsByFilter(cmbPatient.Text);
+				patientSource = PodosatDataProvider.GetPatientsByFilter(cmbPatient.Text);
 				cmbPatient.ItemsSource = patientSource;
 				cmbPatient.IsDropDownOpen = true;
 				if (cmbPatient.Template.FindName("PART_EditableTextBox", cmbPatient) is TextBox textBox && textBox.Text.Length > 0)
@@ -86,7 +86,7 @@ namespace AlleVo.SecondaryControls.Patient
 		}
 		catch (Exception e)
 		{
-			TelderexLogManager.LogManager.ParseError(e, "PatientKeyup");
+			PodosatLogManager.LogManager.ParseError(e, "PatientKeyup");
 		}
 	}
 
@@ -100,7 +100,7 @@ namespace AlleVo.SecondaryControls.Patient
 		if (!string.IsNullOrEmpty(CurrentFoyer.Foy_MemberID))
 		{
 			grdNewPatient.Visibility = Visibility.Collapsed;
-			P7DataCenter.Patient patientByID = TelderexDataProvider.GetPatientByID(CurrentFoyer.Foy_MemberID);
+			P7DataCenter.Patient patientByID = PodosatDataProvider.GetPatientByID(CurrentFoyer.Foy_MemberID);
 			if (patientByID != null)
 			{
 				txtFirstLastName.Text = patientByID.Pati_FullName;
@@ -122,15 +122,15 @@ namespace AlleVo.SecondaryControls.Patient
 	{
 		if (cmbRole.SelectedValue != null)
 		{
-			TelderexDataProvider.UpdateFoyer(CurrentFoyer.Foy_ID, cmbRole.SelectedValue.ToString());
+			PodosatDataProvider.UpdateFoyer(CurrentFoyer.Foy_ID, cmbRole.SelectedValue.ToString());
 		}
 	}
 
 	private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 	{
-		if (TelderexLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName) == MessageBoxResult.Yes)
+		if (PodosatLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName) == MessageBoxResult.Yes)
 		{
-			TelderexDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
+			PodosatDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
 			(base.Parent as Panel)?.Children.Remove(this);
 		}
 	}
@@ -157,7 +157,7 @@ namespace AlleVo.SecondaryControls.Patient
 			role = cmbNewRole.SelectedValue.ToString();
 		}
 		string patientID = (cmbPatient.SelectedItem as PatientVM).Pati_ID;
-		if (TelderexDataProvider.InsertFoyer(Tools.CurrentPatient.Pati_ID, patientID, role))
+		if (PodosatDataProvider.InsertFoyer(Tools.CurrentPatient.Pati_ID, patientID, role))
 		{
 			if (this.RefreshNeeded != null)
 			{
@@ -166,7 +166,7 @@ namespace AlleVo.SecondaryControls.Patient
 		}
 		else
 		{
-			TelderexLogManager.LogManager.TorravexMessageBox(TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "FoyerExits"), "Cadélio");
+			PodosatLogManager.LogManager.TorravexMessageBox(PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "FoyerExits"), "Cadélio");
 		}
 	}
 

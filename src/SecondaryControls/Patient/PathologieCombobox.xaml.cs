@@ -1,5 +1,5 @@
 using P7DataCenter;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -61,7 +61,7 @@ namespace AlleVo.SecondaryControls.Patient
 
 	private void UserControl_Loaded(object sender, RoutedEventArgs e)
 	{
-		List<Pathology> pathologies = TelderexDataProvider.GetPathologies(Tools.CurrentPrat.Prac_AgencyID);
+		List<Pathology> pathologies = PodosatDataProvider.GetPathologies(Tools.CurrentPrat.Prac_AgencyID);
 		pathologies.Insert(0, new Pathology
 		{
 			Path_ID = "none",

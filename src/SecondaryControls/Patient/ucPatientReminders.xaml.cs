@@ -39,7 +39,7 @@ grdNewReminder.Visibility = Visibility.Collapsed;
 if (!String.IsNullOrEmpty(this.PatientID))
 {
 currentEdit.CurrentReminder.Remi_PatientID = this.PatientID;
-TelderexDataProvider.InsertOrUpdateReminder(reminder);
+PodosatDataProvider.InsertOrUpdateReminder(reminder);
 }
 this.grdNewReminder.Children.Remove(currentEdit);
 // The view is built with this.PatientID, while loading uses Tools.CurrentPatient; the two must
@@ -60,7 +60,7 @@ private void UserControl_Loaded(object sender, RoutedEventArgs e)
 {
 if (Tools.CurrentPatient != null)
 {
-List<Reminder> reminders = TelderexDataProvider.GetRemindersOfPatient(Tools.CurrentPatient.Pati_ID);
+List<Reminder> reminders = PodosatDataProvider.GetRemindersOfPatient(Tools.CurrentPatient.Pati_ID);
 
 // Cleared before refilling so repeated Loaded events do not duplicate reminders.
 this.spReminders.Children.Clear();

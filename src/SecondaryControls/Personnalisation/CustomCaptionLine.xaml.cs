@@ -1,5 +1,5 @@
 using P7DataCenter;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -117,9 +117,9 @@ namespace AlleVo.SecondaryControls.Personnalisation {
                     // code, found by reflection. A language with no such property makes
                     // GetProperty return null, and the call throws.
                     newCaption.GetType().GetProperty("Capt_" + Tools.CurrentLanguage.ToUpper()).SetValue(newCaption, txtType.Text);
-                    TelderexDataProvider.InsertCaption(newCaption);
+                    PodosatDataProvider.InsertCaption(newCaption);
                     // Reloads the cache so that later GetCaption lookups see the new row.
-                    Tools.CaptionList = TelderexDataProvider.GetAllCaptions(Tools.CurrentLanguage);
+                    Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
                     // Taking the new code turns this line from the placeholder into a regular
                     // line, so a later save updates the row instead of inserting a duplicate.
                     this.Code = newCaption.Capt_Code;
@@ -129,12 +129,12 @@ namespace AlleVo.SecondaryControls.Personnalisation {
                     return;
                 }
 
-                var caption = TelderexDataProvider.GetCaption(this.Family, this.Code);
+                var caption = PodosatDataProvider.GetCaption(this.Family, this.Code);
                 // Only the current language's column changes; the other languages keep their
                 // stored text.
                 caption.GetType().GetProperty("Capt_" + Tools.CurrentLanguage.ToUpper()).SetValue(caption, txtType.Text);
-                TelderexDataProvider.UpdateCaption(caption);
-                Tools.CaptionList = TelderexDataProvider.GetAllCaptions(Tools.CurrentLanguage);
+                PodosatDataProvider.UpdateCaption(caption);
+                Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
                 if (this.Saved != null) this.Saved(this);
                 return;
             }
@@ -151,7 +151,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
 
         private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
             if (LogManager.TorravexMessageBox(Tools.DeleteItemMessage, "Cadélio", true) == MessageBoxResult.Yes) {
-                TelderexDataProvider.DeleteCaption(this.Family, this.Code);
+                PodosatDataProvider.DeleteCaption(this.Family, this.Code);
                 if (this.Saved != null) this.Saved(this);
                 return;
             }

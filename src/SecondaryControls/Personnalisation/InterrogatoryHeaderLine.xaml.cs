@@ -126,7 +126,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
             this.IsChecked = !this.IsChecked;
             // The tick state is stored per practitioner and agency under the line's ObjectID, as
             // the text "True" or "False".
-            TelderexDataProvider.InsertOrUpdateParameter(new Parameter() {
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter() {
                 Param_AgencyID = Tools.CurrentPrat.Prac_AgencyID,
                 Param_Name = this.ObjectID,
                 Param_PractitionerID = Tools.CurrentPrat.Prac_ID,

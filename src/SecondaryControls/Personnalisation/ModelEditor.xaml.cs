@@ -1,5 +1,5 @@
 using P7DataCenter;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.Windows;
 using System.Windows.Controls;
@@ -105,7 +105,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
                     this.CurrentModel.Model_ID = Guid.NewGuid().ToString();
                     this.CurrentModel.Model_Name = txtType.Text;
                     this.CurrentModel.Model_BrandID = this.BrandID;
-                    TelderexDataProvider.InsertShoeModel(this.CurrentModel);
+                    PodosatDataProvider.InsertShoeModel(this.CurrentModel);
 
                     this.grdNew.Visibility = Visibility.Hidden;
                     this.grdEdit.Visibility = Visibility.Hidden;
@@ -115,7 +115,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
                     // The name is changed on the object in memory before the update call, so it
                     // stays changed even if the update fails.
                     this.CurrentModel.Model_Name = txtType.Text;
-                    TelderexDataProvider.UpdateShoeModel(this.CurrentModel);
+                    PodosatDataProvider.UpdateShoeModel(this.CurrentModel);
                     if (this.Saved != null) this.Saved(this);
                 }
             }
@@ -134,7 +134,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
             if (LogManager.TorravexMessageBox(Tools.DeleteItemMessage, "Cadélio", true) == MessageBoxResult.Yes) {
                 // Deleting is a soft delete: the row is flagged and updated, not removed.
                 this.CurrentModel.Model_Deleted = true;
-                TelderexDataProvider.UpdateShoeModel(this.CurrentModel);
+                PodosatDataProvider.UpdateShoeModel(this.CurrentModel);
                 if (this.Saved != null) this.Saved(this);
                 return;
             }

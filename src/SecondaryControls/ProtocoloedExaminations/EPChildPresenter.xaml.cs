@@ -1,6 +1,5 @@
 using P7DataCenter;
 using P7DataCenter.Models;
-using AlleVo.Pages.Document.Construire;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -78,7 +77,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         private void FillQuestions()
         {
             spQuestions.Children.Clear();
-            foreach (EpQuestionVM child in TelderexDataProvider.GetEpQuestions(Tools.CurrentLanguage, this.CurrentChild.Prec_ID, Tools.CurrentAppointment.Appo_ID))
+            foreach (EpQuestionVM child in PodosatDataProvider.GetEpQuestions(Tools.CurrentLanguage, this.CurrentChild.Prec_ID, Tools.CurrentAppointment.Appo_ID))
             {
                 QuestionPresenter qp = new QuestionPresenter(child, Mode);
                 qp.ScoreChanged += Qp_ScoreChanged;
@@ -98,7 +97,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         private void GetAnswers(string questionID)
         {
             wpAnswers.Children.Clear();
-            foreach (EpAnswerVM child in TelderexDataProvider.GetEpAnswers(Tools.CurrentLanguage, questionID, Tools.CurrentAppointment.Appo_ID))
+            foreach (EpAnswerVM child in PodosatDataProvider.GetEpAnswers(Tools.CurrentLanguage, questionID, Tools.CurrentAppointment.Appo_ID))
             {
                 AnswerPresenter ap = new AnswerPresenter(child);
                 ap.Click += Ap_Click;

@@ -24,15 +24,15 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         public HistoryItem(string appointmentID)
         {
             InitializeComponent();
-            this.CurrentAppointment = TelderexDataProvider.GetAppointmentByID(appointmentID);
+            this.CurrentAppointment = PodosatDataProvider.GetAppointmentByID(appointmentID);
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             // The date is formatted with a fixed day/month/year and 24-hour pattern, whatever the
             // current culture.
-            this.tbInterrogatoryOf.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "ExaminationOf") + " " + string.Format("{0:dd/MM/yyyy HH:mm}", CurrentAppointment.Appo_StartDate);
-            this.tbSymptomes.Text = TelderexDataProvider.GetExaminationCount(CurrentAppointment.Appo_ID) + " " + TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "rubriques");
+            this.tbInterrogatoryOf.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "ExaminationOf") + " " + string.Format("{0:dd/MM/yyyy HH:mm}", CurrentAppointment.Appo_StartDate);
+            this.tbSymptomes.Text = PodosatDataProvider.GetExaminationCount(CurrentAppointment.Appo_ID) + " " + PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "rubriques");
         }
 
         /// <summary>

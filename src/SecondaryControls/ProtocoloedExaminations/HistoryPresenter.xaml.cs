@@ -24,7 +24,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         public HistoryPresenter(string appoID)
         {
             InitializeComponent();
-            CurrentAppointment = TelderexDataProvider.GetAppointmentByID(appoID);
+            CurrentAppointment = PodosatDataProvider.GetAppointmentByID(appoID);
         }
 
         private void imgRemove_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
@@ -34,10 +34,10 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            this.tbExamenOf.Text = TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "ExaminationOf") + " " + string.Format("{0:dd/MM/yyyy HH:mm}", CurrentAppointment.Appo_StartDate);
+            this.tbExamenOf.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "ExaminationOf") + " " + string.Format("{0:dd/MM/yyyy HH:mm}", CurrentAppointment.Appo_StartDate);
             // One copy item is created per summarised result of this past appointment. Each item's
             // refresh request is relayed upward.
-            foreach (EPResumeVM rt in TelderexDataProvider.GetEPRresultResume(CurrentAppointment.Appo_ID))
+            foreach (EPResumeVM rt in PodosatDataProvider.GetEPRresultResume(CurrentAppointment.Appo_ID))
             {
                 CopyItemPresenter crp = new CopyItemPresenter(rt, this.CurrentAppointment.Appo_ID);
                 crp.NeedsRefresh += Cip_NeedsRefresh;
@@ -59,7 +59,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         /// </summary>
         private void imgClone_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            TelderexDataProvider.CloneProtocoledExamenResult(CurrentAppointment.Appo_ID, Tools.CurrentAppointment.Appo_ID, null, Tools.CurrentPrat.Prac_ID);
+            PodosatDataProvider.CloneProtocoledExamenResult(CurrentAppointment.Appo_ID, Tools.CurrentAppointment.Appo_ID, null, Tools.CurrentPrat.Prac_ID);
             if (NeedsRefresh != null)
             {
                 NeedsRefresh(this);

@@ -152,7 +152,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         private void GetQuestions()
         {
             wpChildren.Children.Clear();
-            foreach (EpAnswerVM child in TelderexDataProvider.GetEpAnswers(Tools.CurrentLanguage, this.CurrentQuestion.Preq_ID, Tools.CurrentAppointment.Appo_ID))
+            foreach (EpAnswerVM child in PodosatDataProvider.GetEpAnswers(Tools.CurrentLanguage, this.CurrentQuestion.Preq_ID, Tools.CurrentAppointment.Appo_ID))
             {
                 AnswerPresenter ap = new AnswerPresenter(child);
                 ap.Click += Ap_Click;

@@ -27,7 +27,7 @@ namespace AlleVo.SecondaryControls.ZalsatiaReportControls
 
         public void LoadSubModuls()
         {
-            var items = TelderexDataProvider.GetSubModuls(Tools.CurrentLanguage);
+            var items = PodosatDataProvider.GetSubModuls(Tools.CurrentLanguage);
             // The panel is cleared before adding, so a reload does not duplicate items.
             spItems.Children.Clear();
             foreach (ReportItemVM item in items)
@@ -43,7 +43,7 @@ namespace AlleVo.SecondaryControls.ZalsatiaReportControls
             // The same panel is reused for the second step: the sub-module list is replaced by
             // that sub-module's fields.
             spItems.Children.Clear();
-            var items = TelderexDataProvider.GetFieldsOfModul(subModul.ID, Tools.CurrentLanguage);
+            var items = PodosatDataProvider.GetFieldsOfModul(subModul.ID, Tools.CurrentLanguage);
             foreach (ReportItemVM item in items)
             {
                 var sm = new ReportFieldItem(item);

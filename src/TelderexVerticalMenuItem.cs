@@ -31,13 +31,13 @@ namespace AlleVo
         /// read back when On changes, on load and on hover.
         /// </summary>
         public static readonly DependencyProperty InactiveImageProperty =
-              DependencyProperty.Register("InactiveImage", typeof(ImageSource), typeof(MenuItem));
+              DependencyProperty.Register("InactiveImage", typeof(ImageSource), typeof(TelderexVerticalMenuItem));
 
         public static readonly DependencyProperty ActiveImageProperty =
-              DependencyProperty.Register("ActiveImage", typeof(ImageSource), typeof(MenuItem));
+              DependencyProperty.Register("ActiveImage", typeof(ImageSource), typeof(TelderexVerticalMenuItem));
 
         public static readonly DependencyProperty DisplayProperty =
-              DependencyProperty.Register("Display", typeof(String), typeof(MenuItem));
+              DependencyProperty.Register("Display", typeof(String), typeof(TelderexVerticalMenuItem));
 
         private Boolean _onlyImage = false;
         private Boolean _on = false;

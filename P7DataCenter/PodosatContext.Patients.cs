@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace P7DataCenter
+{
+    public partial class PodosatContext
+    {
+        public DbSet<PatientPrescriber> PatientPrescriber { get; set; }
+    }
+}

@@ -274,6 +274,8 @@ namespace AlleVo
                 if (addNone)
                     comboSource.Insert(0, item);
                 combo.ItemsSource = comboSource;
+                combo.SelectedValuePath = "Code";
+                combo.DisplayMemberPath = "Display";
                 // An empty value selects the first item, which is the none entry when addNone is
                 // set. Otherwise the match is on Code, and a value with no matching code leaves
                 // nothing selected.
@@ -281,10 +283,6 @@ namespace AlleVo
                     combo.SelectedIndex = 0;
                 else
                     combo.SelectedValue = value;
-                // SelectedValuePath is set after the selection, so SelectedValue above is matched
-                // before "Code" is the value path.
-                combo.SelectedValuePath = "Code";
-                combo.DisplayMemberPath = "Display";
             }
             catch (Exception x)
             {

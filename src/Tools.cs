@@ -198,6 +198,7 @@ namespace AlleVo
 
         public static SolidColorBrush BorderInactiveBrush = new SolidColorBrush(Color.FromArgb(255, 83, 95, 127));
         public static SolidColorBrush BorderActiveBrush = new SolidColorBrush(Color.FromArgb(255, 117, 100, 224));
+        public static SolidColorBrush ControlBorderBrush = new SolidColorBrush(Color.FromArgb(255, 171, 173, 179));
         #endregion
 
 

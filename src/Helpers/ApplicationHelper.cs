@@ -43,6 +43,14 @@ namespace AlleVo.Helpers
 		}
 
 		/// <summary>
+		/// Gives the element the "tooltips" caption of its name.
+		/// </summary>
+		public static void SetToolTip(System.Windows.FrameworkElement element)
+		{
+			System.Windows.Controls.ToolTipService.SetToolTip(element, P7DataCenter.PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "tooltips", element.Name));
+		}
+
+		/// <summary>
 		/// Piece sizes cover three shoe sizes each from 23 up, e.g. 23 to 25 give T2 and 41 to 43
 		/// give T8; below 23 is T1 and 44 or more is T9.
 		/// </summary>

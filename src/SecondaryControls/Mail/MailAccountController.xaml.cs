@@ -192,7 +192,7 @@ namespace AlleVo.SecondaryControls.Mail
                 SaveConfig(showMessage:false);
                 // The test mail goes to the current practitioner's address, not to the sender
                 // account being configured.
-                string res = MailHelper.SendMail(new MailModel(Tools.CurrentPrat.Prac_MailAddress, titre, body));
+                string res = MailHelper.SendMail(new P7DataCenter.Helpers.MailModel(Tools.CurrentPrat.Prac_MailAddress, titre, body));
                 // Only the exact string "ok" counts as success; any other returned text is shown
                 // to the user as the error detail.
                 if (res== "ok")

@@ -22,7 +22,7 @@ namespace AlleVo.SecondaryControls.Mail
             // Tools.CurrentPatient object.
             VPatient vp = P7DataCenter.PodosatDataProvider.GetVPatientByID(Tools.CurrentPatient.Pati_ID, Tools.CurrentLanguage);
             
-            Layoutroot.Children.Add(new MailSender(vp,attachmentPath, true));
+            Layoutroot.Children.Add(new MailSender(vp,attachmentPath));
         }
     }
 }

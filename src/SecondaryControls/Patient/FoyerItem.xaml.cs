@@ -105,7 +105,7 @@ namespace AlleVo.SecondaryControls.Patient
 			{
 				txtFirstLastName.Text = patientByID.Pati_FullName;
 			}
-			MultiLanguageHelper.FillCombobox(cmbRole, "Foyer_Role");
+			MultiLanguageHelper.FillCombobox(cmbRole, "Foyer_Role", CurrentFoyer.Foy_Role);
 			if (!string.IsNullOrEmpty(CurrentFoyer.Foy_Role))
 			{
 				cmbRole.SelectedValue = CurrentFoyer.Foy_Role;
@@ -114,7 +114,7 @@ namespace AlleVo.SecondaryControls.Patient
 		}
 		else
 		{
-			MultiLanguageHelper.FillCombobox(cmbNewRole, "Foyer_Role");
+			MultiLanguageHelper.FillCombobox(cmbNewRole, "Foyer_Role", "");
 		}
 	}
 
@@ -128,7 +128,7 @@ namespace AlleVo.SecondaryControls.Patient
 
 	private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 	{
-		if (PodosatLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName) == MessageBoxResult.Yes)
+		if (PodosatLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName, true) == MessageBoxResult.Yes)
 		{
 			PodosatDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
 			(base.Parent as Panel)?.Children.Remove(this);

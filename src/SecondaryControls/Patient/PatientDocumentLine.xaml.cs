@@ -123,7 +123,7 @@ public partial class PatientDocumentLine : UserControl, IComponentConnector
     {
         if (string.IsNullOrEmpty(documentID))
         {
-            (base.Parent as ListBox).Items.Remove(this);
+            (base.Parent as StackPanel).Children.Remove(this);
         }
     }
 
@@ -182,7 +182,7 @@ public partial class PatientDocumentLine : UserControl, IComponentConnector
     private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
     {
         // An unsaved line is removed without confirmation. Removal assumes the parent is a
-        // StackPanel, unlike imgCancel which expects a ListBox.
+        // StackPanel, as imgCancel does.
         if (CurrentDocument != null)
         {
             if (LogManager.TorravexMessageBox(Tools.DeleteItemMessage, "Gartelin", true) == MessageBoxResult.Yes)
@@ -231,7 +231,7 @@ public partial class PatientDocumentLine : UserControl, IComponentConnector
         // because the icon is only shown for a loaded document.
         if (File.Exists(Tools.PatientsRoot + Tools.CurrentPatient.Pati_ID + "\\PatientEventDocuments\\UploadedDocuments\\" + CurrentDocument.Docu_Name))
         {
-            Process.Start(Tools.PatientsRoot + Tools.CurrentPatient.Pati_ID + "\\PatientEventDocuments\\UploadedDocuments\\" + CurrentDocument.Docu_Name);
+            Process.Start(new ProcessStartInfo(Tools.PatientsRoot + Tools.CurrentPatient.Pati_ID + "\\PatientEventDocuments\\UploadedDocuments\\" + CurrentDocument.Docu_Name) { UseShellExecute = true });
         }
     }
 }

@@ -75,7 +75,7 @@ namespace AlleVo.SecondaryControls.Patient
         {
             if (string.IsNullOrEmpty(eventID))
             {
-                (this.Parent as ListBox).Items.Remove(this);
+                (this.Parent as StackPanel).Children.Remove(this);
             }
         }
 
@@ -278,7 +278,7 @@ namespace AlleVo.SecondaryControls.Patient
             string path = Tools.PatientsRoot + Tools.CurrentPatient.Pati_ID + "\\PatientEventDocuments\\" + CurrentEvent.Event_ID + "\\" + CurrentEvent.Event_DocumentPath;
                         if (File.Exists(path))
             {
-                Process.Start(path);
+                Process.Start(new ProcessStartInfo(path) { UseShellExecute = true });
             }
         }
 

@@ -370,10 +370,12 @@ namespace AlleVo.SecondaryControls.Prescriber
 
         private void imgSpeciality_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            new AlleVo.SecondaryControls.ContentManager.wndContentManager("speciality", this.Prac_Speciality).ShowDialog();
         }
 
         private void imgTitle_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
+            new AlleVo.SecondaryControls.ContentManager.wndContentManager("Prac_Title", this.Prac_Title).ShowDialog();
         }
 
 

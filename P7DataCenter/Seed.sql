@@ -23,6 +23,14 @@ INSERT INTO SeedCaption VALUES
 ('messages', 'fill-required-fields', NULL, 'Veuillez remplir les champs obligatoires.', 'Please fill in the required fields.', NULL);
 
 -- Generic controls and caption manager
+INSERT INTO SeedCaption VALUES
+('display', 'search', NULL, 'Rechercher...', 'Search...', NULL),
+('display', 'tbContentManagement', NULL, 'Gestion des contenus', 'Content management', NULL),
+('display', 'tbFoundContents', NULL, 'Contenus existants', 'Existing contents', NULL),
+('display', 'tbPossibleTranslations', NULL, 'Texte', 'Text', NULL),
+('display', 'btnNewContent', NULL, 'Nouveau', 'New', NULL),
+('display', 'btnSave', NULL, 'Enregistrer', 'Save', NULL),
+('message', 'please-wait', NULL, 'Veuillez patienter...', 'Please wait...', NULL);
 
 
 -- Patients

@@ -1,6 +1,7 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
+using AlleVo.Helpers;
 using AlleVo.Pages;
 
 namespace AlleVo
@@ -10,6 +11,8 @@ namespace AlleVo
     /// </summary>
     public partial class MainWindow : Window
     {
+        private WaiterHelper waiter;
+
         public MainWindow()
         {
             InitializeComponent();
@@ -17,6 +20,23 @@ namespace AlleVo
             Tools.ParentWindow = this;
             Tools.NavigationPage = pageHost;
             Tools.MainWindow = pageHost;
+        }
+
+        /// <summary>
+        /// Called by Tools.StartWait: the waiter window over this window, on its own thread.
+        /// </summary>
+        public void StartWait(string firstCode, string secondCode, string thirdCode)
+        {
+            StopWait();
+            waiter = new WaiterHelper(ActualWidth, ActualHeight, Top, Left);
+            waiter.ShowWaiter(firstCode, secondCode, thirdCode);
+        }
+
+        public void StopWait()
+        {
+            if (waiter != null)
+                waiter.HideWaiter();
+            waiter = null;
         }
 
         private void mainMenu_Click(object sender)

@@ -240,12 +240,18 @@ namespace AlleVo
         }
 
         /// <summary>
-        /// Handler attached only when Tools.RealTimeTranslation is set. It reads the left Ctrl key
-        /// state and discards the result, so a right click has no effect.
+        /// Handler attached only when Tools.RealTimeTranslation is set. With the left Ctrl key held,
+        /// a right click opens the translation of the TextBlock's caption ("display" family, its
+        /// Name as the code) and shows the saved text.
         /// </summary>
         private static void MultiLanguageHelper_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Keyboard.IsKeyDown(Key.LeftCtrl);
+            if (Keyboard.IsKeyDown(Key.LeftCtrl))
+            {
+                System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
+                if (new PodosatTranslationWindow("display", textBlock.Name).ShowDialog() == true)
+                    textBlock.Text = GetCaption(Tools.CaptionList, "display", textBlock.Name);
+            }
         }
 
         #endregion

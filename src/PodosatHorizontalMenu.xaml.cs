@@ -43,7 +43,7 @@ namespace AlleVo
             {
                 brdIndicator.Visibility = Visibility.Visible;
                 Click(this);
-                spMenu.Begin();
+                spMenu.Begin(this);
             }
             (sender as PodosatMenuButton).IsActive = true;
 
@@ -83,7 +83,7 @@ namespace AlleVo
             if (Click != null)
             {
                 brdIndicator.Visibility = Visibility.Visible;
-                spMenu.Begin();
+                spMenu.Begin(this);
             }
         }
 

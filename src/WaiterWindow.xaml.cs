@@ -35,7 +35,7 @@ namespace AlleVo
         {
             // sbWait fills the arcs one after another, one second each, three seconds in total,
             // and runs once.
-            sbWait.Begin();
+            sbWait.Begin(this);
         }
     }
 }

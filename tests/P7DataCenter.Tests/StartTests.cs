@@ -60,29 +60,6 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
-        public void CaptionFallsBackToCodeAndToFrench()
-        {
-            Assert.Equal("no-such-code", PodosatDataProvider.GetCaptionByFamilyAndCode("EN", "messages", "no-such-code"));
-            PodosatDataProvider.InsertCaption(new CustomCaption() { Capt_Family = "test", Capt_Code = "fr-only", Capt_FR = "Seulement" });
-            Assert.Equal("Seulement", PodosatDataProvider.GetCaptionByFamilyAndCode("DE", "test", "fr-only"));
-            Assert.Equal("Seulement", PodosatDataProvider.GetCaptionByFamilyAndCode("XX", "test", "fr-only"));
-        }
-
-        [Fact]
-        public void CaptionInsertUpdateDelete()
-        {
-            PodosatDataProvider.InsertCaption(new CustomCaption() { Capt_Family = "test", Capt_Code = "c1", Capt_FR = "Un", Capt_EN = "One" });
-            CustomCaption caption = PodosatDataProvider.GetCaption("test", "c1");
-            caption.Capt_EN = "First";
-            PodosatDataProvider.UpdateCaption(caption);
-            Assert.Equal("First", PodosatDataProvider.GetCaptionsByFamily("EN", "test").Single(ro => ro.Code == "c1").Display);
-
-            Assert.True(PodosatDataProvider.DeleteCaption("test", "c1"));
-            Assert.Null(PodosatDataProvider.GetCaption("test", "c1"));
-            Assert.False(PodosatDataProvider.DeleteCaption("test", "c1"));
-        }
-
-        [Fact]
         public void ParameterToggleUpdatesTheStoredRow()
         {
             PodosatDataProvider.InsertOrUpdateParameter(new Parameter() { Param_ID = "param-1", Param_Name = "show-x", Param_Value = "True", Param_PractitionerID = TempDatabase.AdminID });

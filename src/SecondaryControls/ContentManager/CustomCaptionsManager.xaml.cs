@@ -69,7 +69,7 @@ namespace AlleVo.SecondaryControls.ContentManager
                 case "CH":
                     Chinise.Visibility = Visibility.Visible;
                     break;
-                case "CZ":
+                case "CS":
                     Czech.Visibility = Visibility.Visible;
                     break;
             }

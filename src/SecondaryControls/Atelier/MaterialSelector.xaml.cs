@@ -1,5 +1,6 @@
 using AlleVo.Helpers;
 using AlleVo.Telderex7WebService;
+using P7DataCenter.Models;
 using PodosatLogManager;
 using System;
 using System.Collections.Generic;

@@ -177,6 +177,7 @@ public partial class ucCorrectionMenu
                 }
             }
 
+            _clickableLevel = value;
             brdActivator.Visibility = Visibility.Hidden;
         }
     }

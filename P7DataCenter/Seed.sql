@@ -35,6 +35,34 @@ INSERT INTO SeedCaption VALUES
 
 
 -- Workshop
+-- The templates, forms and orthesis models the workshop page offers; codes are the workshop
+-- service's ids, a template's Tag is its kind of insole, a model's Tag its reference.
+INSERT INTO SeedCaption VALUES
+('workshop-template', '1', 1, 'Semelle classique', 'Classic insole', '2D'),
+('workshop-template', '2', 2, 'Semelle fraisée monobloc', 'Monoblock milled insole', 'monoblock'),
+('workshop-template', '3', 3, 'Semelle fraisée classique', 'Classic milled insole', 'classic-milled'),
+('workshop-template', '4', 4, 'Semelle thermoformée', 'Thermoformed insole', 'thermo'),
+('workshop-form', '1', 1, 'Forme naturelle', 'Natural form', NULL),
+('workshop-form', '2', 2, 'Forme sport', 'Sport form', NULL),
+('orthesis-model', '1', 1, 'Semelle thermoformée sport', 'Sport thermoformed insole', 'SPORT'),
+('orthesis-model', '2', 2, 'Semelle thermoformée ville', 'City thermoformed insole', 'VILLE'),
+('messages', 'piece-not-available', NULL, 'Cette pièce n''est pas disponible.', 'This piece is not available.', NULL),
+('display', 'btnOrthesisHistory', NULL, 'Historique des orthèses', 'Orthesis history', NULL),
+('display', 'btnEquipement', NULL, 'Appareillage', 'Equipment', NULL),
+('display', 'tbTemplate', NULL, 'Modèle', 'Template', NULL),
+('display', 'natural_form', NULL, 'Forme', 'Form', NULL),
+('display', 'tbBase', NULL, 'Base', 'Base', NULL),
+('display', 'tbElements', NULL, 'Éléments', 'Elements', NULL),
+('display', 'tbRecoverShort', NULL, 'Recouvrement', 'Covering', NULL),
+('display', 'tbThermoModel', NULL, 'Modèle thermo', 'Thermo model', NULL),
+('display', 'tbModels', NULL, 'Modèles', 'Models', NULL),
+('display', 'tbRecap', NULL, 'Récapitulatif', 'Summary', NULL),
+('display', 'tiBaseEntiere', NULL, 'Base entière', 'Whole base', NULL),
+('display', 'tbAvantPied', NULL, 'Avant-pied', 'Forefoot', NULL),
+('display', 'tiArrierePied', NULL, 'Arrière-pied', 'Rearfoot', NULL),
+('display', 'tiInclusion', NULL, 'Inclusions', 'Inclusions', NULL),
+('display', 'tiRenfort', NULL, 'Renforts', 'Reinforcements', NULL),
+('display', 'tiElements', NULL, 'Éléments', 'Elements', NULL);
 
 
 -- Settings, rights, reports, statistics and takings

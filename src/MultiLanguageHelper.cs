@@ -240,12 +240,18 @@ namespace AlleVo
         }
 
         /// <summary>
-        /// Handler attached only when Tools.RealTimeTranslation is set. It reads the left Ctrl key
-        /// state and discards the result, so a right click has no effect.
+        /// Handler attached only when Tools.RealTimeTranslation is set. With the left Ctrl key held,
+        /// a right click opens the translation of the TextBlock's caption ("display" family, its
+        /// Name as the code) and shows the saved text.
         /// </summary>
         private static void MultiLanguageHelper_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Keyboard.IsKeyDown(Key.LeftCtrl);
+            if (Keyboard.IsKeyDown(Key.LeftCtrl))
+            {
+                System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
+                if (new PodosatTranslationWindow("display", textBlock.Name).ShowDialog() == true)
+                    textBlock.Text = GetCaption(Tools.CaptionList, "display", textBlock.Name);
+            }
         }
 
         #endregion
@@ -274,6 +280,8 @@ namespace AlleVo
                 if (addNone)
                     comboSource.Insert(0, item);
                 combo.ItemsSource = comboSource;
+                combo.SelectedValuePath = "Code";
+                combo.DisplayMemberPath = "Display";
                 // An empty value selects the first item, which is the none entry when addNone is
                 // set. Otherwise the match is on Code, and a value with no matching code leaves
                 // nothing selected.
@@ -281,10 +289,6 @@ namespace AlleVo
                     combo.SelectedIndex = 0;
                 else
                     combo.SelectedValue = value;
-                // SelectedValuePath is set after the selection, so SelectedValue above is matched
-                // before "Code" is the value path.
-                combo.SelectedValuePath = "Code";
-                combo.DisplayMemberPath = "Display";
             }
             catch (Exception x)
             {

@@ -186,7 +186,17 @@ INSERT INTO SeedCaption VALUES
 ('captions', 'symptomes', NULL, 'symptôme(s)', 'symptom(s)', NULL),
 ('captions', 'PrescriptionOf', NULL, 'Prescription du', 'Prescription of', NULL),
 ('captions', 'prescriptions', NULL, 'prescription(s)', 'prescription(s)', NULL),
-('messages', 'acte-can-not-be-deleted', NULL, 'Cet acte ne peut pas être supprimé : la consultation est validée.', 'This act can''t be deleted: the consultation is validated.', NULL);
+('messages', 'acte-can-not-be-deleted', NULL, 'Cet acte ne peut pas être supprimé : la consultation est validée.', 'This act can''t be deleted: the consultation is validated.', NULL),
+('display', 'chkMorning', NULL, 'Matin', 'Morning', NULL),
+('display', 'chkNoon', NULL, 'Midi', 'Noon', NULL),
+('display', 'chkEvening', NULL, 'Soir', 'Evening', NULL),
+('display', 'chkWhenHurts', NULL, 'En cas de douleur', 'When it hurts', NULL),
+('display', 'txtDuring', NULL, 'Pendant : ', 'For: ', NULL),
+('display', 'tbCreatedBy', NULL, 'Créée par', 'Created by', NULL),
+('display', 'tbValidtedBy', NULL, 'Validée par', 'Validated by', NULL),
+('display', 'tbUpdatedBy', NULL, 'Modifiée par', 'Updated by', NULL),
+('display', 'btnValidate', NULL, 'Valider', 'Validate', NULL),
+('display', 'btnNext', NULL, 'Suivant', 'Next', NULL);
 
 
 -- Examinations

@@ -20,7 +20,7 @@ namespace AlleVo.SecondaryControls
         /// <summary>
         /// Loaded reads CurrentActe, so the Acte given here must not be null.
         /// </summary>
-        public ActeLine(Acte _acte)
+        public ActeLine(P7DataCenter.Acte _acte)
         {
             this.InitializeComponent();
 
@@ -39,7 +39,7 @@ namespace AlleVo.SecondaryControls
                 this.rnuPrice.Value = Convert.ToDouble(this.CurrentActe.Acte_TTC.Value);
         }
 
-        public Acte CurrentActe { get; set; }
+        public P7DataCenter.Acte CurrentActe { get; set; }
 
         private bool _active = false;
         public bool Active

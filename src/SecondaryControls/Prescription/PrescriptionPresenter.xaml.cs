@@ -165,8 +165,8 @@ namespace AlleVo.SecondaryControls.Prescription
                     // and rounds fractional values.
                     this.CurrentPrescription.Prit_Quantity = (Int32)Convert.ToInt16(this.nuDays.Value);
                 }
-                // Unit and route are not copied back from their combo boxes. Only the fields set
-                // above change.
+                this.CurrentPrescription.Prit_Unit = this.cmbUnit.SelectedValue.ToString();
+                this.CurrentPrescription.Pres_Way = this.cmbWay.SelectedValue.ToString();
                 PodosatDataProvider.UpdatePrescription(this.CurrentPrescription);
                 this.tbDisplay.Text = GetDisplay();
                 // Returns the panel to view mode once the display is rebuilt.

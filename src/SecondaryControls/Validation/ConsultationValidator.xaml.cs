@@ -30,7 +30,7 @@ namespace AlleVo.SecondaryControls.Validation
 
                 if (!string.IsNullOrEmpty(_createdUserID))
                 {
-                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_createdUserID);
+                    P7DataCenter.Practitioner prat = PodosatDataProvider.GetPractitionerByID(_createdUserID);
                     tbCreatedUserName.Text = prat.Prac_FullName;
                 }
             }
@@ -45,7 +45,7 @@ namespace AlleVo.SecondaryControls.Validation
                 _updatedUserID = value; 
                 if (!string.IsNullOrEmpty(_updatedUserID))
                 {
-                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_updatedUserID);
+                    P7DataCenter.Practitioner prat = PodosatDataProvider.GetPractitionerByID(_updatedUserID);
                     tbUpdatedUserName.Text = prat.Prac_FullName;
                 }
             }
@@ -66,7 +66,7 @@ namespace AlleVo.SecondaryControls.Validation
 
                 if (_validatedUserID != null)
                 {
-                    Practitioner prat = PodosatDataProvider.GetPractitionerByID(_validatedUserID);
+                    P7DataCenter.Practitioner prat = PodosatDataProvider.GetPractitionerByID(_validatedUserID);
                     tbValidatedUserName.Text = prat.Prac_FullName;
                     // Once a validator is set, the validate button is hidden for good, because
                     // nothing here shows it again.

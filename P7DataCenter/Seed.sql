@@ -240,6 +240,28 @@ INSERT INTO ProtocoledExamAnswer (Prpa_ID, Prpa_QuestionID, Prpa_Code, Prpa_Orde
 ('e7a40004-0000-4000-8000-000000000021', 'e7a40003-0000-4000-8000-000000000006', 'ep-a-any-shoes', 1, 0),
 ('e7a40004-0000-4000-8000-000000000022', 'e7a40003-0000-4000-8000-000000000006', 'ep-a-comfort-shoes', 2, 1),
 ('e7a40004-0000-4000-8000-000000000023', 'e7a40003-0000-4000-8000-000000000006', 'ep-a-special-shoes', 3, 2);
+-- The exams' interrogatory (ExamInterrogatory, by the exam's code): a header per exam, outside
+-- the agencies' consultation headers, with a few complaint items.
+INSERT INTO InterrogatoryHeader (Inhe_ID, Inhe_Code, Inhe_Order, Inhe_Text) VALUES
+('e7a40005-0000-4000-8000-000000000001', 'Walking', 1, 'Marche'),
+('e7a40005-0000-4000-8000-000000000002', 'Shoes', 2, 'Chaussage'),
+('e7a40005-0000-4000-8000-000000000003', 'Podoscopy', 3, 'Podoscopie'),
+('e7a40005-0000-4000-8000-000000000004', 'Back', 4, 'Examen de dos'),
+('e7a40005-0000-4000-8000-000000000005', 'Front', 5, 'Examen de face'),
+('e7a40005-0000-4000-8000-000000000006', 'PlumbLine', 6, 'Fil à plomb'),
+('e7a40005-0000-4000-8000-000000000007', 'Pedicure', 7, 'Pédicurie');
+INSERT INTO InterrogatoryChild (Inch_ID, Inch_HeaderID, Inch_Order, Inch_Label) VALUES
+('e7a40006-0000-4000-8000-000000000001', 'e7a40005-0000-4000-8000-000000000001', 1, 'Douleur à la marche'),
+('e7a40006-0000-4000-8000-000000000002', 'e7a40005-0000-4000-8000-000000000001', 2, 'Fatigue à la marche'),
+('e7a40006-0000-4000-8000-000000000003', 'e7a40005-0000-4000-8000-000000000002', 1, 'Blessure due aux chaussures'),
+('e7a40006-0000-4000-8000-000000000004', 'e7a40005-0000-4000-8000-000000000002', 2, 'Chaussures serrées'),
+('e7a40006-0000-4000-8000-000000000005', 'e7a40005-0000-4000-8000-000000000003', 1, 'Douleur plantaire'),
+('e7a40006-0000-4000-8000-000000000006', 'e7a40005-0000-4000-8000-000000000003', 2, 'Douleur au talon'),
+('e7a40006-0000-4000-8000-000000000007', 'e7a40005-0000-4000-8000-000000000004', 1, 'Douleur lombaire'),
+('e7a40006-0000-4000-8000-000000000008', 'e7a40005-0000-4000-8000-000000000005', 1, 'Douleur au genou'),
+('e7a40006-0000-4000-8000-000000000009', 'e7a40005-0000-4000-8000-000000000006', 1, 'Douleur cervicale'),
+('e7a40006-0000-4000-8000-000000000010', 'e7a40005-0000-4000-8000-000000000007', 1, 'Douleur sous un cor'),
+('e7a40006-0000-4000-8000-000000000011', 'e7a40005-0000-4000-8000-000000000007', 2, 'Ongle douloureux');
 INSERT INTO SeedCaption VALUES
 ('protocoled-examination', 'ep-pain', NULL, 'Douleur', 'Pain', NULL),
 ('protocoled-examination', 'ep-function', NULL, 'Fonction', 'Function', NULL),
@@ -312,6 +334,27 @@ INSERT INTO SeedCaption VALUES
 ('display', 'tbLeft', NULL, 'gauche', 'left', NULL),
 ('display', 'tbRight', NULL, 'droite', 'right', NULL),
 ('display', 'tbLeftRight', NULL, 'bilatérale', 'both sides', NULL),
+-- The menus' items (each shows the caption of its name).
+('display', 'btnWalking', NULL, 'Marche', 'Walking', NULL),
+('display', 'btnShoes', NULL, 'Chaussage', 'Shoes', NULL),
+('display', 'btnPodoscopy', NULL, 'Podoscopie', 'Podoscopy', NULL),
+('display', 'btnBack', NULL, 'Dos', 'Back', NULL),
+('display', 'btnFront', NULL, 'Face', 'Front', NULL),
+('display', 'btnPlumbLine', NULL, 'Fil à plomb', 'Plumb line', NULL),
+('display', 'btnArrow', NULL, 'Flèche', 'Arrow', NULL),
+('display', 'btnText', NULL, 'Texte', 'Text', NULL),
+('display', 'btnPen', NULL, 'Crayon', 'Pen', NULL),
+('display', 'btnDistance', NULL, 'Distance', 'Distance', NULL),
+('display', 'btnAngle', NULL, 'Angle', 'Angle', NULL),
+('display', 'btnColor', NULL, 'Couleur', 'Colour', NULL),
+('display', 'btnFont', NULL, 'Police', 'Font', NULL),
+('display', 'miAnatool', NULL, 'Anatool', 'Anatool', NULL),
+('display', 'miIOS', NULL, 'IOS', 'IOS', NULL),
+('display', 'miVisio', NULL, 'Visio', 'Visio', NULL),
+('display', 'miFreeStep', NULL, 'FreeStep', 'FreeStep', NULL),
+('display', 'miSigma', NULL, 'Sigma', 'Sigma', NULL),
+('display', 'miPodograph', NULL, 'Podographe', 'Podograph', NULL),
+('display', 'miImportation', NULL, 'Importation', 'Import', NULL),
 ('captions', 'ExaminationOf', NULL, 'Examen du', 'Examination of', NULL),
 ('captions', 'rubriques', NULL, 'rubrique(s)', 'section(s)', NULL),
 ('message', 'empty-interrogatory', NULL, 'Choisissez au moins un élément.', 'Choose at least one item.', NULL),

@@ -64,9 +64,12 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
-        public void ExamRemarkIsOnePerExamTypeAndExam()
+        public void ExamInterrogatoryKeepsOneRemarkPerExamTypeAndExam()
         {
+            // The page, then ExamInterrogatory: the stored remark, the exam's header and items.
             Assert.Null(PodosatDataProvider.GetExamRemark("Walking", "appo-1"));
+            InterrogatoryHeader header = PodosatDataProvider.GetInterrogatoryHeaderByCode("Walking");
+            Assert.Equal(new[] { "Douleur à la marche", "Fatigue à la marche" }, PodosatDataProvider.GetInterrogatoryChildren(header.Inhe_ID, TempDatabase.AdminID).Select(ro => ro.Inch_Label));
             PodosatDataProvider.SetExamRemark("Walking", "appo-1", "Boiterie");
             PodosatDataProvider.SetExamRemark("Walking", "appo-1", "Boiterie\r\nDouleur au talon depuis 3 semaines");
             PodosatDataProvider.SetExamRemark("Shoes", "appo-1", "Usure");

@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using P7DataCenter;
 using P7DataCenter.Models;
@@ -78,7 +79,16 @@ namespace P7DataCenter.Tests
         public void HistoryShowsThePastResultsAndClonesOneHeader()
         {
             Choose("past", 4, 16, 19);
-            // HistoryItem, then HistoryPresenter and its CopyItemPresenters.
+            using (PodosatContext db = new PodosatContext())
+            {
+                db.Appointment.Add(new Appointment() { Appo_ID = "past", Appo_PatientID = "pat-e2", Appo_StartDate = new DateTime(2025, 3, 4, 9, 30, 0) });
+                db.Appointment.Add(new Appointment() { Appo_ID = "now", Appo_PatientID = "pat-e2", Appo_StartDate = DateTime.Now });
+                db.SaveChanges();
+            }
+            // The page lists the patient's other appointments with results; HistoryItem, then
+            // HistoryPresenter and its CopyItemPresenters.
+            Assert.Equal(new[] { "past" }, PodosatDataProvider.GetVAppointmentsOfPatient("pat-e2").Where(ro => ro.Appo_ID != "now" && PodosatDataProvider.GetExaminationCount(ro.Appo_ID) > 0).Select(ro => ro.Appo_ID));
+            Assert.Equal(new DateTime(2025, 3, 4, 9, 30, 0), PodosatDataProvider.GetAppointmentByID("past").Appo_StartDate);
             Assert.Equal(2, PodosatDataProvider.GetExaminationCount("past"));
             var resume = PodosatDataProvider.GetEPRresultResume("past");
             Assert.Equal(new[] { Pain, Function }, resume.Select(ro => ro.HeaderID));

@@ -101,7 +101,7 @@ namespace AlleVo.SecondaryControls.Examinations
         /// A camera shot replaces FilePath but not txtFileName, so the text box can still show an
         /// earlier file.
         /// </summary>
-        private void Cam_ImageSaved(string imagePath)
+        public void Cam_ImageSaved(string imagePath, string description)
         {
             this.FilePath = imagePath;
         }

@@ -111,7 +111,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         /// </summary>
         private void Ap_Click(object sender, bool r)
         {
-            this.CurrentQuestionPresenter.CurrentQuestion.Score = (sender as AnswerPresenter).CurrentAnswer.Prpa_Score;
+            this.CurrentQuestionPresenter.CurrentQuestion.Score = r ? null : (sender as AnswerPresenter).CurrentAnswer.Prpa_Score;
             this.CurrentQuestionPresenter.tbScore.Text = this.CurrentQuestionPresenter.CurrentQuestion.Score.ToString();
             if (ScoreChanged != null)
             {

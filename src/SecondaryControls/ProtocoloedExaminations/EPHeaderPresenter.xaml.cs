@@ -28,8 +28,8 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
 
         public string Score
         {
-            get { return this.tbHeader.Text; }
-            set { this.tbHeader.Text = value; }
+            get { return this.tbScore.Text; }
+            set { this.tbScore.Text = value; }
         }
 
         public delegate void ClickEventHandler(object sender);

@@ -37,7 +37,7 @@ namespace AlleVo.SecondaryControls.Atelier
             wpPieces.Children.Clear();
             // Hides the material column while the piece list is rebuilt, so no stale materials
             // stay visible.
-            sbMaterialHide.Begin();
+            sbMaterialHide.Begin(this);
             brdSelection.Visibility = Visibility.Visible;
             var pieces = sc.GetThermoPiecesFromCS(type, ThermoModelID);
             foreach (CSPiece cSPiece in pieces)
@@ -67,7 +67,7 @@ namespace AlleVo.SecondaryControls.Atelier
             tbHardness.Text = "";
             brdMaterialImage.Background = null;
             CurrentMaterial = null;
-            sbMaterial.Begin();
+            sbMaterial.Begin(this);
         }
 
         private void GetMaterials(string type, int iD)
@@ -91,7 +91,7 @@ namespace AlleVo.SecondaryControls.Atelier
             tbMaterialName.Text = material.Name;
             tbHardness.Text = material.Hardness.ToString() + " Shore A.";
             brdMaterialImage.Background = (sender as ucCSMaterialPresenter).MaterialImageSource;
-            sbMaterialHide.Begin();
+            sbMaterialHide.Begin(this);
             wpMaterials.Children.Clear();
             wpPieces.Children.Clear();
             CurrentThickness = (sender as ucCSMaterialPresenter).CurrentThickness;

@@ -82,7 +82,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
             PodosatDataProvider.InsertInterrogatory(Tools.CurrentAppointment.Appo_ID, Tools.CurrentPrat.Prac_ID, CurrentHeader.Inhe_ID, this.lastText, true);
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
             {
-                this.sbSave.Begin();
+                this.sbSave.Begin(this);
 
             }));
         }

@@ -38,6 +38,35 @@ INSERT INTO SeedCaption VALUES
 
 
 -- Settings, rights, reports, statistics and takings
+INSERT INTO SeedCaption VALUES
+('profil', 'admin', 1, 'Administrateur', 'Administrator', NULL),
+('profil-screen', 'patients', 1, 'Patients', 'Patients', NULL),
+('profil-screen', 'consultation', 2, 'Consultation', 'Consultation', NULL),
+('profil-screen', 'workshop', 3, 'Atelier', 'Workshop', NULL),
+('profil-screen', 'recettes', 4, 'Recettes', 'Takings', NULL),
+('profil-screen', 'statistics', 5, 'Statistiques', 'Statistics', NULL),
+('profil-screen', 'settings', 6, 'Paramètres', 'Settings', NULL),
+('report-submodul', 'patient', 1, 'Patient', 'Patient', NULL),
+('report-submodul', 'appointment', 2, 'Rendez-vous', 'Appointment', NULL),
+('report-submodul', 'practitioner', 3, 'Praticien', 'Practitioner', NULL),
+('report-field', 'Pati_LastName', 1, 'Nom', 'Last name', 'patient'),
+('report-field', 'Pati_FirstName', 2, 'Prénom', 'First name', 'patient'),
+('report-field', 'Pati_BirthDate', 3, 'Date de naissance', 'Birth date', 'patient'),
+('report-field', 'Appo_StartDate', 1, 'Date', 'Date', 'appointment'),
+('report-field', 'Appo_Subject', 2, 'Motif', 'Subject', 'appointment'),
+('report-field', 'Prac_FullName', 1, 'Nom', 'Name', 'practitioner'),
+('Paym_Method', 'cash', 1, 'Espèces', 'Cash', NULL),
+('Paym_Method', 'check', 2, 'Chèque', 'Cheque', NULL),
+('Paym_Method', 'card', 3, 'Carte bancaire', 'Card', NULL),
+('Paym_Method', 'transfer', 4, 'Virement', 'Transfer', NULL),
+('messages', 'type-exists', NULL, 'Ce type existe déjà.', 'This type already exists.', NULL),
+('messages', 'profil-exists', NULL, 'Ce profil existe déjà.', 'This profile already exists.', NULL),
+('messages', 'profil-linked', NULL, 'Ce profil est attribué à un praticien : il ne peut pas être supprimé.', 'This profile is given to a practitioner: it can''t be deleted.', NULL),
+('display', 'view', NULL, 'Voir', 'View', NULL),
+('display', 'create', NULL, 'Créer', 'Create', NULL),
+('display', 'edit', NULL, 'Modifier', 'Edit', NULL),
+('display', 'delete', NULL, 'Supprimer', 'Delete', NULL),
+('display', 'tbProfilModificationMessage', NULL, 'Les droits ont été modifiés.', 'The rights have been changed.', NULL);
 
 
 INSERT INTO CustomCaption (Capt_ID, Capt_Family, Capt_Code, Capt_Order, Capt_FR, Capt_EN, Capt_Tag)

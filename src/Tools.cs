@@ -180,6 +180,8 @@ namespace AlleVo
 
         public static string WorkshopStartupScreen = "NewProject";
         public static string ReminderMod { get; set; }
+        public static bool ProfilEditMode { get; set; }
+        public static string AdminProfilID = "7c1e0f5a-3b8d-4f2e-9a61-2d4b8c0e1f02";
 
         #region Message
         public static string DeleteItemMessage = "";

@@ -1,6 +1,6 @@
 using P7DataCenter;
 using P7DataCenter.CustomClasses;
-using TelderexLogManager;
+using PodosatLogManager;
 using System;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
@@ -15,35 +15,13 @@ using System.Windows.Threading;
 
 namespace AlleVo.SecondaryControls.Patient
 {
-	public class FoyerItem : UserControl, IComponentConnector
+	public partial class FoyerItem : UserControl
 {
 	public delegate void RefreshNeededEventHandler(object sender);
 
 	private DispatcherTimer timer;
 
 	private List<PatientVM> patientSource = new List<PatientVM>();
-
-	internal TextBox txtFirstLastName;
-
-	internal ComboBox cmbRole;
-
-	internal Image imgDelete;
-
-	internal Grid grdNewPatient;
-
-	internal Image imgRemove;
-
-	internal ComboBox cmbPatient;
-
-	internal ProgressBar prgWait;
-
-	internal Image imgValidate;
-
-	internal ComboBox cmbNewRole;
-
-	internal TextBox txtRole;
-
-	private bool _contentLoaded;
 
 	public Foyer CurrentFoyer
 	{
@@ -97,7 +75,7 @@ namespace AlleVo.SecondaryControls.Patient
 			}
 			else
 			{
-				patientSource = TelderexDataProvider.GetPatientsByFilter(cmbPatient.Text);
+				patientSource = PodosatDataProvider.GetPatientsByFilter(cmbPatient.Text);
 				cmbPatient.ItemsSource = patientSource;
 				cmbPatient.IsDropDownOpen = true;
 				if (cmbPatient.Template.FindName("PART_EditableTextBox", cmbPatient) is TextBox textBox && textBox.Text.Length > 0)
@@ -108,7 +86,7 @@ namespace AlleVo.SecondaryControls.Patient
 		}
 		catch (Exception e)
 		{
-			TelderexLogManager.LogManager.ParseError(e, "PatientKeyup");
+			PodosatLogManager.LogManager.ParseError(e, "PatientKeyup");
 		}
 	}
 
@@ -122,7 +100,7 @@ namespace AlleVo.SecondaryControls.Patient
 		if (!string.IsNullOrEmpty(CurrentFoyer.Foy_MemberID))
 		{
 			grdNewPatient.Visibility = Visibility.Collapsed;
-			P7DataCenter.Patient patientByID = TelderexDataProvider.GetPatientByID(CurrentFoyer.Foy_MemberID);
+			P7DataCenter.Patient patientByID = PodosatDataProvider.GetPatientByID(CurrentFoyer.Foy_MemberID);
 			if (patientByID != null)
 			{
 				txtFirstLastName.Text = patientByID.Pati_FullName;
@@ -144,15 +122,15 @@ namespace AlleVo.SecondaryControls.Patient
 	{
 		if (cmbRole.SelectedValue != null)
 		{
-			TelderexDataProvider.UpdateFoyer(CurrentFoyer.Foy_ID, cmbRole.SelectedValue.ToString());
+			PodosatDataProvider.UpdateFoyer(CurrentFoyer.Foy_ID, cmbRole.SelectedValue.ToString());
 		}
 	}
 
 	private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 	{
-		if (TelderexLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName) == MessageBoxResult.Yes)
+		if (PodosatLogManager.LogManager.TorravexMessageBox(Tools.DeleteItemMessage, Tools.ProductName) == MessageBoxResult.Yes)
 		{
-			TelderexDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
+			PodosatDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
 			(base.Parent as Panel)?.Children.Remove(this);
 		}
 	}
@@ -179,7 +157,7 @@ namespace AlleVo.SecondaryControls.Patient
 			role = cmbNewRole.SelectedValue.ToString();
 		}
 		string patientID = (cmbPatient.SelectedItem as PatientVM).Pati_ID;
-		if (TelderexDataProvider.InsertFoyer(Tools.CurrentPatient.Pati_ID, patientID, role))
+		if (PodosatDataProvider.InsertFoyer(Tools.CurrentPatient.Pati_ID, patientID, role))
 		{
 			if (this.RefreshNeeded != null)
 			{
@@ -188,7 +166,7 @@ namespace AlleVo.SecondaryControls.Patient
 		}
 		else
 		{
-			TelderexLogManager.LogManager.TorravexMessageBox(TelderexDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "FoyerExits"), "Cadélio");
+			PodosatLogManager.LogManager.TorravexMessageBox(PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "FoyerExits"), "Cadélio");
 		}
 	}
 
@@ -225,71 +203,6 @@ namespace AlleVo.SecondaryControls.Patient
 		{
 			timer.Stop();
 			prgWait.Visibility = Visibility.Collapsed;
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	public void InitializeComponent()
-	{
-		if (!_contentLoaded)
-		{
-			_contentLoaded = true;
-			Uri resourceLocator = new Uri("/AlleVo;component/secondarycontrols/patient/foyeritem.xaml", UriKind.Relative);
-			Application.LoadComponent(this, resourceLocator);
-		}
-	}
-
-	[DebuggerNonUserCode]
-	[GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-	[EditorBrowsable(EditorBrowsableState.Never)]
-	void IComponentConnector.Connect(int connectionId, object target)
-	{
-		switch (connectionId)
-		{
-		case 1:
-			((FoyerItem)target).Loaded += UserControl_Loaded;
-			break;
-		case 2:
-			txtFirstLastName = (TextBox)target;
-			break;
-		case 3:
-			cmbRole = (ComboBox)target;
-			cmbRole.SelectionChanged += cmbRole_SelectionChanged;
-			break;
-		case 4:
-			imgDelete = (Image)target;
-			imgDelete.MouseLeftButtonUp += imgDelete_MouseLeftButtonUp;
-			break;
-		case 5:
-			grdNewPatient = (Grid)target;
-			break;
-		case 6:
-			imgRemove = (Image)target;
-			imgRemove.MouseLeftButtonUp += imgRemove_MouseLeftButtonUp;
-			break;
-		case 7:
-			cmbPatient = (ComboBox)target;
-			cmbPatient.KeyDown += cmbPatient_KeyDown;
-			cmbPatient.SelectionChanged += cmbPatient_SelectionChanged;
-			cmbPatient.KeyUp += cmbPatient_KeyUp;
-			break;
-		case 8:
-			prgWait = (ProgressBar)target;
-			break;
-		case 9:
-			imgValidate = (Image)target;
-			imgValidate.MouseLeftButtonUp += imgValidate_MouseLeftButtonUp;
-			break;
-		case 10:
-			cmbNewRole = (ComboBox)target;
-			break;
-		case 11:
-			txtRole = (TextBox)target;
-			break;
-		default:
-			_contentLoaded = true;
-			break;
 		}
 	}
 }

@@ -7,10 +7,11 @@ using P7DataCenter.Models;
 namespace P7DataCenter
 {
     /// <summary>
-    /// Settings: appointment types, shoe brands and models, catalogue order, profiles and their
-    /// rights, report fields. Names shown in several languages (profiles, screens, report
-    /// sub-modules and fields) are captions: families "profil" (code = Prof_Code),
-    /// "profil-screen", "report-submodul" and "report-field" (Capt_Tag = its sub-module's code).
+    /// Settings: appointment types, shoe brands and models, catalogues and their order,
+    /// profiles and their rights, takings, report fields. Names shown in several languages
+    /// (profiles, screens, report sub-modules and fields) are captions: families "profil"
+    /// (code = Prof_Code), "profil-screen", "report-submodul" and "report-field" (Capt_Tag =
+    /// its sub-module's code).
     /// </summary>
     public static partial class PodosatDataProvider
     {
@@ -76,6 +77,22 @@ namespace P7DataCenter
 
         #region Shoe brands and models
 
+        public static List<Ex_ShoeBrands> GetShoeBrands()
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.Ex_ShoeBrands.Where(ro => ro.Brand_Deleted != true).OrderBy(ro => ro.Brand_Name).ToList();
+            }
+        }
+
+        public static List<Ex_ShoeModels> GetShoeModels(string brandID)
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.Ex_ShoeModels.Where(ro => ro.Model_BrandID == brandID && ro.Model_Deleted != true).OrderBy(ro => ro.Model_Name).ToList();
+            }
+        }
+
         public static void InsertBrand(Ex_ShoeBrands brand)
         {
             using (PodosatContext db = Open())
@@ -114,7 +131,40 @@ namespace P7DataCenter
 
         #endregion
 
-        #region Catalogue order
+        #region Catalogues and their order
+
+        /// <summary>
+        /// The whole catalogue, ticked or not, in its saved order (the consultation's lists leave
+        /// out what a practitioner unticked).
+        /// </summary>
+        public static List<InterrogatoryHeader> GetAllInterrogatoryHeaders()
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.InterrogatoryHeader.OrderBy(ro => ro.Inhe_Order).ThenBy(ro => ro.Inhe_Text).ToList();
+            }
+        }
+
+        public static List<InterrogatoryChild> GetAllInterrogatoryChildren(string headerID)
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.InterrogatoryChild.Where(ro => ro.Inch_HeaderID == headerID).OrderBy(ro => ro.Inch_Order).ThenBy(ro => ro.Inch_Label).ToList();
+            }
+        }
+
+        public static void DeleteInterrogatoryChild(string childID)
+        {
+            using (PodosatContext db = Open())
+            {
+                InterrogatoryChild stored = db.InterrogatoryChild.Find(childID);
+                if (stored != null)
+                {
+                    db.InterrogatoryChild.Remove(stored);
+                    db.SaveChanges();
+                }
+            }
+        }
 
         /// <summary>
         /// The list position is the new order; the items carry only their family and code.
@@ -339,6 +389,18 @@ namespace P7DataCenter
                 stored.Conf_Edit = edit;
                 stored.Conf_Required = required;
                 db.SaveChanges();
+            }
+        }
+
+        #endregion
+
+        #region Takings
+
+        public static List<Payments> GetPayments()
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.Payments.ToList();
             }
         }
 

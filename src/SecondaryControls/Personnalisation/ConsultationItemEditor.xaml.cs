@@ -21,9 +21,9 @@ namespace AlleVo.SecondaryControls.Personnalisation
 
         private void btnNewEvent_Click(object sender, RoutedEventArgs e)
         {
-            // This new line has no OnSaved handler, so saving it does not trigger a list reload
-            // here.
-            this.spItems.Children.Add(new ConsultationLine(new AppointmentType()));
+            ConsultationLine _cl = new ConsultationLine(new AppointmentType());
+            _cl.OnSaved += new ConsultationLine.Saved(Itm_OnSaved);
+            this.spItems.Children.Add(_cl);
 
 
         }

@@ -117,24 +117,18 @@ namespace AlleVo.SecondaryControls.Personnalisation
             IsChecked = !IsChecked;
             PodosatDataProvider.InsertOrUpdateParameter(new Parameter()
             {
-                Param_Name = Code,
+                Param_Name = ParameterName,
                 Param_PractitionerID = Tools.CurrentPrat.Prac_ID,
-                Param_Value = IsChecked.ToString()
+                Param_Value = IsChecked ? Code : ""
             });
         }
 
         /// <summary>
-        /// Toggles without saving. Clicking the selected radio unchecks it, leaving the group with
-        /// no selection.
+        /// Clicking the selected radio unchecks it, leaving the group with no selection.
         /// </summary>
         private void btnClick_Click(object sender, RoutedEventArgs e)
         {
-            if (Checked != null)
-            {
-                Checked(this);
-            }
-
-            IsChecked = !IsChecked;
+            btnCheck_Click(sender, e);
         }
     }
 }

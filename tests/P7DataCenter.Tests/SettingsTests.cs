@@ -66,20 +66,26 @@ namespace P7DataCenter.Tests
         [Fact]
         public void S2_BrandAndModelAreAddedRenamedAndDeleted()
         {
+            // BrandEditor and ModelEditor save; the page then reloads the lists.
             Ex_ShoeBrands brand = new Ex_ShoeBrands() { Brand_ID = Guid.NewGuid().ToString(), Brand_Name = "Marque" };
             PodosatDataProvider.InsertBrand(brand);
             brand.Brand_Name = "Marque 2";
             PodosatDataProvider.UpdateBrand(brand);
+            Assert.Equal("Marque 2", PodosatDataProvider.GetShoeBrands().Single().Brand_Name);
+
             Ex_ShoeModels model = new Ex_ShoeModels() { Model_ID = Guid.NewGuid().ToString(), Model_Name = "Modèle", Model_BrandID = brand.Brand_ID };
             PodosatDataProvider.InsertShoeModel(model);
+            model.Model_Name = "Modèle 2";
+            PodosatDataProvider.UpdateShoeModel(model);
+            Assert.Equal("Modèle 2", PodosatDataProvider.GetShoeModels(brand.Brand_ID).Single().Model_Name);
+            Assert.Empty(PodosatDataProvider.GetShoeModels("other"));
+
             model.Model_Deleted = true;
             PodosatDataProvider.UpdateShoeModel(model);
-
-            using (PodosatContext db = new PodosatContext())
-            {
-                Assert.Equal("Marque 2", db.Ex_ShoeBrands.Single().Brand_Name);
-                Assert.True(db.Ex_ShoeModels.Single(ro => ro.Model_BrandID == brand.Brand_ID).Model_Deleted);
-            }
+            brand.Brand_Deleted = true;
+            PodosatDataProvider.UpdateBrand(brand);
+            Assert.Empty(PodosatDataProvider.GetShoeModels(brand.Brand_ID));
+            Assert.Empty(PodosatDataProvider.GetShoeBrands());
         }
 
         [Fact]
@@ -102,22 +108,23 @@ namespace P7DataCenter.Tests
             using (PodosatContext db = new PodosatContext())
             {
                 db.InterrogatoryHeader.AddRange(new InterrogatoryHeader() { Inhe_ID = "h1", Inhe_Order = 0 }, new InterrogatoryHeader() { Inhe_ID = "h2", Inhe_Order = 1 });
-                db.InterrogatoryChild.AddRange(new InterrogatoryChild() { Inch_ID = "c1", Inch_HeaderID = "h1" }, new InterrogatoryChild() { Inch_ID = "c2", Inch_HeaderID = "h1" });
+                db.InterrogatoryChild.AddRange(new InterrogatoryChild() { Inch_ID = "c1", Inch_HeaderID = "h1" }, new InterrogatoryChild() { Inch_ID = "c2", Inch_HeaderID = "h1" }, new InterrogatoryChild() { Inch_ID = "c3", Inch_HeaderID = "h1" });
                 db.PrescriptionHeader.AddRange(new PrescriptionHeader() { Prhe_ID = "p1" }, new PrescriptionHeader() { Prhe_ID = "p2" });
                 db.PrescriptionLine.AddRange(new PrescriptionLine() { Prli_ID = "l1" }, new PrescriptionLine() { Prli_ID = "l2" }, new PrescriptionLine() { Prli_ID = "l3" });
                 db.SaveChanges();
             }
             // ucDraggableStackPanel: the items carry only their ID; an unknown one is skipped.
             PodosatDataProvider.UpdateInterrogatoryHeaderOrder(new List<InterrogatoryHeader>() { new InterrogatoryHeader() { Inhe_ID = "h2" }, new InterrogatoryHeader() { Inhe_ID = "h1" } });
-            PodosatDataProvider.UpdateInterrogatoryChildOrder(new List<InterrogatoryChild>() { new InterrogatoryChild() { Inch_ID = "c2" }, new InterrogatoryChild() { Inch_ID = "c1" } });
+            PodosatDataProvider.UpdateInterrogatoryChildOrder(new List<InterrogatoryChild>() { new InterrogatoryChild() { Inch_ID = "c3" }, new InterrogatoryChild() { Inch_ID = "c1" }, new InterrogatoryChild() { Inch_ID = "c2" } });
             PodosatDataProvider.UpdatePrescriptionHeaderOrder(new List<PrescriptionHeader>() { new PrescriptionHeader() { Prhe_ID = "p2" }, new PrescriptionHeader() { Prhe_ID = "gone" }, new PrescriptionHeader() { Prhe_ID = "p1" } });
             PodosatDataProvider.UpdatePrescriptionChildOrder(new List<PrescriptionLine>() { new PrescriptionLine() { Prli_ID = "l3" }, new PrescriptionLine() { Prli_ID = "l1" }, new PrescriptionLine() { Prli_ID = "l2" } });
             PodosatDataProvider.DeletePrescriptionChild("l1");
+            PodosatDataProvider.DeleteInterrogatoryChild("c1");
 
+            Assert.Equal(new[] { "h2", "h1" }, PodosatDataProvider.GetAllInterrogatoryHeaders().Select(ro => ro.Inhe_ID).ToArray());
+            Assert.Equal(new[] { "c3", "c2" }, PodosatDataProvider.GetAllInterrogatoryChildren("h1").Select(ro => ro.Inch_ID).ToArray());
             using (PodosatContext db = new PodosatContext())
             {
-                Assert.Equal(new[] { "h2", "h1" }, db.InterrogatoryHeader.OrderBy(ro => ro.Inhe_Order).Select(ro => ro.Inhe_ID).ToArray());
-                Assert.Equal(new[] { "c2", "c1" }, db.InterrogatoryChild.OrderBy(ro => ro.Inch_Order).Select(ro => ro.Inch_ID).ToArray());
                 Assert.Equal(new[] { "p2", "p1" }, db.PrescriptionHeader.OrderBy(ro => ro.Prhe_Order).Select(ro => ro.Prhe_ID).ToArray());
                 Assert.Equal(new[] { "l3", "l2" }, db.PrescriptionLine.OrderBy(ro => ro.Prli_Order).Select(ro => ro.Prli_ID).ToArray());
             }

@@ -13,7 +13,7 @@ namespace AlleVo.Pages
     /// <summary>
     /// The settings: appointment types, shoe brands and models, caption lists, the interrogatory
     /// and prescription catalogues, the practitioner's options, profiles and their rights, the
-    /// report builder's controls.
+    /// mail account, the report builder's controls.
     /// </summary>
     public partial class SettingsPage : UserControl
     {

@@ -137,11 +137,11 @@ namespace P7DataCenter
         /// The whole catalogue, ticked or not, in its saved order (the consultation's lists leave
         /// out what a practitioner unticked).
         /// </summary>
-        public static List<InterrogatoryHeader> GetAllInterrogatoryHeaders()
+        public static List<InterrogatoryHeader> GetAllInterrogatoryHeaders(string agencyID)
         {
             using (PodosatContext db = Open())
             {
-                return db.InterrogatoryHeader.OrderBy(ro => ro.Inhe_Order).ThenBy(ro => ro.Inhe_Text).ToList();
+                return db.InterrogatoryHeader.Where(ro => ro.Inhe_AgencyID == agencyID).OrderBy(ro => ro.Inhe_Order).ThenBy(ro => ro.Inhe_Text).ToList();
             }
         }
 

@@ -41,11 +41,17 @@ namespace AlleVo.Pages
                 rb.Click += new CustomRadioButton.ClickEventHandler(Family_Click);
                 wpCaptionFamilies.Children.Add(rb);
             }
-            foreach (InterrogatoryHeader header in PodosatDataProvider.GetAllInterrogatoryHeaders())
+            foreach (InterrogatoryHeader header in PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID))
             {
                 InterrogatoryHeaderLine line = new InterrogatoryHeaderLine(header.Inhe_ID, header.Inhe_Text, IsShown(header.Inhe_ID), false);
                 line.Clicked += new InterrogatoryHeaderLine.ClickedEventHandler(InterrogatoryHeader_Clicked);
                 dspInterrogatoryHeaders.AddItem(line);
+            }
+            foreach (PrescriptionHeader header in PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID))
+            {
+                PrescriptionHeaderLine line = new PrescriptionHeaderLine(header.Prhe_ID, header.Prhe_Display, IsShown(header.Prhe_ID), false);
+                line.Clicked += new PrescriptionHeaderLine.ClickedEventHandler(PrescriptionHeader_Clicked);
+                dspPrescriptionHeaders.AddItem(line);
             }
             LoadOptions();
             foreach (ReportItemVM item in PodosatDataProvider.GetSubModuls(Tools.CurrentLanguage))
@@ -148,6 +154,32 @@ namespace AlleVo.Pages
             dspInterrogatoryChildren.Clear();
             foreach (InterrogatoryChild child in PodosatDataProvider.GetAllInterrogatoryChildren(headerID))
                 dspInterrogatoryChildren.AddItem(new ucDeletableCheckableLine(headerID, child.Inch_ID, child.Inch_Label, IsShown(child.Inch_ID)));
+        }
+
+        private void PrescriptionHeader_Clicked(object sender)
+        {
+            string headerID = (sender as PrescriptionHeaderLine).ObjectID;
+            dspPrescriptionLines.Clear();
+            foreach (PrescriptionLine child in PodosatDataProvider.GetPrescriptionLines(headerID))
+            {
+                PrescriptionChildLine line = new PrescriptionChildLine(headerID, child.Prli_ID, child.Prli_Display, IsShown(child.Prli_ID), false);
+                line.Checked += new PrescriptionChildLine.CheckedEventHandler(PrescriptionChild_Checked);
+                dspPrescriptionLines.AddItem(line);
+            }
+        }
+
+        /// <summary>
+        /// The line leaves saving its tick to its owner.
+        /// </summary>
+        private void PrescriptionChild_Checked(object sender)
+        {
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter()
+            {
+                Param_AgencyID = Tools.CurrentPrat.Prac_AgencyID,
+                Param_Name = (sender as PrescriptionChildLine).ChildID,
+                Param_PractitionerID = Tools.CurrentPrat.Prac_ID,
+                Param_Value = (sender as PrescriptionChildLine).IsChecked.ToString()
+            });
         }
 
         #endregion

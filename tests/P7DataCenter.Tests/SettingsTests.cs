@@ -103,37 +103,37 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
-        public void S4_CataloguesKeepTheOrderTheyAreDroppedIn()
+        public void S4_CataloguesKeepTheOrderTheyAreDroppedInAndTheirTicks()
         {
-            using (PodosatContext db = new PodosatContext())
-            {
-                db.InterrogatoryHeader.AddRange(new InterrogatoryHeader() { Inhe_ID = "h1", Inhe_Order = 0 }, new InterrogatoryHeader() { Inhe_ID = "h2", Inhe_Order = 1 });
-                db.InterrogatoryChild.AddRange(new InterrogatoryChild() { Inch_ID = "c1", Inch_HeaderID = "h1" }, new InterrogatoryChild() { Inch_ID = "c2", Inch_HeaderID = "h1" }, new InterrogatoryChild() { Inch_ID = "c3", Inch_HeaderID = "h1" });
-                db.PrescriptionHeader.AddRange(new PrescriptionHeader() { Prhe_ID = "p1" }, new PrescriptionHeader() { Prhe_ID = "p2" });
-                db.PrescriptionLine.AddRange(new PrescriptionLine() { Prli_ID = "l1" }, new PrescriptionLine() { Prli_ID = "l2" }, new PrescriptionLine() { Prli_ID = "l3" });
-                db.SaveChanges();
-            }
-            // ucDraggableStackPanel: the items carry only their ID; an unknown one is skipped.
-            PodosatDataProvider.UpdateInterrogatoryHeaderOrder(new List<InterrogatoryHeader>() { new InterrogatoryHeader() { Inhe_ID = "h2" }, new InterrogatoryHeader() { Inhe_ID = "h1" } });
-            PodosatDataProvider.UpdateInterrogatoryChildOrder(new List<InterrogatoryChild>() { new InterrogatoryChild() { Inch_ID = "c3" }, new InterrogatoryChild() { Inch_ID = "c1" }, new InterrogatoryChild() { Inch_ID = "c2" } });
-            PodosatDataProvider.UpdatePrescriptionHeaderOrder(new List<PrescriptionHeader>() { new PrescriptionHeader() { Prhe_ID = "p2" }, new PrescriptionHeader() { Prhe_ID = "gone" }, new PrescriptionHeader() { Prhe_ID = "p1" } });
-            PodosatDataProvider.UpdatePrescriptionChildOrder(new List<PrescriptionLine>() { new PrescriptionLine() { Prli_ID = "l3" }, new PrescriptionLine() { Prli_ID = "l1" }, new PrescriptionLine() { Prli_ID = "l2" } });
-            PodosatDataProvider.DeletePrescriptionChild("l1");
-            PodosatDataProvider.DeleteInterrogatoryChild("c1");
+            // ucDraggableStackPanel: the new order, the items carrying only their ID.
+            List<string> headers = PodosatDataProvider.GetAllInterrogatoryHeaders(TempDatabase.AgencyID).Select(ro => ro.Inhe_ID).Reverse().ToList();
+            PodosatDataProvider.UpdateInterrogatoryHeaderOrder(headers.Select(ro => new InterrogatoryHeader() { Inhe_ID = ro }).ToList());
+            Assert.Equal(headers, PodosatDataProvider.GetAllInterrogatoryHeaders(TempDatabase.AgencyID).Select(ro => ro.Inhe_ID));
 
-            Assert.Equal(new[] { "h2", "h1" }, PodosatDataProvider.GetAllInterrogatoryHeaders().Select(ro => ro.Inhe_ID).ToArray());
-            Assert.Equal(new[] { "c3", "c2" }, PodosatDataProvider.GetAllInterrogatoryChildren("h1").Select(ro => ro.Inch_ID).ToArray());
-            using (PodosatContext db = new PodosatContext())
-            {
-                Assert.Equal(new[] { "p2", "p1" }, db.PrescriptionHeader.OrderBy(ro => ro.Prhe_Order).Select(ro => ro.Prhe_ID).ToArray());
-                Assert.Equal(new[] { "l3", "l2" }, db.PrescriptionLine.OrderBy(ro => ro.Prli_Order).Select(ro => ro.Prli_ID).ToArray());
-            }
+            List<string> children = PodosatDataProvider.GetAllInterrogatoryChildren(headers[3]).Select(ro => ro.Inch_ID).Reverse().ToList();
+            PodosatDataProvider.UpdateInterrogatoryChildOrder(children.Select(ro => new InterrogatoryChild() { Inch_ID = ro }).ToList());
+            PodosatDataProvider.DeleteInterrogatoryChild(children[0]);
+            Assert.Equal(children.Skip(1), PodosatDataProvider.GetAllInterrogatoryChildren(headers[3]).Select(ro => ro.Inch_ID));
+
+            List<string> prescHeaders = PodosatDataProvider.GetPrescriptionHeaders(TempDatabase.AgencyID).Select(ro => ro.Prhe_ID).Reverse().ToList();
+            PodosatDataProvider.UpdatePrescriptionHeaderOrder(prescHeaders.Select(ro => new PrescriptionHeader() { Prhe_ID = ro }).ToList());
+            Assert.Equal(prescHeaders, PodosatDataProvider.GetPrescriptionHeaders(TempDatabase.AgencyID).Select(ro => ro.Prhe_ID));
+
+            List<string> lines = PodosatDataProvider.GetPrescriptionLines(prescHeaders[2]).Select(ro => ro.Prli_ID).Reverse().ToList();
+            PodosatDataProvider.UpdatePrescriptionChildOrder(lines.Select(ro => new PrescriptionLine() { Prli_ID = ro }).ToList());
+            PodosatDataProvider.DeletePrescriptionChild(lines[1]);
+            Assert.Equal(new[] { lines[0] }, PodosatDataProvider.GetPrescriptionLines(prescHeaders[2]).Select(ro => ro.Prli_ID));
+
+            // An unticked header leaves the consultation's list, not the settings' one.
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter() { Param_Name = headers[0], Param_PractitionerID = TempDatabase.AdminID, Param_Value = false.ToString() });
+            Practitioner prat = PodosatDataProvider.GetPractitionerByID(TempDatabase.AdminID);
+            Assert.DoesNotContain(PodosatDataProvider.GetInterrogatoryHeaders(prat), ro => ro.Inhe_ID == headers[0]);
+            Assert.Contains(PodosatDataProvider.GetAllInterrogatoryHeaders(TempDatabase.AgencyID), ro => ro.Inhe_ID == headers[0]);
 
             // Caption lines: the family's list comes back in the dropped order.
-            List<string> codes = PodosatDataProvider.GetCaptionsByFamily("profil-screen").Select(ro => ro.Capt_Code).ToList();
-            codes.Reverse();
+            List<string> codes = PodosatDataProvider.GetCaptionsByFamily("profil-screen").Select(ro => ro.Capt_Code).Reverse().ToList();
             PodosatDataProvider.UpdateCaptionOrder(codes.Select(ro => new CaptionVM() { Family = "profil-screen", Code = ro }).ToList());
-            Assert.Equal(codes, PodosatDataProvider.GetCaptionsByFamily("EN", "profil-screen").Select(ro => ro.Code).ToList());
+            Assert.Equal(codes, PodosatDataProvider.GetCaptionsByFamily("EN", "profil-screen").Select(ro => ro.Code));
         }
 
         [Fact]

@@ -183,60 +183,41 @@ namespace P7DataCenter
             }
         }
 
-        public static void UpdateInterrogatoryChildOrder(List<InterrogatoryChild> children)
+        /// <summary>
+        /// The list position is the new order of each stored row, found by its key.
+        /// </summary>
+        private static void SetOrder<T>(List<T> items, Func<T, string> key, Action<T, int> setOrder) where T : class
         {
             using (PodosatContext db = Open())
             {
-                for (int i = 0; i < children.Count; i++)
+                for (int i = 0; i < items.Count; i++)
                 {
-                    InterrogatoryChild stored = db.InterrogatoryChild.Find(children[i].Inch_ID);
+                    T stored = db.Set<T>().Find(key(items[i]));
                     if (stored != null)
-                        stored.Inch_Order = i;
+                        setOrder(stored, i);
                 }
                 db.SaveChanges();
             }
+        }
+
+        public static void UpdateInterrogatoryChildOrder(List<InterrogatoryChild> children)
+        {
+            SetOrder(children, ro => ro.Inch_ID, (ro, order) => ro.Inch_Order = order);
         }
 
         public static void UpdateInterrogatoryHeaderOrder(List<InterrogatoryHeader> headers)
         {
-            using (PodosatContext db = Open())
-            {
-                for (int i = 0; i < headers.Count; i++)
-                {
-                    InterrogatoryHeader stored = db.InterrogatoryHeader.Find(headers[i].Inhe_ID);
-                    if (stored != null)
-                        stored.Inhe_Order = i;
-                }
-                db.SaveChanges();
-            }
+            SetOrder(headers, ro => ro.Inhe_ID, (ro, order) => ro.Inhe_Order = order);
         }
 
         public static void UpdatePrescriptionHeaderOrder(List<PrescriptionHeader> headers)
         {
-            using (PodosatContext db = Open())
-            {
-                for (int i = 0; i < headers.Count; i++)
-                {
-                    PrescriptionHeader stored = db.PrescriptionHeader.Find(headers[i].Prhe_ID);
-                    if (stored != null)
-                        stored.Prhe_Order = i;
-                }
-                db.SaveChanges();
-            }
+            SetOrder(headers, ro => ro.Prhe_ID, (ro, order) => ro.Prhe_Order = order);
         }
 
         public static void UpdatePrescriptionChildOrder(List<PrescriptionLine> lines)
         {
-            using (PodosatContext db = Open())
-            {
-                for (int i = 0; i < lines.Count; i++)
-                {
-                    PrescriptionLine stored = db.PrescriptionLine.Find(lines[i].Prli_ID);
-                    if (stored != null)
-                        stored.Prli_Order = i;
-                }
-                db.SaveChanges();
-            }
+            SetOrder(lines, ro => ro.Prli_ID, (ro, order) => ro.Prli_Order = order);
         }
 
         public static void DeletePrescriptionChild(string lineID)

@@ -6,6 +6,7 @@ namespace P7DataCenter
     public partial class Patient
     {
         public string Pati_MailAddress { get; set; }
+        public string Pati_Template { get; set; }
     }
 
     /// <summary>
@@ -46,5 +47,16 @@ namespace P7DataCenter
         public string PaPr_PatientID { get; set; }
         public string PaPr_PrescriberID { get; set; }
         public bool? PaPr_MainDoctor { get; set; }
+    }
+
+    /// <summary>
+    /// A pathology of the patient's: its tag is on in the Pedicury place.
+    /// </summary>
+    public partial class PatientPathology
+    {
+        [Key]
+        public string PaPa_ID { get; set; }
+        public string PaPa_PatientID { get; set; }
+        public string PaPa_PathologyID { get; set; }
     }
 }

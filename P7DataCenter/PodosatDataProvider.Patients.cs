@@ -19,6 +19,20 @@ namespace P7DataCenter
             }
         }
 
+        /// <summary>
+        /// The associated template (a "Template" caption code, or null) and the shoe size.
+        /// </summary>
+        public static void UpdateTemplateOfPatient(string patientID, string templateCode, double? shoeSize)
+        {
+            using (PodosatContext db = Open())
+            {
+                Patient stored = db.Patient.First(ro => ro.Pati_ID == patientID);
+                stored.Pati_Template = templateCode;
+                stored.Pati_FootSize = (decimal?)shoeSize;
+                db.SaveChanges();
+            }
+        }
+
         public static VPatient GetVPatientByID(string patientID, string language)
         {
             using (PodosatContext db = Open())
@@ -55,7 +69,7 @@ namespace P7DataCenter
 
         /// <summary>
         /// The stored city, or a city whose City_ID is "exist" (same post code, name and country)
-        /// or "error".
+        /// or "error". Names are compared trimmed and in any case, accents included.
         /// </summary>
         public static City InsertNewCityForPatient(City city)
         {
@@ -63,8 +77,7 @@ namespace P7DataCenter
             {
                 using (PodosatContext db = Open())
                 {
-                    string name = city.City_Name.Trim().ToLower();
-                    if (db.City.Any(ro => ro.City_PostCode == city.City_PostCode && ro.City_CountryCode == city.City_CountryCode && ro.City_Name.ToLower() == name))
+                    if (db.City.Where(ro => ro.City_PostCode == city.City_PostCode && ro.City_CountryCode == city.City_CountryCode).ToList().Any(ro => string.Equals(ro.City_Name.Trim(), city.City_Name.Trim(), StringComparison.OrdinalIgnoreCase)))
                         return new City() { City_ID = "exist" };
                     db.City.Add(city);
                     db.SaveChanges();
@@ -176,21 +189,19 @@ namespace P7DataCenter
 
         /// <summary>
         /// Puts memberID in patientID's household (made on the first link, with the patient in
-        /// it); false when the member is already in it.
+        /// it); false when the member is the patient or already in a household.
         /// </summary>
         public static bool InsertFoyer(string patientID, string memberID, string role)
         {
             using (PodosatContext db = Open())
             {
+                if (memberID == patientID || db.Foyer.Any(ro => ro.Foy_MemberID == memberID))
+                    return false;
                 string foyerID = db.Foyer.Where(ro => ro.Foy_MemberID == patientID).Select(ro => ro.Foy_FoyerID).FirstOrDefault();
                 if (foyerID == null)
                 {
                     foyerID = Guid.NewGuid().ToString();
                     db.Foyer.Add(new Foyer() { Foy_ID = Guid.NewGuid().ToString(), Foy_FoyerID = foyerID, Foy_MemberID = patientID, Foy_Role = "" });
-                }
-                else if (db.Foyer.Any(ro => ro.Foy_FoyerID == foyerID && ro.Foy_MemberID == memberID))
-                {
-                    return false;
                 }
                 db.Foyer.Add(new Foyer() { Foy_ID = Guid.NewGuid().ToString(), Foy_FoyerID = foyerID, Foy_MemberID = memberID, Foy_Role = role });
                 db.SaveChanges();
@@ -298,6 +309,33 @@ namespace P7DataCenter
         public static string DeletePathology(Pathology pathology, string language)
         {
             return DeletePathology(pathology.Path_ID, language, pathology.Path_UpdatedBy);
+        }
+
+        public static List<string> GetPathologiesOfPatient(string patientID)
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.PatientPathology.Where(ro => ro.PaPa_PatientID == patientID).Select(ro => ro.PaPa_PathologyID).ToList();
+            }
+        }
+
+        public static void InsertPathologyOfPatient(string patientID, string pathologyID)
+        {
+            using (PodosatContext db = Open())
+            {
+                if (!db.PatientPathology.Any(ro => ro.PaPa_PatientID == patientID && ro.PaPa_PathologyID == pathologyID))
+                    db.PatientPathology.Add(new PatientPathology() { PaPa_ID = Guid.NewGuid().ToString(), PaPa_PatientID = patientID, PaPa_PathologyID = pathologyID });
+                db.SaveChanges();
+            }
+        }
+
+        public static void DeletePathologyOfPatient(string patientID, string pathologyID)
+        {
+            using (PodosatContext db = Open())
+            {
+                db.PatientPathology.RemoveRange(db.PatientPathology.Where(ro => ro.PaPa_PatientID == patientID && ro.PaPa_PathologyID == pathologyID));
+                db.SaveChanges();
+            }
         }
 
         #endregion
@@ -536,15 +574,19 @@ namespace P7DataCenter
         }
 
         /// <summary>
-        /// Links prescriberID to the patient, in place of previousPrescriberID when given; the
-        /// main doctor is one per patient.
+        /// Links prescriberID to the patient once, in place of previousPrescriberID when given;
+        /// the main doctor is one per patient.
         /// </summary>
         public static void SavePrescriberLink(string patientID, string previousPrescriberID, string prescriberID, bool mainDoctor)
         {
             using (PodosatContext db = Open())
             {
-                string linked = string.IsNullOrEmpty(previousPrescriberID) ? prescriberID : previousPrescriberID;
-                PatientPrescriber link = db.PatientPrescriber.FirstOrDefault(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == linked);
+                PatientPrescriber link = db.PatientPrescriber.FirstOrDefault(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == prescriberID);
+                PatientPrescriber previous = db.PatientPrescriber.FirstOrDefault(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == previousPrescriberID);
+                if (link == null)
+                    link = previous;
+                else if (previous != null && previous.PaPr_ID != link.PaPr_ID)
+                    db.PatientPrescriber.Remove(previous);
                 if (link == null)
                 {
                     link = new PatientPrescriber() { PaPr_ID = Guid.NewGuid().ToString(), PaPr_PatientID = patientID };
@@ -557,6 +599,15 @@ namespace P7DataCenter
                     foreach (PatientPrescriber other in db.PatientPrescriber.Where(ro => ro.PaPr_PatientID == patientID && ro.PaPr_ID != link.PaPr_ID))
                         other.PaPr_MainDoctor = false;
                 }
+                db.SaveChanges();
+            }
+        }
+
+        public static void DeletePrescriberLink(string patientID, string prescriberID)
+        {
+            using (PodosatContext db = Open())
+            {
+                db.PatientPrescriber.RemoveRange(db.PatientPrescriber.Where(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == prescriberID));
                 db.SaveChanges();
             }
         }

@@ -109,6 +109,23 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
+        public void P3_HouseholdRefusesTheSelfAndAMemberOfAnother()
+        {
+            string anne = AddPatient("Anne", "Maison");
+            string claire = AddPatient("Claire", "Maison");
+            string bruno = AddPatient("Bruno", "Maison");
+            Assert.False(PodosatDataProvider.InsertFoyer(anne, anne, "spouse"));
+            Assert.Empty(PodosatDataProvider.GetFoyerOfPatient(anne));
+
+            Assert.True(PodosatDataProvider.InsertFoyer(anne, claire, "child"));
+            Assert.False(PodosatDataProvider.InsertFoyer(bruno, claire, "child"));
+            Assert.False(PodosatDataProvider.InsertFoyer(claire, anne, "spouse"));
+            Assert.Empty(PodosatDataProvider.GetFoyerOfPatient(bruno));
+            Assert.Contains(PodosatDataProvider.GetFoyerOfPatient(claire), ro => ro.Foy_MemberID == anne);
+            Assert.Equal(2, PodosatDataProvider.GetFoyerOfPatient(anne).Count);
+        }
+
+        [Fact]
         public void P4_PathologyCatalogueAndItsDeleteReasons()
         {
             Pathology p = new Pathology() { Path_ID = Guid.NewGuid().ToString(), Path_AgencyID = TempDatabase.AgencyID, Path_Name = "Hallux valgus", Path_R = 10, Path_G = 20, Path_B = 30 };
@@ -126,6 +143,37 @@ namespace P7DataCenter.Tests
             Assert.Equal("success", PodosatDataProvider.DeletePathology(stored, "EN"));
             Assert.DoesNotContain(PodosatDataProvider.GetPathologies(TempDatabase.AgencyID), ro => ro.Path_ID == p.Path_ID);
             Assert.Equal("This pathology no longer exists.", PodosatDataProvider.DeletePathology(p.Path_ID, "EN", Prac));
+        }
+
+        [Fact]
+        public void P4_PatientPathologiesAreStoredReadBackAndRemoved()
+        {
+            string patient = AddPatient("Rita", "Pathos");
+            Pathology picked = new Pathology() { Path_ID = Guid.NewGuid().ToString(), Path_AgencyID = TempDatabase.AgencyID, Path_Name = "Onychose", Path_R = 1, Path_G = 2, Path_B = 3 };
+            Pathology switched = new Pathology() { Path_ID = Guid.NewGuid().ToString(), Path_AgencyID = TempDatabase.AgencyID, Path_Name = "Verrue", Path_R = 1, Path_G = 2, Path_B = 3 };
+            PodosatDataProvider.InsertPathology(picked);
+            PodosatDataProvider.InsertPathology(switched);
+
+            // The combo's pick, then a tag switched on; reopening shows exactly these on.
+            PodosatDataProvider.InsertPathologyOfPatient(patient, picked.Path_ID);
+            PodosatDataProvider.InsertPathologyOfPatient(patient, switched.Path_ID);
+            Assert.Equal(new[] { picked.Path_ID, switched.Path_ID }.OrderBy(ro => ro), PodosatDataProvider.GetPathologiesOfPatient(patient).OrderBy(ro => ro));
+            Assert.Empty(PodosatDataProvider.GetPathologiesOfPatient(AddPatient("Other", "Pathos")));
+
+            // The combo's ✕.
+            PodosatDataProvider.DeletePathologyOfPatient(patient, picked.Path_ID);
+            Assert.Equal(switched.Path_ID, PodosatDataProvider.GetPathologiesOfPatient(patient).Single());
+        }
+
+        [Fact]
+        public void P5_TemplateAndShoeSizeAreReadBack()
+        {
+            string patient = AddPatient("Tom", "Gabarit");
+            PodosatDataProvider.UpdateTemplateOfPatient(patient, "sport", 43);
+            Patient reopened = PodosatDataProvider.GetPatientByID(patient);
+            Assert.Equal("sport", reopened.Pati_Template);
+            Assert.Equal(43, reopened.Pati_FootSize);
+            Assert.Equal(43, PodosatDataProvider.GetPatientsByFilter("gabarit").Single().FootSize);
         }
 
         [Fact]
@@ -149,6 +197,14 @@ namespace P7DataCenter.Tests
             Assert.Equal("exist", PodosatDataProvider.InsertNewCityForPatient(new City() { City_ID = Guid.NewGuid().ToString(), City_CountryCode = "FR", City_Name = "LYON", City_PostCode = "69001" }).City_ID);
             Assert.Equal("error", PodosatDataProvider.InsertNewCityForPatient(new City() { City_CountryCode = "FR", City_Name = "Bron", City_PostCode = "69500" }).City_ID);
             Assert.NotEqual("exist", PodosatDataProvider.InsertNewCityForPatient(new City() { City_ID = Guid.NewGuid().ToString(), City_CountryCode = "BE", City_Name = "Lyon", City_PostCode = "69001" }).City_ID);
+        }
+
+        [Fact]
+        public void P7_AccentedCityIsAddedOnce()
+        {
+            PodosatDataProvider.InsertNewCityForPatient(new City() { City_ID = Guid.NewGuid().ToString(), City_CountryCode = "FR", City_Name = "Évry", City_PostCode = "91000" });
+            Assert.Equal("exist", PodosatDataProvider.InsertNewCityForPatient(new City() { City_ID = Guid.NewGuid().ToString(), City_CountryCode = "FR", City_Name = " éVRY ", City_PostCode = "91000" }).City_ID);
+            Assert.Single(PodosatDataProvider.GetCitiesByPostcode("91000"));
         }
     }
 }

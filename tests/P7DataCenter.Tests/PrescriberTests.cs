@@ -67,6 +67,20 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
+        public void R1_LinkSetToNoneIsRemoved()
+        {
+            string patient = PatientTests.AddPatient("Ines", "Unlink");
+            Prescriber kept = NewPrescriber("Kim", "Kept");
+            Prescriber removed = NewPrescriber("Rob", "Removed");
+            PodosatDataProvider.SavePrescriberLink(patient, null, kept.Pres_ID, true);
+            PodosatDataProvider.SavePrescriberLink(patient, null, removed.Pres_ID, false);
+
+            // An existing row set to its "none" row.
+            PodosatDataProvider.DeletePrescriberLink(patient, removed.Pres_ID);
+            Assert.Equal(kept.Pres_ID, PodosatDataProvider.GetMedicalTeamOfPatient(patient, "EN").Single().PrescriptorID);
+        }
+
+        [Fact]
         public void R3_CardsShowTheLabelsOfThePrescriber()
         {
             Prescriber p = NewPrescriber("Zoe", "Card");

@@ -1,9 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using AlleVo.SecondaryControls;
-using AlleVo.SecondaryControls.Mail;
 using AlleVo.SecondaryControls.Patient;
 using AlleVo.SecondaryControls.Practitioner;
 using AlleVo.SecondaryControls.Prescriber;
@@ -93,15 +93,25 @@ namespace AlleVo.Pages
         {
             spInfo.Visibility = Visibility.Visible;
             spTemplates.Children.Clear();
-            spTemplatesView.Children.Clear();
-            ucAssociatedTemplates templates = new ucAssociatedTemplates(null, Tools.CurrentPatient.FootSize);
+            P7DataCenter.Patient patient = PodosatDataProvider.GetPatientByID(Tools.CurrentPatient.Pati_ID);
+            ucAssociatedTemplates templates = new ucAssociatedTemplates(patient.Pati_Template, (double?)patient.Pati_FootSize);
             templates.NeedsRefresh += Templates_NeedsRefresh;
             spTemplates.Children.Add(templates);
+            ShowTemplatesView(templates);
         }
 
+        /// <summary>
+        /// The row's template (none once the row is removed) and size are stored.
+        /// </summary>
         private void Templates_NeedsRefresh(object sender)
         {
             ucAssociatedTemplates templates = sender as ucAssociatedTemplates;
+            PodosatDataProvider.UpdateTemplateOfPatient(Tools.CurrentPatient.Pati_ID, templates.Parent == null ? null : templates.TemplateCode, templates.ShoeNumber);
+            ShowTemplatesView(templates);
+        }
+
+        private void ShowTemplatesView(ucAssociatedTemplates templates)
+        {
             spTemplatesView.Children.Clear();
             if (templates.Parent != null)
                 spTemplatesView.Children.Add(new AssociatedTemplatesView(templates.ShoeNumber.ToString(), PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "Template", templates.TemplateCode)));
@@ -153,12 +163,12 @@ namespace AlleVo.Pages
             }
         }
 
-        private static string CopyToPatientFolder(string filePath, string folder)
+        private static string CopyToPatientFolder(string filePath, string folder, string prefix = "")
         {
             string target = Tools.PatientsRoot + Tools.CurrentPatient.Pati_ID + "\\" + folder + "\\";
             Directory.CreateDirectory(target);
-            File.Copy(filePath, target + Path.GetFileName(filePath), true);
-            return Path.GetFileName(filePath);
+            File.Copy(filePath, target + prefix + Path.GetFileName(filePath), true);
+            return prefix + Path.GetFileName(filePath);
         }
 
         private void ShowDivers()
@@ -204,14 +214,15 @@ namespace AlleVo.Pages
 
         /// <summary>
         /// The row leaves storing the link to its owner: a new link, or the row's link changed
-        /// (its "none" row is no prescriber).
+        /// (its "none" row, which only an existing row reports, removes the link).
         /// </summary>
         private void AddPrescriber_Clicked(object sender)
         {
             AddPrescriber link = sender as AddPrescriber;
             if (link.CurrentPrescriber.Pres_ID == "none")
-                return;
-            PodosatDataProvider.SavePrescriberLink(Tools.CurrentPatient.Pati_ID, link.PresID, link.CurrentPrescriber.Pres_ID, link.MainDoctor);
+                PodosatDataProvider.DeletePrescriberLink(Tools.CurrentPatient.Pati_ID, link.PresID);
+            else
+                PodosatDataProvider.SavePrescriberLink(Tools.CurrentPatient.Pati_ID, link.PresID, link.CurrentPrescriber.Pres_ID, link.MainDoctor);
             ShowMedicalTeam();
         }
 
@@ -229,13 +240,11 @@ namespace AlleVo.Pages
             PatientDocumentLine newLine = new PatientDocumentLine(null);
             newLine.Saved += Document_Saved;
             spNewDocument.Children.Add(newLine);
-            spMailAccount.Children.Clear();
-            spMailAccount.Children.Add(new MailAccountController());
         }
 
         /// <summary>
         /// The document row leaves storing it, and copying its file to the patient's folder, to
-        /// its owner.
+        /// its owner; the stored name starts with the document's ID, so each keeps its own file.
         /// </summary>
         private void Document_Saved(object sender)
         {
@@ -243,7 +252,7 @@ namespace AlleVo.Pages
             try
             {
                 if (Path.IsPathRooted(line.DocumentPath))
-                    line.CurrentDocument.Docu_Name = CopyToPatientFolder(line.DocumentPath, "PatientEventDocuments\\UploadedDocuments");
+                    line.CurrentDocument.Docu_Name = CopyToPatientFolder(line.DocumentPath, "PatientEventDocuments\\UploadedDocuments", line.CurrentDocument.Docu_ID + "_");
                 PodosatDataProvider.InsertOrUpdateDocument(line.CurrentDocument);
                 ShowDocuments();
             }
@@ -261,11 +270,40 @@ namespace AlleVo.Pages
         private void ShowPathologies()
         {
             spPedicury.Visibility = Visibility.Visible;
-            wpPathologies.Children.Clear();
-            foreach (Pathology pathology in PodosatDataProvider.GetPathologies(Tools.CurrentPrat.Prac_AgencyID))
-                wpPathologies.Children.Add(new PathologyPresenter(pathology));
+            ShowPathologyTags();
             spPathologyCombo.Children.Clear();
-            spPathologyCombo.Children.Add(new PathologieCombobox(false));
+            PathologieCombobox combo = new PathologieCombobox(false);
+            combo.SelectionChanged += PathologyCombo_SelectionChanged;
+            combo.Removed += PathologyCombo_Removed;
+            spPathologyCombo.Children.Add(combo);
+        }
+
+        /// <summary>
+        /// The agency's pathologies, the patient's ones on; a tag stores its own switching.
+        /// </summary>
+        private void ShowPathologyTags()
+        {
+            wpPathologies.Children.Clear();
+            List<string> stored = PodosatDataProvider.GetPathologiesOfPatient(Tools.CurrentPatient.Pati_ID);
+            foreach (Pathology pathology in PodosatDataProvider.GetPathologies(Tools.CurrentPrat.Prac_AgencyID))
+                wpPathologies.Children.Add(new PathologyPresenter(pathology) { On = stored.Contains(pathology.Path_ID) });
+        }
+
+        /// <summary>
+        /// A pathology picked in the combo is the patient's; its ✕ removes it again.
+        /// </summary>
+        private void PathologyCombo_SelectionChanged(object sender, object newValue)
+        {
+            if (newValue == null || newValue.ToString() == "none")
+                return;
+            PodosatDataProvider.InsertPathologyOfPatient(Tools.CurrentPatient.Pati_ID, newValue.ToString());
+            ShowPathologyTags();
+        }
+
+        private void PathologyCombo_Removed(object sender)
+        {
+            PodosatDataProvider.DeletePathologyOfPatient(Tools.CurrentPatient.Pati_ID, (sender as PathologieCombobox).Path_ID);
+            ShowPathologies();
         }
 
         private void btnPathologies_Click(object sender, RoutedEventArgs e)

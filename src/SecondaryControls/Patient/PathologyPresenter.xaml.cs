@@ -15,8 +15,8 @@ namespace AlleVo.SecondaryControls.Patient;
 public partial class PathologyPresenter : UserControl, IComponentConnector
 {
     /// <summary>
-    /// Tracks the toggle state only; the On setter repaints the border and text from it, but
-    /// nothing here writes it back to CurrentPathology.
+    /// Whether the pathology is the current patient's; the On setter repaints the border and
+    /// text from it, and a click on the name stores the switch as the patient's link.
     /// </summary>
     private bool _on = false;
 
@@ -90,12 +90,14 @@ public partial class PathologyPresenter : UserControl, IComponentConnector
                 // amount so repeated toggles cancel out. A non-WrapPanel parent throws here.
                 base.Height = 224.0;
                 brdOpenClose.Visibility = Visibility.Visible;
+                txtName.Text = CurrentPathology.Path_Name;
                 txtName.Visibility = Visibility.Visible;
                 (base.Parent as WrapPanel).Height += 250.0;
                 return;
             }
             base.Height = 40.0;
             // Collapsing is the only place the edited colour and name are written to the store.
+            PathologyName = txtName.Text;
             PodosatDataProvider.UpdatePathology(CurrentPathology, Tools.CurrentPrat.Prac_ID);
             brdOpenClose.Visibility = Visibility.Collapsed;
             txtName.Visibility = Visibility.Collapsed;
@@ -126,11 +128,13 @@ public partial class PathologyPresenter : UserControl, IComponentConnector
             {
                 On = false;
                 brdBorder.BorderBrush = Tools.BorderInactiveBrush;
+                PodosatDataProvider.DeletePathologyOfPatient(Tools.CurrentPatient.Pati_ID, CurrentPathology.Path_ID);
             }
             else
             {
                 On = true;
                 brdBorder.BorderBrush = new SolidColorBrush(cpColor.SelectedColor);
+                PodosatDataProvider.InsertPathologyOfPatient(Tools.CurrentPatient.Pati_ID, CurrentPathology.Path_ID);
             }
         }
     }

@@ -78,5 +78,13 @@ if (this.NeedsRefresh != null)
 this.NeedsRefresh(this);
 }
 }
+
+private void nuShoeSize_ValueChanged()
+{
+if (this.NeedsRefresh != null)
+{
+this.NeedsRefresh(this);
+}
+}
 }
 }

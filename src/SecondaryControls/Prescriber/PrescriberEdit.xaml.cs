@@ -79,8 +79,7 @@ namespace AlleVo.SecondaryControls.Prescriber
             }
             else
             {
-                // Index 0 is only a fallback for a missing value; it shows the first filled item,
-                // and btnSave_Click stores that item's value on the next save.
+                // Index 0 is the "none" row; btnSave_Click stores it as no speciality.
                 this.Prac_Speciality.SelectedIndex = 0;
             }
 
@@ -248,10 +247,8 @@ namespace AlleVo.SecondaryControls.Prescriber
                 // become "Anne Martin"; it is not typed in separately.
                 this.CurrentPrescriber.Pres_FullName = this.CurrentPrescriber.Pres_FirstName + " " + this.CurrentPrescriber.Pres_LastName;
 
-                if (this.Prac_Speciality.SelectedValue != null)
-                {
-                    this.CurrentPrescriber.Pres_Profession = this.Prac_Speciality.SelectedValue.ToString();
-                }
+                // The "none" row at index 0 is stored as nothing.
+                this.CurrentPrescriber.Pres_Profession = this.Prac_Speciality.SelectedIndex > 0 ? this.Prac_Speciality.SelectedValue.ToString() : null;
                 if (this.cmbCountry.SelectedValue != null)
                 {
                     this.CurrentPrescriber.Pres_CountryID = this.cmbCountry.SelectedValue.ToString();
@@ -275,10 +272,7 @@ namespace AlleVo.SecondaryControls.Prescriber
                 this.CurrentPrescriber.Pres_MailAddress = this.Prac_MailAddress.Text;
                 this.CurrentPrescriber.Pres_Address1 = this.Prac_Address.Text;
                 this.CurrentPrescriber.Pres_IDNumber = this.Prac_IdentityNumber.Text;
-                if (this.Prac_Title.SelectedValue != null)
-                {
-                    this.CurrentPrescriber.Pres_Title = this.Prac_Title.SelectedValue.ToString();
-                }
+                this.CurrentPrescriber.Pres_Title = this.Prac_Title.SelectedIndex > 0 ? this.Prac_Title.SelectedValue.ToString() : null;
                 
                 
                 // Saved is raised only after the write; if SavePrescriber throws, the event is not

@@ -5,7 +5,7 @@ namespace P7DataCenter
 {
     // The examinations' tables: a scored examination protocol (headers, their children, the
     // questions of a child, the answers of a question with their score), the answers chosen at an
-    // appointment, and the remark of each exam. The protocol's texts are the captions of family
+    // appointment, the remark of each exam and its findings. The protocol's texts are the captions of family
     // "protocoled-examination", by the row's code.
 
     public partial class ProtocoledExamHeader
@@ -62,5 +62,19 @@ namespace P7DataCenter
         public string Exre_ExamType { get; set; }
         public string Exre_ExamID { get; set; }
         public string Exre_Remark { get; set; }
+    }
+
+    // A finding of an exam (a "labels" caption code): its left, its right and its note; a
+    // pedicure comment keeps its text only.
+    public partial class ExamFinding
+    {
+        [Key]
+        public string Exfi_ID { get; set; }
+        public string Exfi_ExamType { get; set; }
+        public string Exfi_ExamID { get; set; }
+        public string Exfi_Code { get; set; }
+        public bool? Exfi_Left { get; set; }
+        public bool? Exfi_Right { get; set; }
+        public string Exfi_Text { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace P7DataCenter
         public DbSet<ProtocoledExamAnswer> ProtocoledExamAnswer { get; set; }
         public DbSet<ProtocoledExamResult> ProtocoledExamResult { get; set; }
         public DbSet<ExamRemark> ExamRemark { get; set; }
+        public DbSet<ExamFinding> ExamFinding { get; set; }
     }
 }

@@ -38,6 +38,41 @@ namespace P7DataCenter
 
         #endregion
 
+        #region Exam findings
+
+        /// <summary>
+        /// One row per finding's code, exam type and exam; its whole state each time.
+        /// </summary>
+        public static void SetExamFinding(string examType, string examID, string code, bool left, bool right, string text)
+        {
+            using (PodosatContext db = Open())
+            {
+                ExamFinding stored = db.ExamFinding.FirstOrDefault(ro => ro.Exfi_ExamType == examType && ro.Exfi_ExamID == examID && ro.Exfi_Code == code);
+                if (stored == null)
+                {
+                    stored = new ExamFinding() { Exfi_ID = Guid.NewGuid().ToString(), Exfi_ExamType = examType, Exfi_ExamID = examID, Exfi_Code = code };
+                    db.ExamFinding.Add(stored);
+                }
+                stored.Exfi_Left = left;
+                stored.Exfi_Right = right;
+                stored.Exfi_Text = text;
+                db.SaveChanges();
+            }
+        }
+
+        /// <summary>
+        /// The stored findings of the exam.
+        /// </summary>
+        public static List<ExamFinding> GetExamFindings(string examType, string examID)
+        {
+            using (PodosatContext db = Open())
+            {
+                return db.ExamFinding.Where(ro => ro.Exfi_ExamType == examType && ro.Exfi_ExamID == examID).ToList();
+            }
+        }
+
+        #endregion
+
         #region Protocoled examinations
 
         private static Dictionary<string, string> EpTexts(PodosatContext db, string language)

@@ -81,5 +81,27 @@ namespace P7DataCenter.Tests
                 Assert.Equal(2, db.ExamRemark.Count());
             }
         }
+
+        [Fact]
+        public void FindingIsKeptForItsAppointment()
+        {
+            // Left clicked, then the note typed, then right clicked; the exam reopened.
+            PodosatDataProvider.SetExamFinding("Podoscopy", "appo-1", "flat-foot", true, false, "");
+            PodosatDataProvider.SetExamFinding("Podoscopy", "appo-1", "flat-foot", true, false, "Affaissement de la voûte");
+            PodosatDataProvider.SetExamFinding("Podoscopy", "appo-1", "flat-foot", true, true, "Affaissement de la voûte");
+            ExamFinding finding = Assert.Single(PodosatDataProvider.GetExamFindings("Podoscopy", "appo-1"));
+            Assert.Equal(("flat-foot", true, true, "Affaissement de la voûte"), (finding.Exfi_Code, finding.Exfi_Left, finding.Exfi_Right, finding.Exfi_Text));
+            Assert.Empty(PodosatDataProvider.GetExamFindings("Podoscopy", "appo-2"));
+        }
+
+        [Fact]
+        public void PedicureCommentIsStoredAndEmptied()
+        {
+            PodosatDataProvider.SetExamFinding("Pedicure", "appo-3", "corn", false, false, "Cor sur le 5e orteil");
+            Assert.Equal("Cor sur le 5e orteil", Assert.Single(PodosatDataProvider.GetExamFindings("Pedicure", "appo-3")).Exfi_Text);
+            // The comment's delete button.
+            PodosatDataProvider.SetExamFinding("Pedicure", "appo-3", "corn", false, false, "");
+            Assert.Equal("", Assert.Single(PodosatDataProvider.GetExamFindings("Pedicure", "appo-3")).Exfi_Text);
+        }
     }
 }

@@ -103,11 +103,21 @@ namespace AlleVo.Pages
             else
             {
                 StackPanel spFindings = new StackPanel();
+                List<ExamFinding> findings = PodosatDataProvider.GetExamFindings(examType, Tools.CurrentAppointment.Appo_ID);
                 foreach (CustomCaption label in labels)
                 {
                     ucLeftRight finding = new ucLeftRight() { DisplayCode = label.Capt_Code };
-                    finding.LeftClicked += Finding_Clicked;
-                    finding.RightClicked += Finding_Clicked;
+                    ExamFinding stored = findings.FirstOrDefault(ro => ro.Exfi_Code == label.Capt_Code);
+                    if (stored != null)
+                    {
+                        finding.LeftActive = stored.Exfi_Left == true;
+                        finding.RightActive = stored.Exfi_Right == true;
+                        finding.Text = stored.Exfi_Text;
+                    }
+                    // A click is handled before its side flips: the state stored is the one after.
+                    finding.LeftClicked += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, !finding.LeftActive, finding.RightActive, finding.Text); };
+                    finding.RightClicked += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, finding.LeftActive, !finding.RightActive, finding.Text); };
+                    finding.TextChanged += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, finding.LeftActive, finding.RightActive, finding.Text); };
                     spFindings.Children.Add(finding);
                 }
                 spExam.Children.Add(spFindings);
@@ -139,28 +149,28 @@ namespace AlleVo.Pages
         }
 
         /// <summary>
-        /// A finding toggles only when its owner listens; nothing in the data layer keeps the
-        /// findings, so there is nothing more to do here.
-        /// </summary>
-        private void Finding_Clicked(object sender)
-        {
-        }
-
-        /// <summary>
-        /// The pedicure's comments, each with its pathology tile, which is active while its
-        /// comment has text.
+        /// The pedicure's comments as stored, each with its pathology tile, which is active while
+        /// its comment has text.
         /// </summary>
         private void ShowPedicury(StackPanel spPedicury, List<CustomCaption> labels)
         {
             spPedicury.Children.Clear();
             WrapPanel wpTiles = new WrapPanel();
             spPedicury.Children.Add(wpTiles);
+            string pedicure = PodosatDataProvider.ExamType.Pedicure.ToString();
+            List<ExamFinding> comments = PodosatDataProvider.GetExamFindings(pedicure, Tools.CurrentAppointment.Appo_ID);
             foreach (CustomCaption label in labels)
             {
                 string display = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "labels", label.Capt_Code);
                 ucPedicuriePathologie tile = new ucPedicuriePathologie() { LabelContent = display };
                 PedicuryComment comment = new PedicuryComment() { Display = display, Count = 0 };
-                comment.TextChanged += delegate (object item) { tile.Active = comment.Text.Length > 0; };
+                comment.Text = comments.Where(ro => ro.Exfi_Code == label.Capt_Code).Select(ro => ro.Exfi_Text).FirstOrDefault() ?? "";
+                tile.Active = comment.Text.Length > 0;
+                comment.TextChanged += delegate (object item)
+                {
+                    tile.Active = comment.Text.Length > 0;
+                    PodosatDataProvider.SetExamFinding(pedicure, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, false, false, comment.Text);
+                };
                 wpTiles.Children.Add(tile);
                 spPedicury.Children.Add(comment);
             }

@@ -266,21 +266,24 @@ namespace AlleVo.SecondaryControls.Examinations
         }
 
         /// <summary>
-        /// Clears the note without hiding the text box and without raising TextChanged.
+        /// Clears the note without hiding the text box, and tells the owner.
         /// </summary>
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
             txtPrecisions.Text = "";
             spOptions.Visibility = Visibility.Hidden;
+            if (TextChanged != null)
+            {
+                TextChanged(this);
+            }
         }
 
         /// <summary>
-        /// Confirming the note closes the editor, but ResetText also empties it, and TextChanged
-        /// fires twice.
+        /// Confirming the note closes the editor and keeps the note.
         /// </summary>
         private void btnCheck_Click(object sender, RoutedEventArgs e)
         {
-            ResetText();
+            spOptions.Visibility = Visibility.Hidden;
             if (TextChanged != null)
             {
                 TextChanged(this);

@@ -92,9 +92,12 @@ namespace AlleVo.SecondaryControls.Pedicury
 
         private void btnDelete_Click(object sender, RoutedEventArgs e)
         {
-            // Clearing here does not raise TextChanged.
             txtPrecisions.Text = "";
             txtPrecisions.Visibility = System.Windows.Visibility.Collapsed;
+            if (TextChanged != null)
+            {
+                TextChanged(this);
+            }
         }
 
         private void ResetText()

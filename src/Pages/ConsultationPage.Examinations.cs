@@ -76,7 +76,8 @@ namespace AlleVo.Pages
 
         /// <summary>
         /// An exam: its options, its interrogatory and remark, its left/right findings (the
-        /// "labels" captions tagged with the exam), a photo, and for the pedicure its menu.
+        /// "labels" captions tagged with the exam) as stored, a photo, and for the pedicure its
+        /// menu. Closing it turns its menu item off, so the next click opens it again.
         /// </summary>
         private void ExamMenu_MenuClick(object sender)
         {
@@ -85,6 +86,7 @@ namespace AlleVo.Pages
 
             ExamOptions options = new ExamOptions();
             options.CloseClicked += ExamOptions_CloseClicked;
+            options.CloseClicked += delegate (object item) { (sender as TelderexVerticalMenuItem).On = false; };
             spExam.Children.Add(options);
 
             ExamInterrogatory interrogatory = new ExamInterrogatory(examType, Tools.CurrentAppointment.Appo_ID, PodosatDataProvider.GetExamRemark(examType, Tools.CurrentAppointment.Appo_ID), false);
@@ -130,12 +132,21 @@ namespace AlleVo.Pages
             spExam.Children.Add(photo);
 
             if (Directory.Exists(AppointmentFolder))
-            {
-                ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
-                comparator.Saved += Comparator_Saved;
-                comparator.CloseClicked += Comparator_CloseClicked;
-                spExam.Children.Add(comparator);
-            }
+                ShowComparator();
+        }
+
+        /// <summary>
+        /// The comparator lists the appointment's photos when it loads, so a new one takes the
+        /// place of any shown.
+        /// </summary>
+        private void ShowComparator()
+        {
+            foreach (ucImageComparatorPopup shown in spExam.Children.OfType<ucImageComparatorPopup>().ToList())
+                spExam.Children.Remove(shown);
+            ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
+            comparator.Saved += Comparator_Saved;
+            comparator.CloseClicked += Comparator_CloseClicked;
+            spExam.Children.Add(comparator);
         }
 
         private void ExamOptions_CloseClicked(object sender)
@@ -200,6 +211,7 @@ namespace AlleVo.Pages
                 Directory.CreateDirectory(folder);
                 File.Copy((sender as ucPhotoSelector).FilePath, folder + "Snapshot.jpg");
                 spExam.Children.Remove(sender as ucPhotoSelector);
+                ShowComparator();
             }
             catch (Exception ex)
             {

@@ -5,8 +5,8 @@ namespace P7DataCenter
 {
     // The examinations' tables: a scored examination protocol (headers, their children, the
     // questions of a child, the answers of a question with their score), the answers chosen at an
-    // appointment, the remark of each exam and its findings. The protocol's texts are the captions of family
-    // "protocoled-examination", by the row's code.
+    // appointment, the remark of each exam and its findings. The protocol's texts are the
+    // captions of family "protocoled-examination", by the row's code.
 
     public partial class ProtocoledExamHeader
     {

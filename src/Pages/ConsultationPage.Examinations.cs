@@ -76,7 +76,8 @@ namespace AlleVo.Pages
 
         /// <summary>
         /// An exam: its options, its interrogatory and remark, its left/right findings (the
-        /// "labels" captions tagged with the exam), a photo, and for the pedicure its menu.
+        /// "labels" captions tagged with the exam) as stored, a photo, and for the pedicure its
+        /// menu. Closing it turns its menu item off, so the next click opens it again.
         /// </summary>
         private void ExamMenu_MenuClick(object sender)
         {
@@ -85,6 +86,7 @@ namespace AlleVo.Pages
 
             ExamOptions options = new ExamOptions();
             options.CloseClicked += ExamOptions_CloseClicked;
+            options.CloseClicked += delegate (object item) { (sender as TelderexVerticalMenuItem).On = false; };
             spExam.Children.Add(options);
 
             ExamInterrogatory interrogatory = new ExamInterrogatory(examType, Tools.CurrentAppointment.Appo_ID, PodosatDataProvider.GetExamRemark(examType, Tools.CurrentAppointment.Appo_ID), false);
@@ -103,11 +105,21 @@ namespace AlleVo.Pages
             else
             {
                 StackPanel spFindings = new StackPanel();
+                List<ExamFinding> findings = PodosatDataProvider.GetExamFindings(examType, Tools.CurrentAppointment.Appo_ID);
                 foreach (CustomCaption label in labels)
                 {
                     ucLeftRight finding = new ucLeftRight() { DisplayCode = label.Capt_Code };
-                    finding.LeftClicked += Finding_Clicked;
-                    finding.RightClicked += Finding_Clicked;
+                    ExamFinding stored = findings.FirstOrDefault(ro => ro.Exfi_Code == label.Capt_Code);
+                    if (stored != null)
+                    {
+                        finding.LeftActive = stored.Exfi_Left == true;
+                        finding.RightActive = stored.Exfi_Right == true;
+                        finding.Text = stored.Exfi_Text;
+                    }
+                    // A click is handled before its side flips: the state stored is the one after.
+                    finding.LeftClicked += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, !finding.LeftActive, finding.RightActive, finding.Text); };
+                    finding.RightClicked += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, finding.LeftActive, !finding.RightActive, finding.Text); };
+                    finding.TextChanged += delegate (object item) { PodosatDataProvider.SetExamFinding(examType, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, finding.LeftActive, finding.RightActive, finding.Text); };
                     spFindings.Children.Add(finding);
                 }
                 spExam.Children.Add(spFindings);
@@ -120,12 +132,21 @@ namespace AlleVo.Pages
             spExam.Children.Add(photo);
 
             if (Directory.Exists(AppointmentFolder))
-            {
-                ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
-                comparator.Saved += Comparator_Saved;
-                comparator.CloseClicked += Comparator_CloseClicked;
-                spExam.Children.Add(comparator);
-            }
+                ShowComparator();
+        }
+
+        /// <summary>
+        /// The comparator lists the appointment's photos when it loads, so a new one takes the
+        /// place of any shown.
+        /// </summary>
+        private void ShowComparator()
+        {
+            foreach (ucImageComparatorPopup shown in spExam.Children.OfType<ucImageComparatorPopup>().ToList())
+                spExam.Children.Remove(shown);
+            ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
+            comparator.Saved += Comparator_Saved;
+            comparator.CloseClicked += Comparator_CloseClicked;
+            spExam.Children.Add(comparator);
         }
 
         private void ExamOptions_CloseClicked(object sender)
@@ -139,28 +160,28 @@ namespace AlleVo.Pages
         }
 
         /// <summary>
-        /// A finding toggles only when its owner listens; nothing in the data layer keeps the
-        /// findings, so there is nothing more to do here.
-        /// </summary>
-        private void Finding_Clicked(object sender)
-        {
-        }
-
-        /// <summary>
-        /// The pedicure's comments, each with its pathology tile, which is active while its
-        /// comment has text.
+        /// The pedicure's comments as stored, each with its pathology tile, which is active while
+        /// its comment has text.
         /// </summary>
         private void ShowPedicury(StackPanel spPedicury, List<CustomCaption> labels)
         {
             spPedicury.Children.Clear();
             WrapPanel wpTiles = new WrapPanel();
             spPedicury.Children.Add(wpTiles);
+            string pedicure = PodosatDataProvider.ExamType.Pedicure.ToString();
+            List<ExamFinding> comments = PodosatDataProvider.GetExamFindings(pedicure, Tools.CurrentAppointment.Appo_ID);
             foreach (CustomCaption label in labels)
             {
                 string display = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "labels", label.Capt_Code);
                 ucPedicuriePathologie tile = new ucPedicuriePathologie() { LabelContent = display };
                 PedicuryComment comment = new PedicuryComment() { Display = display, Count = 0 };
-                comment.TextChanged += delegate (object item) { tile.Active = comment.Text.Length > 0; };
+                comment.Text = comments.Where(ro => ro.Exfi_Code == label.Capt_Code).Select(ro => ro.Exfi_Text).FirstOrDefault() ?? "";
+                tile.Active = comment.Text.Length > 0;
+                comment.TextChanged += delegate (object item)
+                {
+                    tile.Active = comment.Text.Length > 0;
+                    PodosatDataProvider.SetExamFinding(pedicure, Tools.CurrentAppointment.Appo_ID, label.Capt_Code, false, false, comment.Text);
+                };
                 wpTiles.Children.Add(tile);
                 spPedicury.Children.Add(comment);
             }
@@ -190,6 +211,7 @@ namespace AlleVo.Pages
                 Directory.CreateDirectory(folder);
                 File.Copy((sender as ucPhotoSelector).FilePath, folder + "Snapshot.jpg");
                 spExam.Children.Remove(sender as ucPhotoSelector);
+                ShowComparator();
             }
             catch (Exception ex)
             {

@@ -48,6 +48,8 @@ namespace AlleVo.Pages
         private void Card_Clicked(object sender)
         {
             Tools.CurrentPatient = (sender as HealthCardPatient).Tag as PatientVM;
+            // The consultation page then offers a new appointment for this patient.
+            Tools.CurrentAppointment = null;
             ShowPatient();
         }
 

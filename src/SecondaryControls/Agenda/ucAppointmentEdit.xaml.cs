@@ -179,6 +179,13 @@ namespace AlleVo.SecondaryControls.Agenda
 
                     if (!string.IsNullOrEmpty(this.practitionerID))
                         this.cmbPractitioner.SelectedValue = practitionerID;
+
+                    // A new appointment is for the patient picked on the patients page, if any.
+                    if (Tools.CurrentPatient != null)
+                    {
+                        this.cmbPatient.ItemsSource = new List<PatientVM>() { Tools.CurrentPatient };
+                        this.cmbPatient.SelectedIndex = 0;
+                    }
                 }
             }
             catch (Exception ex)

@@ -31,6 +31,10 @@ namespace AlleVo.Pages
         /// </summary>
         partial void ShowExaminations();
 
+        /// <summary>
+        /// A header's colour is its place among the agency's headers, ticked or not, as on the
+        /// saved lines' presenters.
+        /// </summary>
         private static string HeaderColor(int index)
         {
             return index < Tools.StaticColors.Count ? Tools.StaticColors[index] : "DodgerBlue";
@@ -123,9 +127,10 @@ namespace AlleVo.Pages
             phraser.Visibility = Visibility.Collapsed;
             spHeaders.Children.Clear();
             List<InterrogatoryHeader> headers = PodosatDataProvider.GetInterrogatoryHeaders(Tools.CurrentPrat);
+            List<InterrogatoryHeader> allHeaders = PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
             for (int i = 0; i < headers.Count; i++)
             {
-                HeaderPresenter hp = new HeaderPresenter(headers[i].Inhe_ID, HeaderColor(i));
+                HeaderPresenter hp = new HeaderPresenter(headers[i].Inhe_ID, HeaderColor(allHeaders.FindIndex(ro => ro.Inhe_ID == headers[i].Inhe_ID)));
                 hp.Click += HeaderPresenter_Click;
                 spHeaders.Children.Add(hp);
             }

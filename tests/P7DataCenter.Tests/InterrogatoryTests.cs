@@ -64,8 +64,8 @@ namespace P7DataCenter.Tests
             string appointmentID = NewAppointment();
             PodosatDataProvider.InsertInterrogatory(appointmentID, TempDatabase.AdminID, ConsultationData.PainHeader, "Genou", true);
             Interrogatory line = PodosatDataProvider.GetInterrogatoriesOfAppointment(appointmentID).Single();
-            // InterrogatoryPresenter finds its header in the practitioner's list (for its colour).
-            Assert.Equal(3, PodosatDataProvider.GetInterrogatoryHeaders(PodosatDataProvider.GetPractitionerByID(TempDatabase.AdminID)).FindIndex(ro => ro.Inhe_ID == line.Inter_HeaderID));
+            // InterrogatoryPresenter finds its header among the agency's (for its colour).
+            Assert.Equal(3, PodosatDataProvider.GetAllInterrogatoryHeaders(TempDatabase.AgencyID).FindIndex(ro => ro.Inhe_ID == line.Inter_HeaderID));
 
             line.Inter_Comment = "Genou droit";
             PodosatDataProvider.UpdateInterrogatory(line, TempDatabase.AdminID);
@@ -102,6 +102,24 @@ namespace P7DataCenter.Tests
             Assert.Equal("Cor", PodosatDataProvider.GetInterrogatory(past, ConsultationData.ReasonHeader).Inter_Comment);
             Assert.Equal(2, PodosatDataProvider.GetSymptomesCount(past));
             Assert.Equal(0, PodosatDataProvider.GetSymptomesCount(other));
+        }
+
+        [Fact]
+        public void ALineUnderAnUntickedHeaderStillShows()
+        {
+            string appointmentID = NewAppointment();
+            Practitioner prat = new Practitioner() { Prac_ID = "unticking-prat", Prac_AgencyID = TempDatabase.AgencyID };
+            PodosatDataProvider.InsertInterrogatory(appointmentID, prat.Prac_ID, ConsultationData.ReasonHeader, "Cor", true);
+            // The settings page: the header unticked after the line was written.
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter() { Param_Name = ConsultationData.ReasonHeader, Param_PractitionerID = prat.Prac_ID, Param_Value = "False" });
+
+            // The page offers the other headers, each in the colour of its place among the agency's.
+            var all = PodosatDataProvider.GetAllInterrogatoryHeaders(prat.Prac_AgencyID);
+            Assert.Equal(new[] { 1, 2, 3 }, PodosatDataProvider.GetInterrogatoryHeaders(prat).Select(h => all.FindIndex(ro => ro.Inhe_ID == h.Inhe_ID)));
+            // InterrogatoryPresenter (and CopyItemPresenter in the history): the line, its header, its colour.
+            Interrogatory line = PodosatDataProvider.GetInterrogatoriesOfAppointment(appointmentID).Single();
+            Assert.Equal("Motif de consultation", PodosatDataProvider.GetInterrogatoryHeaderByID(line.Inter_HeaderID).Inhe_Text);
+            Assert.Equal(0, all.FindIndex(ro => ro.Inhe_ID == line.Inter_HeaderID));
         }
 
         [Fact]

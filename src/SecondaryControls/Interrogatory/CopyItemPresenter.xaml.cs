@@ -50,8 +50,9 @@ namespace AlleVo.SecondaryControls.Interrogatory
         {
             tbHeader.Text = CurrentHeader.Inhe_Text.ToUpper();
             tbDisplay.Text = CurrentInterrogatory.Inter_Comment;
-            var headerlist = PodosatDataProvider.GetInterrogatoryHeaders(Tools.CurrentPrat);
-            // First throws when the header is not in the current practitioner's list.
+            // The agency's headers, ticked or not: a past line whose header the practitioner
+            // unticked still finds it.
+            var headerlist = PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
             var currentHeader = headerlist.First(ro => ro.Inhe_ID == CurrentHeader.Inhe_ID);
             var selectedColor = "DodgerBlue";
             // The color follows the header's position in that list; headers beyond the

@@ -26,10 +26,11 @@ namespace AlleVo.SecondaryControls.Interrogatory
             tbHeader.Text = CurrentHeader.Inhe_Text.ToUpper();
             tbDisplay.Text = CurrentInterrogatory.Inter_Comment;
             this.txtComment.Text = CurrentInterrogatory.Inter_Comment;
-            // The border colour depends on where the header sits in the practitioner's header
-            // list: index n takes StaticColors[n], and headers beyond that palette fall back to
-            // DodgerBlue. First throws if the header is not in the list.
-            List<P7DataCenter.InterrogatoryHeader> columns = P7DataCenter.PodosatDataProvider.GetInterrogatoryHeaders(Tools.CurrentPrat);
+            // The border colour depends on where the header sits among the agency's headers,
+            // ticked or not, as the page's header buttons do: index n takes StaticColors[n], and
+            // headers beyond that palette fall back to DodgerBlue. A line under a header unticked
+            // later still finds it.
+            List<P7DataCenter.InterrogatoryHeader> columns = P7DataCenter.PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
             P7DataCenter.InterrogatoryHeader r1 = columns.First(ro => ro.Inhe_ID == CurrentHeader.Inhe_ID);
             string bc = "DodgerBlue";
             if(columns.IndexOf(r1)<Tools.StaticColors.Count)

@@ -315,6 +315,19 @@ namespace P7DataCenter
             }
         }
 
+        /// <summary>
+        /// The headers the consultation offers: the agency's, less those the practitioner unticked.
+        /// </summary>
+        public static List<PrescriptionHeader> GetPrescriptionHeaders(Practitioner practitioner)
+        {
+            using (PodosatContext db = Open())
+            {
+                List<string> hidden = HiddenItems(db, practitioner.Prac_ID);
+                return db.PrescriptionHeader.Where(ro => ro.Prhe_AgencyID == practitioner.Prac_AgencyID && !hidden.Contains(ro.Prhe_ID))
+                    .OrderBy(ro => ro.Prhe_Order).ThenBy(ro => ro.Prhe_Display).ToList();
+            }
+        }
+
         public static PrescriptionHeader GetPrescriptionHeaderByID(string headerID)
         {
             using (PodosatContext db = Open())
@@ -328,6 +341,19 @@ namespace P7DataCenter
             using (PodosatContext db = Open())
             {
                 return db.PrescriptionLine.Where(ro => ro.Prli_HeaderID == headerID).OrderBy(ro => ro.Prli_Order).ThenBy(ro => ro.Prli_Display).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The header's lines the consultation offers: those the practitioner did not untick.
+        /// </summary>
+        public static List<PrescriptionLine> GetPrescriptionLines(string headerID, string practitionerID)
+        {
+            using (PodosatContext db = Open())
+            {
+                List<string> hidden = HiddenItems(db, practitionerID);
+                return db.PrescriptionLine.Where(ro => ro.Prli_HeaderID == headerID && !hidden.Contains(ro.Prli_ID))
+                    .OrderBy(ro => ro.Prli_Order).ThenBy(ro => ro.Prli_Display).ToList();
             }
         }
 

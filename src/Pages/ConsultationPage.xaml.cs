@@ -148,10 +148,11 @@ namespace AlleVo.Pages
             #region Prescription
             prescriptionPhraser.Visibility = Visibility.Collapsed;
             spPrescriptionHeaders.Children.Clear();
-            List<PrescriptionHeader> prescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
+            List<PrescriptionHeader> prescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat);
+            List<PrescriptionHeader> allPrescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
             for (int i = 0; i < prescriptionHeaders.Count; i++)
             {
-                PrescriptionHeaderPresenter php = new PrescriptionHeaderPresenter(prescriptionHeaders[i].Prhe_ID, HeaderColor(i));
+                PrescriptionHeaderPresenter php = new PrescriptionHeaderPresenter(prescriptionHeaders[i].Prhe_ID, HeaderColor(allPrescriptionHeaders.FindIndex(ro => ro.Prhe_ID == prescriptionHeaders[i].Prhe_ID)));
                 php.Click += PrescriptionHeaderPresenter_Click;
                 spPrescriptionHeaders.Children.Add(php);
             }

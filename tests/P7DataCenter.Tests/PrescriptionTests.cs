@@ -28,8 +28,8 @@ namespace P7DataCenter.Tests
         {
             string appointmentID = ConsultationData.AddAppointment(ConsultationData.AddPatient(), DateTime.Now);
             // The page's header dots, then PrescriptionPhraser.LoadHeader.
-            Assert.Equal(new[] { "Semelles orthopédiques", "Soins", "Chaussage" }, PodosatDataProvider.GetPrescriptionHeaders(TempDatabase.AgencyID).Select(ro => ro.Prhe_Display));
-            var lines = PodosatDataProvider.GetPrescriptionLines(ConsultationData.CareHeader);
+            Assert.Equal(new[] { "Semelles orthopédiques", "Soins", "Chaussage" }, PodosatDataProvider.GetPrescriptionHeaders(PodosatDataProvider.GetPractitionerByID(TempDatabase.AdminID)).Select(ro => ro.Prhe_Display));
+            var lines = PodosatDataProvider.GetPrescriptionLines(ConsultationData.CareHeader, TempDatabase.AdminID);
             Assert.Equal(new[] { "Crème hydratante", "Bain de pieds" }, lines.Select(ro => ro.Prli_Display));
             Assert.Equal("Soins", PodosatDataProvider.GetPrescriptionHeaderByID(ConsultationData.CareHeader).Prhe_Display);
 
@@ -40,6 +40,25 @@ namespace P7DataCenter.Tests
             Prescriptions stored = PodosatDataProvider.GetPrescriptionsOfAppointment(appointmentID).Single();
             Assert.Equal(lines[0].Prli_ID, stored.Prit_LineID);
             Assert.Equal("application", stored.Prit_Unit);
+        }
+
+        [Fact]
+        public void UntickedHeadersAndLinesAreLeftOut()
+        {
+            string appointmentID = ConsultationData.AddAppointment(ConsultationData.AddPatient(), DateTime.Now);
+            Practitioner prat = new Practitioner() { Prac_ID = "unticking-prat", Prac_AgencyID = TempDatabase.AgencyID };
+            PodosatDataProvider.InsertPrescription(Line(appointmentID, ConsultationData.InsolesHeader, "pair"));
+            // The settings page: a header and a line unticked after the line was written.
+            string cream = PodosatDataProvider.GetPrescriptionLines(ConsultationData.CareHeader)[0].Prli_ID;
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter() { Param_Name = ConsultationData.InsolesHeader, Param_PractitionerID = prat.Prac_ID, Param_Value = "False" });
+            PodosatDataProvider.InsertOrUpdateParameter(new Parameter() { Param_Name = cream, Param_PractitionerID = prat.Prac_ID, Param_Value = "False" });
+
+            // The page's header dots, then PrescriptionPhraser.LoadHeader, leave them out.
+            Assert.Equal(new[] { "Soins", "Chaussage" }, PodosatDataProvider.GetPrescriptionHeaders(prat).Select(ro => ro.Prhe_Display));
+            Assert.Equal(new[] { "Bain de pieds" }, PodosatDataProvider.GetPrescriptionLines(ConsultationData.CareHeader, prat.Prac_ID).Select(ro => ro.Prli_Display));
+            // PrescriptionPresenter: the saved line still shows, its header found among the agency's.
+            Prescriptions saved = PodosatDataProvider.GetPrescriptionsOfAppointment(appointmentID).Single();
+            Assert.Equal(0, PodosatDataProvider.GetPrescriptionHeaders(TempDatabase.AgencyID).FindIndex(ro => ro.Prhe_ID == saved.Pres_HeaderID));
         }
 
         [Fact]

@@ -45,7 +45,7 @@ namespace AlleVo.SecondaryControls.Prescription
                 this.btnSave.Visibility = Visibility.Collapsed;
                 this.txtComment.Text = "";
                 this.wpItems.Children.Clear();
-                var lines = PodosatDataProvider.GetPrescriptionLines(headerID);
+                var lines = PodosatDataProvider.GetPrescriptionLines(headerID, Tools.CurrentPrat.Prac_ID);
                 this.currentHeader = PodosatDataProvider.GetPrescriptionHeaderByID(headerID);
                 if (bigFormat)
                 {

@@ -66,6 +66,24 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
+        public void RoomAndStatusShowTheirCaptions()
+        {
+            string appointmentID = ConsultationData.AddAppointment(ConsultationData.AddPatient(), DateTime.Now);
+            Appointment appointment = PodosatDataProvider.GetAppointmentByID(appointmentID);
+            appointment.Appo_Room = "room-2";
+            appointment.Appo_Status = "arrived";
+            Assert.Equal("success", PodosatDataProvider.SaveAppointment(appointment, "FR"));
+
+            // ucAppointmentView looks the codes up in the captions the start loads (Tools.CaptionList);
+            // the combos' "none" row has no caption there, so it shows nothing.
+            var captions = PodosatDataProvider.GetCurrentContent("FR");
+            VAppointment view = PodosatDataProvider.GetVAppointmentByID(appointmentID);
+            Assert.Equal("Cabinet 2", captions.Where(ro => ro.Family == "Appo_Room" && ro.Code == view.Appo_Room).Select(ro => ro.Display).FirstOrDefault());
+            Assert.Equal("Arrivé", captions.Where(ro => ro.Family == "Appo_Status" && ro.Code == view.Appo_Status).Select(ro => ro.Display).FirstOrDefault());
+            Assert.DoesNotContain(captions, ro => (ro.Family == "Appo_Room" || ro.Family == "Appo_Status") && ro.Code == "none");
+        }
+
+        [Fact]
         public void Va1_ValidateAConsultation()
         {
             string appointmentID = ConsultationData.AddAppointment(ConsultationData.AddPatient(), DateTime.Now);

@@ -2,6 +2,7 @@ using PodosatLogManager;
 using P7DataCenter;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -102,8 +103,10 @@ namespace AlleVo.SecondaryControls.Agenda
                 this.lblPatientLastName.Text = currentPatient.Pati_LastName;
                 this.lblPhone.Text = CurrentAppointment.PatientPhone;
                 this.lblPractitioner.Text = CurrentAppointment.Prac_FullName;
-                this.lblRoom.Text = CurrentAppointment.Appo_Room;
-                this.lblStatus.Text = CurrentAppointment.Appo_Status;
+                // The codes' captions, as the edit's combos show them; the combos' "none" row has
+                // none, so it shows nothing.
+                this.lblRoom.Text = Tools.CaptionList.Where(ro => ro.Family == "Appo_Room" && ro.Code == CurrentAppointment.Appo_Room).Select(ro => ro.Display).FirstOrDefault();
+                this.lblStatus.Text = Tools.CaptionList.Where(ro => ro.Family == "Appo_Status" && ro.Code == CurrentAppointment.Appo_Status).Select(ro => ro.Display).FirstOrDefault();
                 this.txtComment.Text = CurrentAppointment.Appo_Subject;
             }
         }

@@ -150,8 +150,9 @@ namespace AlleVo.SecondaryControls.Prescription
 
         private void btnEdit_Click(object sender, RoutedEventArgs e)
         {
-            // Nothing is saved unless the comment is non-empty. The panel then stays open.
-            if (this.txtComment.Text.Length > 0)
+            // Saved when the fields PrescriptionPhraser requires are filled (quantity, unit,
+            // duration); the comment may be empty. Otherwise the panel stays open.
+            if (this.nuDays.Value != 0 && this.cmbUnit.SelectedIndex > 0 && !string.IsNullOrEmpty(this.txtDuring.Text))
             {
                 this.CurrentPrescription.Pres_Comment = this.txtComment.Text;
                 this.CurrentPrescription.Pres_During = this.txtDuring.Text;

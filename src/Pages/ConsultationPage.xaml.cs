@@ -324,6 +324,14 @@ namespace AlleVo.Pages
             validator.ValidatedUserID = Tools.CurrentPrat.Prac_ID;
         }
 
+        /// <summary>
+        /// Next goes on to the examinations of this appointment, below on the page.
+        /// </summary>
+        private void Validator_Next(object sender)
+        {
+            ExaminationsRoot.BringIntoView();
+        }
+
         #endregion
     }
 }

@@ -173,8 +173,7 @@ namespace AlleVo.Pages
             Appointment current = PodosatDataProvider.GetAppointmentByID(Tools.CurrentAppointment.Appo_ID);
             validator.CreatedUserID = current.Appo_CreatedBy;
             validator.UpdatedUserID = current.Appo_UpdatedBy;
-            if (current.Appo_ValidatedBy != null)
-                validator.ValidatedUserID = current.Appo_ValidatedBy;
+            validator.ValidatedUserID = current.Appo_ValidatedBy;
         }
 
         #region Interrogatory

@@ -54,8 +54,8 @@ namespace AlleVo.SecondaryControls.Validation
 
         private string _validatedUserID;
         /// <summary>
-        /// Unlike the other two IDs, only null is skipped here, so an empty string still triggers a
-        /// lookup.
+        /// Null (an appointment not validated) clears the name and shows the validate button;
+        /// any other value, even an empty string, is looked up.
         /// </summary>
         public string ValidatedUserID
         {
@@ -68,9 +68,12 @@ namespace AlleVo.SecondaryControls.Validation
                 {
                     P7DataCenter.Practitioner prat = PodosatDataProvider.GetPractitionerByID(_validatedUserID);
                     tbValidatedUserName.Text = prat.Prac_FullName;
-                    // Once a validator is set, the validate button is hidden for good, because
-                    // nothing here shows it again.
                     grdValidate.Visibility = Visibility.Hidden;
+                }
+                else
+                {
+                    tbValidatedUserName.Text = "";
+                    grdValidate.Visibility = Visibility.Visible;
                 }
             }
         }

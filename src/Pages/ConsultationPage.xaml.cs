@@ -31,6 +31,10 @@ namespace AlleVo.Pages
         /// </summary>
         partial void ShowExaminations();
 
+        /// <summary>
+        /// A header's colour is its place among the agency's headers, ticked or not, as on the
+        /// saved lines' presenters.
+        /// </summary>
         private static string HeaderColor(int index)
         {
             return index < Tools.StaticColors.Count ? Tools.StaticColors[index] : "DodgerBlue";
@@ -123,9 +127,10 @@ namespace AlleVo.Pages
             phraser.Visibility = Visibility.Collapsed;
             spHeaders.Children.Clear();
             List<InterrogatoryHeader> headers = PodosatDataProvider.GetInterrogatoryHeaders(Tools.CurrentPrat);
+            List<InterrogatoryHeader> allHeaders = PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
             for (int i = 0; i < headers.Count; i++)
             {
-                HeaderPresenter hp = new HeaderPresenter(headers[i].Inhe_ID, HeaderColor(i));
+                HeaderPresenter hp = new HeaderPresenter(headers[i].Inhe_ID, HeaderColor(allHeaders.FindIndex(ro => ro.Inhe_ID == headers[i].Inhe_ID)));
                 hp.Click += HeaderPresenter_Click;
                 spHeaders.Children.Add(hp);
             }
@@ -143,10 +148,11 @@ namespace AlleVo.Pages
             #region Prescription
             prescriptionPhraser.Visibility = Visibility.Collapsed;
             spPrescriptionHeaders.Children.Clear();
-            List<PrescriptionHeader> prescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
+            List<PrescriptionHeader> prescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat);
+            List<PrescriptionHeader> allPrescriptionHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
             for (int i = 0; i < prescriptionHeaders.Count; i++)
             {
-                PrescriptionHeaderPresenter php = new PrescriptionHeaderPresenter(prescriptionHeaders[i].Prhe_ID, HeaderColor(i));
+                PrescriptionHeaderPresenter php = new PrescriptionHeaderPresenter(prescriptionHeaders[i].Prhe_ID, HeaderColor(allPrescriptionHeaders.FindIndex(ro => ro.Prhe_ID == prescriptionHeaders[i].Prhe_ID)));
                 php.Click += PrescriptionHeaderPresenter_Click;
                 spPrescriptionHeaders.Children.Add(php);
             }
@@ -167,8 +173,7 @@ namespace AlleVo.Pages
             Appointment current = PodosatDataProvider.GetAppointmentByID(Tools.CurrentAppointment.Appo_ID);
             validator.CreatedUserID = current.Appo_CreatedBy;
             validator.UpdatedUserID = current.Appo_UpdatedBy;
-            if (current.Appo_ValidatedBy != null)
-                validator.ValidatedUserID = current.Appo_ValidatedBy;
+            validator.ValidatedUserID = current.Appo_ValidatedBy;
         }
 
         #region Interrogatory
@@ -316,6 +321,14 @@ namespace AlleVo.Pages
         {
             PodosatDataProvider.ValidateAppointment(Tools.CurrentAppointment.Appo_ID, Tools.CurrentPrat.Prac_ID);
             validator.ValidatedUserID = Tools.CurrentPrat.Prac_ID;
+        }
+
+        /// <summary>
+        /// Next goes on to the examinations of this appointment, below on the page.
+        /// </summary>
+        private void Validator_Next(object sender)
+        {
+            ExaminationsRoot.BringIntoView();
         }
 
         #endregion

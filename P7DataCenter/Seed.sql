@@ -374,6 +374,7 @@ INSERT INTO SeedCaption VALUES
 ('orthesis-model', '1', 1, 'Semelle thermoformée sport', 'Sport thermoformed insole', 'SPORT'),
 ('orthesis-model', '2', 2, 'Semelle thermoformée ville', 'City thermoformed insole', 'VILLE'),
 ('messages', 'piece-not-available', NULL, 'Cette pièce n''est pas disponible.', 'This piece is not available.', NULL),
+('messages', 'workshop-account-refused', NULL, 'Ce compte n''a pas accès à la commande en atelier.', 'This account has no access to workshop ordering.', NULL),
 ('display', 'btnOrthesisHistory', NULL, 'Historique des orthèses', 'Orthesis history', NULL),
 ('display', 'btnEquipement', NULL, 'Appareillage', 'Equipment', NULL),
 ('display', 'tbTemplate', NULL, 'Modèle', 'Template', NULL),

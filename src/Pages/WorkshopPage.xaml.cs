@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Text;
 using System.Windows;
 using System.Windows.Controls;
 using AlleVo.Helpers;
@@ -44,6 +46,33 @@ namespace AlleVo.Pages
             if (Tools.WorkshopStartupScreen == "NewProject")
             {
                 mainMenu.ClickButton("btnEquipement");
+            }
+        }
+
+        /// <summary>
+        /// The workshop account service (MonAtelierTorravexAddress) is sent the account number,
+        /// mail and password; it answers with the code of its message, shown under the boxes.
+        /// </summary>
+        private void workshopActivator_Click(object sender)
+        {
+            WorkshopActivator wa = sender as WorkshopActivator;
+            if (wa.AccountNumber.Length == 0 || wa.Email.Length == 0 || wa.Password.Length == 0)
+            {
+                wa.ErrorMessage = Tools.FillRequiredFieldsMessage;
+                return;
+            }
+            try
+            {
+                using (WebClient wc = new WebClient())
+                {
+                    byte[] answer = wc.UploadValues(Tools.MonAtelierTorravexAddress, new NameValueCollection() { { "CompteClient", wa.AccountNumber }, { "Email", wa.Email }, { "MotDePasse", wa.Password } });
+                    wa.ErrorMessage = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", Encoding.UTF8.GetString(answer));
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.ParseError(ex, "WorkshopPageActivator", false);
+                wa.ErrorMessage = Tools.UnExpectedErrorMessage;
             }
         }
 

@@ -4,6 +4,8 @@
 // no code of the real service. It answers the 13 operations of AlleVo.Telderex7WebService.IService
 // (src/Telderex7WebService/Reference.cs) and serves the configurator's pictures over HTTP. Every
 // answer is computed from catalogue.json and the files in files/ (see README.md).
+// It also stands in for the workshop account service (MonAtelierTorravexAddress), which grants
+// access to ordering: that one refuses every account.
 
 using System;
 using System.Collections.Generic;
@@ -55,8 +57,17 @@ namespace WorkshopService
             cat = JsonSerializer.Deserialize<Catalogue>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "catalogue.json")),
                 new JsonSerializerOptions { PropertyNameCaseInsensitive = true });
 
-            app.MapGet("/", () => "AlleVo workshop service stand-in: SOAP at /Service.svc, pictures under /Materiaux/ and /Menu/.");
+            app.MapGet("/", () => "AlleVo workshop service stand-in: SOAP at /Service.svc, pictures under /Materiaux/ and /Menu/, the account service at /MonAtelierTorravex.");
             app.MapPost("/Service.svc", (RequestDelegate)Soap);
+
+            // The workshop account service: it can't be had, so every account is refused, whatever
+            // is sent, with the code of the message the program shows.
+            app.MapPost("/MonAtelierTorravex", async (HttpRequest request) =>
+            {
+                string account = request.HasFormContentType ? (await request.ReadFormAsync())["CompteClient"].ToString() : null;
+                log.LogInformation("Workshop account '{Account}' refused", account);
+                return "workshop-account-refused";
+            });
 
             // The image site: material textures, and the configurator's piece and material pictures
             // (FileHelper downloads <ConfigurateurSemellesAddress>/Menu/<type>/Materiaux/<ref>.png).

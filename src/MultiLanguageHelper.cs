@@ -201,16 +201,22 @@ namespace AlleVo
                     {
                         InitialiseUserInterface(child as System.Windows.Controls.Canvas, Screen);
                     }
+                    else if (child is System.Windows.Controls.DockPanel)
+                    {
+                        InitialiseUserInterface(child as System.Windows.Controls.DockPanel, Screen);
+                    }
                     else if (child is System.Windows.Controls.Border)
                     {
-                        // A Border is followed only when its child is a Grid or StackPanel; any
-                        // other child is skipped.
+                        // A Border is followed only when its child is a Grid, StackPanel or
+                        // DockPanel; any other child is skipped.
                         if ((child as System.Windows.Controls.Border).Child != null)
                         {
                             if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.Grid)
                                 InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.Grid, Screen);
                             else if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.StackPanel)
                                 InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.StackPanel, Screen);
+                            else if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.DockPanel)
+                                InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.DockPanel, Screen);
                         }
                     }
                     else if (child is System.Windows.Controls.ScrollViewer)

@@ -29,16 +29,23 @@ namespace AlleVo
         }
 
         /// <summary>
-        /// Writes the text in the current language and reloads the captions of the program.
+        /// Writes the text in the current language, as a new caption of the family and code when
+        /// there is none, and reloads the captions of the program.
         /// </summary>
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
-            if (CurrentCaption != null)
+            if (CurrentCaption == null)
+            {
+                CurrentCaption = new CustomCaption() { Capt_Family = txtFamily.Text, Capt_Code = txtCode.Text };
+                CurrentCaption.GetType().GetProperty("Capt_" + Tools.CurrentLanguage).SetValue(CurrentCaption, txtContent.Text);
+                PodosatDataProvider.InsertCaption(CurrentCaption);
+            }
+            else
             {
                 CurrentCaption.GetType().GetProperty("Capt_" + Tools.CurrentLanguage).SetValue(CurrentCaption, txtContent.Text);
                 PodosatDataProvider.UpdateCaption(CurrentCaption);
-                Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
             }
+            Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
             DialogResult = true;
         }
     }

@@ -9,6 +9,13 @@ namespace AlleVo.SecondaryControls.ContentManager
 
         public event ClickEventHandler Click;
 
+        public delegate void DeletedEventHandler(object sender);
+
+        /// <summary>
+        /// Raised once the caption is gone from storage and the item from its panel.
+        /// </summary>
+        public event DeletedEventHandler Deleted;
+
         private bool _active;
 
         /// <summary>
@@ -74,6 +81,7 @@ namespace AlleVo.SecondaryControls.ContentManager
                 if (P7DataCenter.PodosatDataProvider.DeleteCaption(this.CurrentCaption.Capt_Family, this.CurrentCaption.Capt_Code))
                 {
                     (this.Parent as System.Windows.Controls.Panel).Children.Remove(this);
+                    Deleted?.Invoke(this);
                 }
                 else
                 {

@@ -228,8 +228,22 @@ namespace AlleVo.SecondaryControls.ContentManager
             {
                 CaptionPresenter cp = new CaptionPresenter(singleCaption);
                 cp.Click += new CaptionPresenter.ClickEventHandler(Presenter_Click);
+                cp.Deleted += new CaptionPresenter.DeletedEventHandler(Presenter_Deleted);
                 spItems.Children.Add(cp);
             }
+        }
+
+        /// <summary>
+        /// A delete reloads the captions and refills the calling combo as a save does; a combo
+        /// that showed the deleted entry goes back to its first row.
+        /// </summary>
+        private void Presenter_Deleted(object sender)
+        {
+            Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
+            string selected = CurrentCombobox.SelectedValue as string;
+            if (selected == (sender as CaptionPresenter).CurrentCaption.Capt_Code)
+                selected = "";
+            MultiLanguageHelper.FillCombobox(CurrentCombobox, CurrentFamily, selected, true, false);
         }
 
         /// <summary>

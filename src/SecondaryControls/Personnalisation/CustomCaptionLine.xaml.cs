@@ -152,6 +152,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
         private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e) {
             if (LogManager.TorravexMessageBox(Tools.DeleteItemMessage, "Cadélio", true) == MessageBoxResult.Yes) {
                 PodosatDataProvider.DeleteCaption(this.Family, this.Code);
+                Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
                 if (this.Saved != null) this.Saved(this);
                 return;
             }

@@ -193,7 +193,7 @@ namespace AlleVo.Pages
             foreach (CustomCaption mode in PodosatDataProvider.GetCaptionsByFamily("reminder-mode"))
                 spReminderMode.Children.Add(new PodosatParametrageRadio(mode.Capt_Family, mode.Capt_Code, "reminder-mode"));
             foreach (CustomCaption page in PodosatDataProvider.GetCaptionsByFamily("workshop-startup-page"))
-                spWorkshopStartupPage.Children.Add(new TelderexRadio(page.Capt_Family, page.Capt_Code));
+                spWorkshopStartupPage.Children.Add(new PodosatParametrageRadio(page.Capt_Family, page.Capt_Code, "workshop-startup-page"));
         }
 
         #endregion

@@ -40,10 +40,14 @@ namespace AlleVo.Pages
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            // The workshop opens on a new orthesis unless the settings say otherwise.
+            // The workshop opens on a new orthesis or on the orthesis history, as the settings say.
             if (Tools.WorkshopStartupScreen == "NewProject")
             {
                 mainMenu.ClickButton("btnEquipement");
+            }
+            else if (Tools.WorkshopStartupScreen == "OrthesisHistory")
+            {
+                mainMenu.ClickButton("btnOrthesisHistory");
             }
         }
 

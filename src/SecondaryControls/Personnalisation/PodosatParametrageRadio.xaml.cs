@@ -94,12 +94,11 @@ namespace AlleVo.SecondaryControls.Personnalisation
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             // The group shares one parameter named by ParameterName, whose value holds the
-            // selected Code. Only the stored value is lowered, so a Code with capitals never
-            // matches.
+            // selected Code, compared without regard to case.
             Parameter p = PodosatDataProvider.GetParameter(Tools.CurrentPrat.Prac_ID, ParameterName);
             if (p != null)
             {
-                if (p.Param_Value != null && p.Param_Value.ToLower() == Code)
+                if (p.Param_Value != null && p.Param_Value.ToLower() == Code.ToLower())
                 {
                     IsChecked = true;
                 }

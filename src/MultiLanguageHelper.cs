@@ -255,7 +255,9 @@ namespace AlleVo
             if (Keyboard.IsKeyDown(Key.LeftCtrl))
             {
                 System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
-                if (new PodosatTranslationWindow("display", textBlock.Name).ShowDialog() == true)
+                PodosatTranslationWindow window = new PodosatTranslationWindow("display", textBlock.Name);
+                InitialiseUserInterface(window.Content as System.Windows.Controls.Panel, "TranslationWindow");
+                if (window.ShowDialog() == true)
                     textBlock.Text = GetCaption(Tools.CaptionList, "display", textBlock.Name);
             }
         }

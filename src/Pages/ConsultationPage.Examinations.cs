@@ -114,6 +114,7 @@ namespace AlleVo.Pages
             }
 
             ucPhotoSelector photo = new ucPhotoSelector();
+            MultiLanguageHelper.InitialiseUserInterface(photo.Layoutroot, "PhotoSelector");
             photo.CameraOpened += Photo_CameraOpened;
             photo.Saved += Photo_Saved;
             photo.CloseClicked += Photo_CloseClicked;
@@ -122,6 +123,7 @@ namespace AlleVo.Pages
             if (Directory.Exists(AppointmentFolder))
             {
                 ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
+                MultiLanguageHelper.InitialiseUserInterface(comparator.Layoutroot, "ImageComparator");
                 comparator.Saved += Comparator_Saved;
                 comparator.CloseClicked += Comparator_CloseClicked;
                 spExam.Children.Add(comparator);

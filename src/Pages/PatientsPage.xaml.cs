@@ -165,7 +165,9 @@ namespace AlleVo.Pages
         {
             spDivers.Visibility = Visibility.Visible;
             spReminders.Children.Clear();
-            spReminders.Children.Add(new ucPatientReminders(Tools.CurrentPatient.Pati_ID));
+            ucPatientReminders reminders = new ucPatientReminders(Tools.CurrentPatient.Pati_ID);
+            MultiLanguageHelper.InitialiseUserInterface(reminders.Layoutroot, "PatientReminders");
+            spReminders.Children.Add(reminders);
             ShowFoyer();
         }
 
@@ -270,7 +272,9 @@ namespace AlleVo.Pages
 
         private void btnPathologies_Click(object sender, RoutedEventArgs e)
         {
-            new wndPathologyEdit().ShowDialog();
+            wndPathologyEdit pathologyEdit = new wndPathologyEdit();
+            MultiLanguageHelper.InitialiseUserInterface(pathologyEdit.Layoutroot, "PathologyEdit");
+            pathologyEdit.ShowDialog();
             ShowPathologies();
         }
 

@@ -34,6 +34,7 @@ namespace AlleVo.Pages
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             MultiLanguageHelper.InitialiseUserInterface(LayoutRoot, "Settings");
+            MultiLanguageHelper.InitialiseUserInterface(ciEditor.Content as Panel, "Settings");
             LoadBrands();
             foreach (string family in CaptionFamilies)
             {

@@ -99,6 +99,10 @@ namespace AlleVo.SecondaryControls.Atelier
                 // failure here is logged rather than thrown, leaving the panel without image or
                 // text.
                 MultiLanguageHelper.InitialiseUserInterface(Layoutroot, "ClassicPieceConceptor");
+                // btnLeft and btnRight are also the exam interrogatory's blank side overlays, so
+                // the feet's captions have codes of their own.
+                btnLeft.Content = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "left-foot");
+                btnRight.Content = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "right-foot");
                 Init();
             }
             catch (Exception err)

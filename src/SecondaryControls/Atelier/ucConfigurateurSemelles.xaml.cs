@@ -113,6 +113,11 @@ namespace AlleVo.SecondaryControls.Atelier
         private void LayoutRoot_Loaded(object sender, RoutedEventArgs e)
         {
             MultiLanguageHelper.InitialiseUserInterface(LayoutRoot, "CSPieceSelector");
+            // The walk does not reach a Border's text, and btnLeft and btnRight are also the exam
+            // interrogatory's blank side overlays, so these take their captions here.
+            type_and_form.Text = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "type_and_form");
+            btnLeft.Content = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "left-foot");
+            btnRight.Content = MultiLanguageHelper.GetCaption(Tools.CaptionList, "display", "right-foot");
             brdSelection.Visibility = Visibility.Visible;
             // "all" lists pieces of every type for the model on first display.
             var pieces = sc.GetThermoPiecesFromCS("all", ThermoModelID);

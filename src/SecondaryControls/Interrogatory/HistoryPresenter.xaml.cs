@@ -35,6 +35,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
             foreach (P7DataCenter.Interrogatory inter in P7DataCenter.PodosatDataProvider.GetInterrogatoriesOfAppointment(CurrentAppointment.Appo_ID))
             {
                 CopyItemPresenter cip = new CopyItemPresenter(inter);
+                MultiLanguageHelper.InitialiseUserInterface(cip.Content as Panel, "InterrogatoryHistory");
                 cip.NeedsRefresh += new CopyItemPresenter.NeedsRefreshEventHandler(Cip_NeedsRefresh);
                 this.spItems.Children.Add(cip);
             }

@@ -42,6 +42,7 @@ namespace AlleVo.SecondaryControls.Patient
                 spItems.Children.Add(pi);
             }
             PathologieItem piNew = new PathologieItem(null);
+            MultiLanguageHelper.InitialiseUserInterface(piNew.Layoutroot, "PathologyEdit");
             piNew.RefreshNeeded += Pi_RefreshNeeded;
             piNew.Margin = new Thickness(0);
             spItems.Children.Add(piNew);

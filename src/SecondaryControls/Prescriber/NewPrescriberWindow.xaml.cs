@@ -21,6 +21,7 @@ namespace AlleVo.SecondaryControls.Prescriber
         {
             // A null argument opens the editor for a new prescriber.
             PrescriberEdit np = new PrescriberEdit(null);
+            MultiLanguageHelper.InitialiseUserInterface(np.Content as Panel, "PrescriberEdit");
             np.Saved += Np_Saved;
             np.Cancelled += Np_Cancelled;
             this.Layoutroot.Children.Add(np);

@@ -40,6 +40,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
             foreach (EPResumeVM rt in PodosatDataProvider.GetEPRresultResume(CurrentAppointment.Appo_ID))
             {
                 CopyItemPresenter crp = new CopyItemPresenter(rt, this.CurrentAppointment.Appo_ID);
+                MultiLanguageHelper.InitialiseUserInterface(crp.Content as Panel, "ExaminationHistory");
                 crp.NeedsRefresh += Cip_NeedsRefresh;
                 spItems.Children.Add(crp);
             }

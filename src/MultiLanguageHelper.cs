@@ -248,13 +248,14 @@ namespace AlleVo
         /// <summary>
         /// Handler attached only when Tools.RealTimeTranslation is set. With the left Ctrl key held,
         /// a right click opens the translation of the TextBlock's caption ("display" family, its
-        /// Name as the code) and shows the saved text.
+        /// Name as the code) and shows the saved text. A TextBlock without a Name has no caption of
+        /// its own, so it opens nothing.
         /// </summary>
         private static void MultiLanguageHelper_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (Keyboard.IsKeyDown(Key.LeftCtrl))
+            System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
+            if (Keyboard.IsKeyDown(Key.LeftCtrl) && textBlock.Name != "")
             {
-                System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
                 PodosatTranslationWindow window = new PodosatTranslationWindow("display", textBlock.Name);
                 InitialiseUserInterface(window.Content as System.Windows.Controls.Panel, "TranslationWindow");
                 if (window.ShowDialog() == true)

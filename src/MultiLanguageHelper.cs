@@ -201,16 +201,22 @@ namespace AlleVo
                     {
                         InitialiseUserInterface(child as System.Windows.Controls.Canvas, Screen);
                     }
+                    else if (child is System.Windows.Controls.DockPanel)
+                    {
+                        InitialiseUserInterface(child as System.Windows.Controls.DockPanel, Screen);
+                    }
                     else if (child is System.Windows.Controls.Border)
                     {
-                        // A Border is followed only when its child is a Grid or StackPanel; any
-                        // other child is skipped.
+                        // A Border is followed only when its child is a Grid, StackPanel or
+                        // DockPanel; any other child is skipped.
                         if ((child as System.Windows.Controls.Border).Child != null)
                         {
                             if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.Grid)
                                 InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.Grid, Screen);
                             else if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.StackPanel)
                                 InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.StackPanel, Screen);
+                            else if ((child as System.Windows.Controls.Border).Child is System.Windows.Controls.DockPanel)
+                                InitialiseUserInterface((child as System.Windows.Controls.Border).Child as System.Windows.Controls.DockPanel, Screen);
                         }
                     }
                     else if (child is System.Windows.Controls.ScrollViewer)
@@ -242,14 +248,17 @@ namespace AlleVo
         /// <summary>
         /// Handler attached only when Tools.RealTimeTranslation is set. With the left Ctrl key held,
         /// a right click opens the translation of the TextBlock's caption ("display" family, its
-        /// Name as the code) and shows the saved text.
+        /// Name as the code) and shows the saved text. A TextBlock without a Name has no caption of
+        /// its own, so it opens nothing.
         /// </summary>
         private static void MultiLanguageHelper_MouseRightButtonUp(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            if (Keyboard.IsKeyDown(Key.LeftCtrl))
+            System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
+            if (Keyboard.IsKeyDown(Key.LeftCtrl) && textBlock.Name != "")
             {
-                System.Windows.Controls.TextBlock textBlock = sender as System.Windows.Controls.TextBlock;
-                if (new PodosatTranslationWindow("display", textBlock.Name).ShowDialog() == true)
+                PodosatTranslationWindow window = new PodosatTranslationWindow("display", textBlock.Name);
+                InitialiseUserInterface(window.Content as System.Windows.Controls.Panel, "TranslationWindow");
+                if (window.ShowDialog() == true)
                     textBlock.Text = GetCaption(Tools.CaptionList, "display", textBlock.Name);
             }
         }

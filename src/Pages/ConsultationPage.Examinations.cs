@@ -126,6 +126,7 @@ namespace AlleVo.Pages
             }
 
             ucPhotoSelector photo = new ucPhotoSelector();
+            MultiLanguageHelper.InitialiseUserInterface(photo.Layoutroot, "PhotoSelector");
             photo.CameraOpened += Photo_CameraOpened;
             photo.Saved += Photo_Saved;
             photo.CloseClicked += Photo_CloseClicked;
@@ -144,6 +145,7 @@ namespace AlleVo.Pages
             foreach (ucImageComparatorPopup shown in spExam.Children.OfType<ucImageComparatorPopup>().ToList())
                 spExam.Children.Remove(shown);
             ucImageComparatorPopup comparator = new ucImageComparatorPopup(AppointmentFolder);
+            MultiLanguageHelper.InitialiseUserInterface(comparator.Layoutroot, "ImageComparator");
             comparator.Saved += Comparator_Saved;
             comparator.CloseClicked += Comparator_CloseClicked;
             spExam.Children.Add(comparator);

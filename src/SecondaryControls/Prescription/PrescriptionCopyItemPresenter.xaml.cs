@@ -56,6 +56,8 @@ namespace AlleVo.SecondaryControls.Prescription
             // The header's colour is its position among the agency's headers, so a line gets the
             // same colour as its category tab.
             this.tbHeader.Text = this.CurrentHeader.Prhe_Display.ToUpper();
+            // The saved line: quantity, unit and duration, then its comment.
+            this.tbDisplay.Text = this.CurrentPrescriptions.Prit_Quantity + " " + MultiLanguageHelper.GetCaption(Tools.CaptionList, "Pres_Unit", this.CurrentPrescriptions.Prit_Unit) + " " + this.CurrentPrescriptions.Pres_During + Environment.NewLine + this.CurrentPrescriptions.Pres_Comment;
 
             var allHeaders = PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
             // First throws if this header is not among the agency's headers.

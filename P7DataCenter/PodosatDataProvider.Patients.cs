@@ -222,7 +222,12 @@ namespace P7DataCenter
         {
             using (PodosatContext db = Open())
             {
-                db.Foyer.Remove(db.Foyer.First(ro => ro.Foy_ID == foyerID));
+                Foyer row = db.Foyer.First(ro => ro.Foy_ID == foyerID);
+                db.Foyer.Remove(row);
+                // A household is its members together: the one left alone is free again.
+                List<Foyer> left = db.Foyer.Where(ro => ro.Foy_FoyerID == row.Foy_FoyerID && ro.Foy_ID != foyerID).ToList();
+                if (left.Count == 1)
+                    db.Foyer.Remove(left[0]);
                 db.SaveChanges();
             }
         }
@@ -583,6 +588,8 @@ namespace P7DataCenter
             {
                 PatientPrescriber link = db.PatientPrescriber.FirstOrDefault(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == prescriberID);
                 PatientPrescriber previous = db.PatientPrescriber.FirstOrDefault(ro => ro.PaPr_PatientID == patientID && ro.PaPr_PrescriberID == previousPrescriberID);
+                // A link reused from another row keeps its main doctor; only its own row turns that off.
+                bool keepMain = link != null && (previous == null || previous.PaPr_ID != link.PaPr_ID) && link.PaPr_MainDoctor == true;
                 if (link == null)
                     link = previous;
                 else if (previous != null && previous.PaPr_ID != link.PaPr_ID)
@@ -593,7 +600,7 @@ namespace P7DataCenter
                     db.PatientPrescriber.Add(link);
                 }
                 link.PaPr_PrescriberID = prescriberID;
-                link.PaPr_MainDoctor = mainDoctor;
+                link.PaPr_MainDoctor = mainDoctor || keepMain;
                 if (mainDoctor)
                 {
                     foreach (PatientPrescriber other in db.PatientPrescriber.Where(ro => ro.PaPr_PatientID == patientID && ro.PaPr_ID != link.PaPr_ID))

@@ -47,9 +47,10 @@ namespace AlleVo.Pages
 
         private void Card_Clicked(object sender)
         {
-            Tools.CurrentPatient = (sender as HealthCardPatient).Tag as PatientVM;
-            // The consultation page then offers a new appointment for this patient.
+            // The consultation page then offers a new appointment for this patient; the saved
+            // selection holds the patient and no appointment.
             Tools.CurrentAppointment = null;
+            Tools.CurrentPatient = (sender as HealthCardPatient).Tag as PatientVM;
             ShowPatient();
         }
 

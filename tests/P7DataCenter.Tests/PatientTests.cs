@@ -105,7 +105,29 @@ namespace P7DataCenter.Tests
             PodosatDataProvider.UpdateFoyer(link.Foy_ID, "spouse");
             Assert.Equal("spouse", PodosatDataProvider.GetFoyerOfPatient(patient).Single(ro => ro.Foy_ID == link.Foy_ID).Foy_Role);
             PodosatDataProvider.DeleteFoyer(link.Foy_ID);
-            Assert.Single(PodosatDataProvider.GetFoyerOfPatient(patient));
+            Assert.Empty(PodosatDataProvider.GetFoyerOfPatient(patient));
+        }
+
+        [Fact]
+        public void P3_PatientLeftAloneInAHouseholdCanJoinAnother()
+        {
+            string omar = AddPatient("Omar", "Seul");
+            string zoe = AddPatient("Zoe", "Seul");
+            string hugo = AddPatient("Hugo", "Seul");
+            string ines = AddPatient("Ines", "Seul");
+            Assert.True(PodosatDataProvider.InsertFoyer(omar, zoe, "child"));
+            Assert.True(PodosatDataProvider.InsertFoyer(omar, ines, "spouse"));
+
+            // FoyerItem's delete on Omar's file: a household of two members is left.
+            PodosatDataProvider.DeleteFoyer(PodosatDataProvider.GetFoyerOfPatient(omar).Single(ro => ro.Foy_MemberID == zoe).Foy_ID);
+            Assert.Equal(2, PodosatDataProvider.GetFoyerOfPatient(omar).Count);
+            Assert.False(PodosatDataProvider.InsertFoyer(hugo, omar, "spouse"));
+
+            PodosatDataProvider.DeleteFoyer(PodosatDataProvider.GetFoyerOfPatient(omar).Single(ro => ro.Foy_MemberID == ines).Foy_ID);
+            Assert.Empty(PodosatDataProvider.GetFoyerOfPatient(omar));
+            Assert.True(PodosatDataProvider.InsertFoyer(hugo, omar, "spouse"));
+            Assert.Equal(PodosatDataProvider.GetFoyerOfPatient(hugo).Select(ro => ro.Foy_ID).OrderBy(ro => ro), PodosatDataProvider.GetFoyerOfPatient(omar).Select(ro => ro.Foy_ID).OrderBy(ro => ro));
+            Assert.Equal(2, PodosatDataProvider.GetFoyerOfPatient(omar).Count);
         }
 
         [Fact]

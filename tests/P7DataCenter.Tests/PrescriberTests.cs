@@ -67,6 +67,26 @@ namespace P7DataCenter.Tests
         }
 
         [Fact]
+        public void R1_ReusedLinkKeepsTheMainDoctorUnlessItsOwnRowTurnsItOff()
+        {
+            Prescriber blanc = NewPrescriber("Marie", "Blanc");
+            Prescriber noir = NewPrescriber("Paul", "Noir");
+            string patient = PatientTests.AddPatient("Hugo", "Reuse");
+            PodosatDataProvider.SavePrescriberLink(patient, null, blanc.Pres_ID, true);
+            PodosatDataProvider.SavePrescriberLink(patient, null, noir.Pres_ID, false);
+
+            // Noir's row switched onto Blanc, its own main toggle off.
+            PodosatDataProvider.SavePrescriberLink(patient, noir.Pres_ID, blanc.Pres_ID, false);
+            var main = PodosatDataProvider.GetMedicalTeamOfPatient(patient, "EN").Single();
+            Assert.Equal(blanc.Pres_ID, main.PrescriptorID);
+            Assert.True(main.MainDoctor);
+
+            // Blanc's own row turns it off.
+            PodosatDataProvider.SavePrescriberLink(patient, blanc.Pres_ID, blanc.Pres_ID, false);
+            Assert.False(PodosatDataProvider.GetMedicalTeamOfPatient(patient, "EN").Single().MainDoctor);
+        }
+
+        [Fact]
         public void R1_LinkSetToNoneIsRemoved()
         {
             string patient = PatientTests.AddPatient("Ines", "Unlink");

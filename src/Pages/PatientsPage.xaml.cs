@@ -188,7 +188,11 @@ namespace AlleVo.Pages
         {
             spFoyer.Children.Clear();
             foreach (Foyer foyer in PodosatDataProvider.GetFoyerOfPatient(Tools.CurrentPatient.Pati_ID))
-                spFoyer.Children.Add(new FoyerItem(foyer));
+            {
+                FoyerItem item = new FoyerItem(foyer);
+                item.RefreshNeeded += FoyerItem_RefreshNeeded;
+                spFoyer.Children.Add(item);
+            }
             FoyerItem newItem = new FoyerItem(new Foyer());
             newItem.RefreshNeeded += FoyerItem_RefreshNeeded;
             spFoyer.Children.Add(newItem);

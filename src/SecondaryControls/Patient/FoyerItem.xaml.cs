@@ -132,6 +132,10 @@ namespace AlleVo.SecondaryControls.Patient
 		{
 			PodosatDataProvider.DeleteFoyer(CurrentFoyer.Foy_ID);
 			(base.Parent as Panel)?.Children.Remove(this);
+			if (this.RefreshNeeded != null)
+			{
+				this.RefreshNeeded(this);
+			}
 		}
 	}
 

@@ -72,13 +72,13 @@ namespace AlleVo
             statistics.IsActive = false;
             settings.IsActive = false;
             recettes.IsActive = false;
-            consultation.IsActive = true;
             ActiveMenu = "consultation";
             spMenu.Stop();
             DoubleAnimation da = (spMenu.Children[0] as DoubleAnimation);
             da.From = Canvas.GetLeft(brdIndicator);
             da.To = Canvas.GetLeft(consultation) + 10;
             ResetMenu();
+            consultation.IsActive = true;
 
             if (Click != null)
             {

@@ -62,9 +62,9 @@ namespace AlleVo
 
         private void UserControl_Unloaded(object sender, RoutedEventArgs e)
         {
-            // Only the list is cleared and spTabs keeps its children, so ActiveTabIndex then
-            // returns -1.
-            TabItems.Clear();
+            // The tabs are taken off the panel and TabItems keeps them, so Loaded puts them back
+            // and ActiveTabIndex still finds the active one.
+            this.spTabs.Children.Clear();
         }
     }
 }

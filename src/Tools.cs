@@ -298,13 +298,13 @@ namespace AlleVo
                 case "pl":
                     return new CultureInfo("pl-PL");
                 case "ch":
-                    return new CultureInfo("ch-CH");
+                    return new CultureInfo("zh-CN");
                 case "tr":
                     return new CultureInfo("tr-TR");
                 case "ja":
-                    return new CultureInfo("ja-JA");
+                    return new CultureInfo("ja-JP");
                 case "cs":
-                    return new CultureInfo("cs-CS");
+                    return new CultureInfo("cs-CZ");
                 case "nl":
                     return new CultureInfo("nl-NL");
                 default:
@@ -411,7 +411,7 @@ namespace AlleVo
         {
 
             // Both ',' and '.' become the same separator, so "22,5" and "22.5" parse alike.
-            value = value.Replace(",", System.Threading.Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator).Replace(".", System.Threading.Thread.CurrentThread.CurrentUICulture.NumberFormat.NumberDecimalSeparator);
+            value = value.Replace(",", System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator).Replace(".", System.Threading.Thread.CurrentThread.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             double result;
             String tag = "";
             if (double.TryParse(value, out result))

@@ -76,9 +76,12 @@ namespace AlleVo
 
 
                     // The dragged element holds mouse capture, and DoDragDrop returns only when
-                    // the drop completes or is cancelled.
+                    // the drop completes or is cancelled; either way the drag ends here.
                     _realDragSource.CaptureMouse();
                     DragDrop.DoDragDrop(_dummyDragSource, new DataObject("UIElement", e.Source, true), DragDropEffects.Move);
+                    _isDown = false;
+                    _isDragging = false;
+                    _realDragSource.ReleaseMouseCapture();
                 }
             }
         }
@@ -99,7 +102,9 @@ namespace AlleVo
         {
             if (e.Data.GetDataPresent("UIElement"))
             {
-
+                // The dragged element travels in the data object, so a drop from another panel
+                // sees that panel's element and not this panel's field.
+                _realDragSource = e.Data.GetData("UIElement") as UIElement;
                 UIElement droptarget = e.Source as UIElement;
                 int droptargetindex = -1;
                 int i = 0;
@@ -113,9 +118,9 @@ namespace AlleVo
                     i++;
                 }
 
-                // When the drop source is not a direct child, the order is left as it was, but the
-                // save and OrderChanged below still run.
-                if (droptargetindex != -1)
+                // When the drop target or the dragged element is not a direct child, the order is
+                // left as it was, but the save and OrderChanged below still run.
+                if (droptargetindex != -1 && sp.Children.Contains(_realDragSource))
                 {
 
 

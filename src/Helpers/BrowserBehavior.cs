@@ -26,15 +26,18 @@ namespace AlleVo.Helpers
         }
 
         /// <summary>
-        /// Every change navigates again, and the attached property is ignored on anything other
-        /// than a WebBrowser.
+        /// Every change navigates again, an empty or null text to a blank page, and the attached
+        /// property is ignored on anything other than a WebBrowser.
         /// </summary>
         static void OnHtmlChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             WebBrowser wb = d as WebBrowser;
             if (wb != null)
             {
-                wb.NavigateToString(e.NewValue as string);
+                if (string.IsNullOrEmpty(e.NewValue as string))
+                    wb.Navigate("about:blank");
+                else
+                    wb.NavigateToString(e.NewValue as string);
             }
         }
     }

@@ -26,7 +26,8 @@ namespace AlleVo.Helpers
         }
         /// <summary>
         /// The window runs on its own STA thread with its own dispatcher so it keeps drawing while
-        /// the calling thread is busy.
+        /// the calling thread is busy; closing the window shuts that dispatcher down, which ends
+        /// the thread.
         /// </summary>
         public void ShowWaiter(string firstCode, string secondCode, string thirdCode)
         {
@@ -39,6 +40,7 @@ namespace AlleVo.Helpers
                 ww.Top = this.Top + 10;
                 ww.Left = this.Left - 5;
 
+                ww.Closed += (s, e) => Dispatcher.CurrentDispatcher.BeginInvokeShutdown(DispatcherPriority.Background);
                 ww.Show();
 
                 Dispatcher.Run();

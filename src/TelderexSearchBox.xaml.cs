@@ -31,6 +31,10 @@ namespace AlleVo
 
         private void Tmr_Elapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
+            // Stopping here makes one pause produce one search, not one every 800 ms. It comes
+            // first, so a keystroke from now on starts the timer again for its own search.
+            tmr.Stop();
+
             if (SearchStarted != null)
             {
                 // System.Timers.Timer raises Elapsed on a worker thread, so the text is read and
@@ -41,9 +45,6 @@ namespace AlleVo
                 }));
                 
             }
-
-            // Stopping here makes one pause produce one search, not one every 800 ms.
-            tmr.Stop();
         }
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)

@@ -144,16 +144,19 @@ namespace AlleVo.Helpers
 			try
 			{
 
-				Bitmap bmp = new Bitmap(pth);
+				using (Bitmap bmp = new Bitmap(pth))
+				{
+					// E.g. 1200 x 900 is first scaled to 900 x 900, then to 800 x 800.
+					int size = Math.Min(bmp.Width, bmp.Height);
+					using (var scaled = new Bitmap(bmp, new System.Drawing.Size(size, size)))
+					using (var square = new Bitmap(scaled, new System.Drawing.Size(800, 800)))
+					{
+						string fPath = Path.GetDirectoryName(pth);
+						string fName = Path.GetFileNameWithoutExtension(pth) + "_ForSurface.png";
 
-				// E.g. 1200 x 900 is first scaled to 900 x 900, then to 800 x 800.
-				int size = Math.Min(bmp.Width, bmp.Height);
-				var square = new Bitmap(new Bitmap(bmp, new System.Drawing.Size(size, size)), new System.Drawing.Size(800, 800));
-
-				string fPath = Path.GetDirectoryName(pth);
-				string fName = Path.GetFileNameWithoutExtension(pth) + "_ForSurface.png";
-
-				square.Save(fPath + "\\" + fName);
+						square.Save(fPath + "\\" + fName);
+					}
+				}
 			}
 			catch (Exception ex)
 			{
@@ -227,11 +230,13 @@ namespace AlleVo.Helpers
 
 						using (System.IO.MemoryStream ms = new System.IO.MemoryStream(result))
 						{
-							Bitmap bitmap1 = new Bitmap(ms);
 							// Width becomes 40 pixels with the aspect kept, e.g. 200 x 300 gives
 							// 40 x 60.
-							var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width));
-							bigBitmap.Save(visualPath);
+							using (Bitmap bitmap1 = new Bitmap(ms))
+							using (var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width)))
+							{
+								bigBitmap.Save(visualPath);
+							}
 						}
 					}
 				}
@@ -277,10 +282,12 @@ namespace AlleVo.Helpers
 
 						using (System.IO.MemoryStream ms = new System.IO.MemoryStream(result))
 						{
-							Bitmap bitmap1 = new Bitmap(ms);
 							// Same 40-pixel-wide resize as DownloadConfigurateurPieceNotExists.
-							var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width));
-							bigBitmap.Save(materialPath);
+							using (Bitmap bitmap1 = new Bitmap(ms))
+							using (var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width)))
+							{
+								bigBitmap.Save(materialPath);
+							}
 						}
 					}
 				}

@@ -26,7 +26,10 @@ namespace AlleVo.Helpers
             // is disposed.
             using (var memory = new System.IO.MemoryStream())
             {
-                ImageFromPath(path).Save(memory, ImageFormat.Png);
+                using (System.Drawing.Image img = ImageFromPath(path))
+                {
+                    img.Save(memory, ImageFormat.Png);
+                }
                 memory.Position = 0;
 
                 var bitmapImage = new BitmapImage();

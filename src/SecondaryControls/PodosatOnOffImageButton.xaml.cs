@@ -16,11 +16,11 @@ namespace AlleVo.SecondaryControls
         }
 
         /// <summary>
-        /// All three properties are registered with MenuItem as owner, not this control, so they
-        /// cannot also be registered on MenuItem under the same names.
+        /// All three properties are registered with this control as owner, so XAML and bindings
+        /// find them on it.
         /// </summary>
         public static readonly DependencyProperty OffImageProperty =
-            DependencyProperty.Register("OffImage", typeof(ImageSource), typeof(MenuItem));
+            DependencyProperty.Register("OffImage", typeof(ImageSource), typeof(PodosatOnOffImageButton));
 
         public ImageSource OnImage
         {
@@ -29,7 +29,7 @@ namespace AlleVo.SecondaryControls
         }
 
         public static readonly DependencyProperty OnImageProperty =
-            DependencyProperty.Register("OnImage", typeof(ImageSource), typeof(MenuItem));
+            DependencyProperty.Register("OnImage", typeof(ImageSource), typeof(PodosatOnOffImageButton));
 
         public string DisplayCode
         {
@@ -43,7 +43,7 @@ namespace AlleVo.SecondaryControls
 
 
         public static readonly DependencyProperty DisplayCodeProperty =
-            DependencyProperty.Register("DisplayCode", typeof(string), typeof(MenuItem));
+            DependencyProperty.Register("DisplayCode", typeof(string), typeof(PodosatOnOffImageButton));
 
         #region Events Declaration
 

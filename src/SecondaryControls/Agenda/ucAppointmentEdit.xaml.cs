@@ -389,12 +389,10 @@ namespace AlleVo.SecondaryControls.Agenda
 
                     var ret = PodosatDataProvider.SaveAppointment(this.CurrentAppointment, Tools.CurrentLanguage);
                     // After success the record is reloaded from the store so that later saves edit
-                    // the stored version. After a failure CurrentAppointment becomes null, so the
-                    // next save creates a new record with a new ID, even when editing.
+                    // the stored version. After a failure CurrentAppointment is kept, so the next
+                    // save stores the same record under the same ID.
                     if (ret == "success")
                         this.CurrentAppointment = P7DataCenter.PodosatDataProvider.GetAppointmentByID(this.CurrentAppointment.Appo_ID);
-                    else
-                        this.CurrentAppointment = null;
 
                     return ret;
                 }

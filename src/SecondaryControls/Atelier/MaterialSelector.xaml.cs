@@ -97,8 +97,8 @@ namespace AlleVo.SecondaryControls.Atelier
 
         private void Ptmi_Clicked(object sender)
         {
-            // Every pick clears the old list and dims Save until a material is chosen again.
-            // SelectedMaterialID keeps its previous value, though.
+            // Every pick clears the old list and disables Save until a material is chosen again,
+            // so the previous SelectedMaterialID can't be saved with this thickness.
             SelectedThickness = (decimal)(sender as PodosatTabularMenuItem).MenuTag;
 
 
@@ -163,11 +163,11 @@ namespace AlleVo.SecondaryControls.Atelier
         }
 
         /// <summary>
-        /// Only opacity changes. The Save button stays clickable, so Validated can fire with no
-        /// material chosen.
+        /// Save is dimmed and can't be clicked while no material is chosen.
         /// </summary>
         private void EnableDisableButtons(bool enable)
         {
+            btnSave.IsEnabled = enable;
             if (enable)
             {
                 btnSave.Opacity = 1;

@@ -72,9 +72,10 @@ namespace AlleVo.SecondaryControls.Atelier
             // Only "H" maps to "man"; every other value, null included, gives "woman".
             if (gender == "H") Gender = "man";
             else Gender = "woman";
-            // A piece with no UniqueID is a new one; for it, when opened for one foot, only that
-            // foot's button is left visible. A piece that has an ID is being edited, so only Save
-            // is shown and the foot buttons are hidden.
+            // A piece with no UniqueID is a new one; when it is already on one foot, that foot's
+            // button and the both-feet button are hidden, so only the other foot is offered. A
+            // piece that has an ID is being edited, so only Save is shown and the foot buttons
+            // are hidden.
             if (CurrentPiece.UniqueID == null)
             {
                 if (whichFoot == PieceVM.WhichFoot.Left)
@@ -195,7 +196,7 @@ namespace AlleVo.SecondaryControls.Atelier
 
         private void EnableDisableButtons(bool enable)
         {
-            btnLeft.IsEnabled = btnRight.IsEnabled = btnAll.IsEnabled = enable;
+            btnLeft.IsEnabled = btnRight.IsEnabled = btnAll.IsEnabled = btnSave.IsEnabled = enable;
             if (enable)
             {
                 btnSave.Opacity = spButtons.Opacity = 1;

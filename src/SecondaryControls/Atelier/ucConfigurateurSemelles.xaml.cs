@@ -61,6 +61,7 @@ namespace AlleVo.SecondaryControls.Atelier
             // FileName must be an absolute URI, or the Uri constructor throws.
             imgSelectedPiece.Source = new BitmapImage(new Uri((sender as ucCSPiecePresenter).CurrentPiece.FileName));
             tbPieceName.Text = (sender as ucCSPiecePresenter).CurrentPiece.Display;
+            wpMaterials.Children.Clear();
             GetMaterials((sender as ucCSPiecePresenter).CurrentPiece.PieceType, (sender as ucCSPiecePresenter).CurrentPiece.ID);
             tbThickness.Text = "";
             tbMaterialName.Text = "";

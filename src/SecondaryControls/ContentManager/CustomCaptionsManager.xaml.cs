@@ -167,6 +167,10 @@ namespace AlleVo.SecondaryControls.ContentManager
                 {
                     currentCaption.Capt_ES = Spanish.Text;
                 }
+                if (French.Visibility == Visibility.Visible)
+                {
+                    currentCaption.Capt_FR = French.Text;
+                }
                 if (Italian.Visibility == Visibility.Visible)
                 {
                     currentCaption.Capt_IT = Italian.Text;
@@ -199,9 +203,9 @@ namespace AlleVo.SecondaryControls.ContentManager
             // entry appears in it.
             Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
           
-           // SelectedValue must not be null here, otherwise ToString throws; the current selection
-           // is passed so it is kept after the refill.
-           MultiLanguageHelper.FillCombobox(CurrentCombobox, CurrentFamily, CurrentCombobox.SelectedValue.ToString(), true, false);
+           // The current selection is passed so it is kept after the refill; with none, the
+           // refilled combo shows its first row.
+           MultiLanguageHelper.FillCombobox(CurrentCombobox, CurrentFamily, CurrentCombobox.SelectedValue as string, true, false);
 
             // Resetting after the save makes the next save create a new entry unless another item
             // is selected first.

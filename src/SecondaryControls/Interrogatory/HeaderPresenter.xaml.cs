@@ -22,6 +22,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
         Timer myTimer = new Timer(1000);
         Storyboard sbSave;
         public string lastText;
+        string lastAppointmentID;
         bool _active;
         public string HeaderContent
         {
@@ -77,9 +78,9 @@ namespace AlleVo.SecondaryControls.Interrogatory
         {
             // Stopped first so a single pause produces exactly one save.
             myTimer.Stop();
-            // Saves the text as it stood at the last key-up, keyed to the current appointment and
-            // this header.
-            PodosatDataProvider.InsertInterrogatory(Tools.CurrentAppointment.Appo_ID, Tools.CurrentPrat.Prac_ID, CurrentHeader.Inhe_ID, this.lastText, true);
+            // Saves the text as it stood at the last key-up, keyed to the appointment it was typed
+            // for and this header.
+            PodosatDataProvider.InsertInterrogatory(this.lastAppointmentID, Tools.CurrentPrat.Prac_ID, CurrentHeader.Inhe_ID, this.lastText, true);
             this.Dispatcher.BeginInvoke(System.Windows.Threading.DispatcherPriority.Background, new Action(() =>
             {
                 this.sbSave.Begin(this);
@@ -127,6 +128,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
         {
             // Captured on the UI thread so the timer thread never has to touch the control.
             this.lastText = this.txtNoCaption.Text;
+            this.lastAppointmentID = Tools.CurrentAppointment.Appo_ID;
             myTimer.Stop();
             myTimer.Start();
         }

@@ -67,6 +67,11 @@ if (String.IsNullOrEmpty(CurrentMailBar.SentByMail))
 this.brdSentBy.Visibility = Visibility.Collapsed;
 }
 }
+else
+{
+// With no patient there is no address to add, so the recipient buttons are hidden.
+this.brdPatient.Visibility = this.brdPrescriptor.Visibility = this.brdSentBy.Visibility = Visibility.Collapsed;
+}
 }
 
 private void btnPrescriptorMail_Click(object sender, RoutedEventArgs e)

@@ -153,8 +153,9 @@ namespace AlleVo.SecondaryControls.Prescription
 
         private void UserControl_SizeChanged(object sender, SizeChangedEventArgs e)
         {
-            // Leaves 130 pixels for the back link, header and list margin above the scroll area.
-            this.swChildren.Height = this.ActualHeight - 130;
+            // Leaves 130 pixels for the back link, header and list margin above the scroll area;
+            // a smaller control gets an empty scroll area.
+            this.swChildren.Height = Math.Max(0, this.ActualHeight - 130);
         }
     }
 }

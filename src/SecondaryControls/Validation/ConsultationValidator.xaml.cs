@@ -54,8 +54,8 @@ namespace AlleVo.SecondaryControls.Validation
 
         private string _validatedUserID;
         /// <summary>
-        /// Null (an appointment not validated) clears the name and shows the validate button;
-        /// any other value, even an empty string, is looked up.
+        /// Null or empty (an appointment not validated) clears the name and shows the validate
+        /// button; any other value is looked up.
         /// </summary>
         public string ValidatedUserID
         {
@@ -64,7 +64,7 @@ namespace AlleVo.SecondaryControls.Validation
             {
                 _validatedUserID = value;
 
-                if (_validatedUserID != null)
+                if (!string.IsNullOrEmpty(_validatedUserID))
                 {
                     P7DataCenter.Practitioner prat = PodosatDataProvider.GetPractitionerByID(_validatedUserID);
                     tbValidatedUserName.Text = prat.Prac_FullName;

@@ -15,7 +15,7 @@ namespace AlleVo
         public event ClickedEventHandler Clicked;
 
         #region Dependency Property
-        public static readonly DependencyProperty ActiveProperty = DependencyProperty.Register("ActiveProperty", typeof(Boolean), typeof(PodosatTabularMenuItem), new PropertyMetadata(false));
+        public static readonly DependencyProperty ActiveProperty = DependencyProperty.Register("Active", typeof(Boolean), typeof(PodosatTabularMenuItem), new PropertyMetadata(false));
         #endregion
         #region Properties
         /// <summary>

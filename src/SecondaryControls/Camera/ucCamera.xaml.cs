@@ -247,7 +247,7 @@ namespace AlleVo.SecondaryControls.Camera
                 // on what imgSource shows later.
                 TransformedBitmap bitmap = new TransformedBitmap((imgSource.Source as BitmapSource).Clone(),new ScaleTransform(-1,2));
                 // A GUID name gives each save its own file in the temp folder.
-                TempImagePath = Path.GetTempPath() + "\\" + Guid.NewGuid().ToString() + ".jpg";
+                TempImagePath = Path.GetTempPath() + "\\" + Guid.NewGuid().ToString() + ".png";
                 using (FileStream fileStream = new FileStream(TempImagePath, FileMode.Create))
                 {
                     PngBitmapEncoder pngEncoder = new PngBitmapEncoder();

@@ -13,20 +13,19 @@ namespace AlleVo.SecondaryControls.Examinations
         public delegate void TextChangedClickedEventHandler(object sender);
 
         /// <summary>
-        /// The name registered here differs from the CLR property name GroupNameCode. Bindings and
-        /// styles must use the registered name, and the getter reads through this field.
+        /// Registered under the CLR property name GroupNameCode, so bindings and styles find it;
+        /// the getter reads through this field.
         /// </summary>
-        public static readonly DependencyProperty GroupNameProperty = DependencyProperty.Register("GroupNameCodeProperty", typeof(string), typeof(ucLeftRight));
+        public static readonly DependencyProperty GroupNameProperty = DependencyProperty.Register("GroupNameCode", typeof(string), typeof(ucLeftRight));
         public string GroupNameCode
         {
             get { return (string)GetValue(GroupNameProperty); }
             set { SetValue(GroupNameProperty, value); }
         }
         /// <summary>
-        /// The registered name "DisplayCodeProperty" also differs from the CLR property
-        /// DisplayCode.
+        /// Also registered under its CLR property name, DisplayCode.
         /// </summary>
-        public static readonly DependencyProperty DisplayCodeProperty = DependencyProperty.Register("DisplayCodeProperty", typeof(string), typeof(ucLeftRight));
+        public static readonly DependencyProperty DisplayCodeProperty = DependencyProperty.Register("DisplayCode", typeof(string), typeof(ucLeftRight));
         public bool Initialised { get; set; }
         private bool _disabled;
         public string Text

@@ -91,10 +91,12 @@ namespace AlleVo.SecondaryControls.Mail
                 CurrentConfig.Mail_Title = txtSentBy.Text;
                 CurrentConfig.Mai_Password =PasswordEncyripter.Encrypt(txtPassword.Password);
                 // The returned object replaces CurrentConfig; a null result is treated as a failed
-                // save, so neither the event nor the message fires.
-                CurrentConfig=PodosatDataProvider.InserOrUpdateMailConfig(CurrentConfig);
-                if (CurrentConfig != null)
+                // save, so CurrentConfig and its ID are kept and neither the event nor the message
+                // fires.
+                MailConfiguration saved = PodosatDataProvider.InserOrUpdateMailConfig(CurrentConfig);
+                if (saved != null)
                 {
+                    CurrentConfig = saved;
                     if (MailConfigSaved != null) MailConfigSaved(this);
                     if (showMessage)
                     {

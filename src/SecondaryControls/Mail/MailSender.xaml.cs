@@ -223,7 +223,7 @@ namespace AlleVo.SecondaryControls.Mail
 
         private void Modelpresenter_Unloaded(object sender, RoutedEventArgs e)
         {
-            if (grdModels.Children.Count == 0)
+            if (spModels.Children.Count == 0)
                 grdModels.Visibility = Visibility.Collapsed;
         }
 

@@ -148,7 +148,7 @@ public partial class PathologyPresenter : UserControl, IComponentConnector
             string text = PodosatDataProvider.DeletePathology(CurrentPathology, Tools.CurrentLanguage);
             if (text == "success")
             {
-                (base.Parent as WrapPanel).Height += 250.0;
+                (base.Parent as WrapPanel).Height -= 250.0;
                 (base.Parent as WrapPanel).Children.Remove(this);
             }
             else

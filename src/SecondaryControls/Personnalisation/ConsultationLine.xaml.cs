@@ -86,10 +86,10 @@ namespace AlleVo.SecondaryControls.Personnalisation
             {
                 this.brdTypeEdit.BorderBrush = Tools.BorderInactiveBrush;  
             }
-            // The duration is in minutes. Convert.ToInt16 throws an OverflowException above 32767
-            // or below -32768, and negative values and zero are not rejected here.
-            int _duration;
-            if(!int.TryParse(this.txtDuration.Text,out _duration))
+            // The duration is in minutes. A value that is no number or lies outside -32768..32767
+            // flags the field; negative values and zero are not rejected here.
+            short _duration;
+            if(!short.TryParse(this.txtDuration.Text,out _duration))
             {
                 this.brdDurationEdit.BorderBrush = Tools.BorderActiveBrush;
                 _ok = false;

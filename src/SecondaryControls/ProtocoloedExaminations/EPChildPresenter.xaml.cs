@@ -72,11 +72,14 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
 
         /// <summary>
         /// Rebuilds every question presenter for this child and the current appointment. Clearing
-        /// first avoids duplicating the list when the mode changes.
+        /// first avoids duplicating the list when the mode changes; the old question's answers
+        /// go with it.
         /// </summary>
         private void FillQuestions()
         {
             spQuestions.Children.Clear();
+            wpAnswers.Children.Clear();
+            CurrentQuestionPresenter = null;
             foreach (EpQuestionVM child in PodosatDataProvider.GetEpQuestions(Tools.CurrentLanguage, this.CurrentChild.Prec_ID, Tools.CurrentAppointment.Appo_ID))
             {
                 QuestionPresenter qp = new QuestionPresenter(child, Mode);

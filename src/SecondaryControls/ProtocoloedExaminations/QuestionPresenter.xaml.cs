@@ -126,17 +126,11 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
                 {
                     item.Active = false;
                 }
+                // In Wide mode the Active setter raises Click.
                 Active = true;
                 if (this.Mode == EPChildPresenter.DisplayMode.Tight)
                 {
                     GetQuestions();
-                }
-                else
-                {
-                    if (Click != null)
-                    {
-                        Click(this);
-                    }
                 }
             }
             else

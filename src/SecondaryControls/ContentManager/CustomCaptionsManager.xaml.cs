@@ -239,10 +239,16 @@ namespace AlleVo.SecondaryControls.ContentManager
 
         /// <summary>
         /// A delete reloads the captions and refills the calling combo as a save does; a combo
-        /// that showed the deleted entry goes back to its first row.
+        /// that showed the deleted entry goes back to its first row, and the entry being edited,
+        /// when it is the deleted one, is dropped so the next save makes a new entry.
         /// </summary>
         private void Presenter_Deleted(object sender)
         {
+            if (currentCaption != null && currentCaption.Capt_Code == (sender as CaptionPresenter).CurrentCaption.Capt_Code)
+            {
+                currentCaption = null;
+                Clear();
+            }
             Tools.CaptionList = PodosatDataProvider.GetCurrentContent(Tools.CurrentLanguage);
             string selected = CurrentCombobox.SelectedValue as string;
             if (selected == (sender as CaptionPresenter).CurrentCaption.Capt_Code)

@@ -84,9 +84,8 @@ namespace AlleVo.SecondaryControls.Mail
                 CurrentConfig.Mail_OutgoingServer = txtServer.Text.Trim();
                 CurrentConfig.Mail_Port=Convert.ToInt32(nuPort.Value);
                 CurrentConfig.Mail_Sender = txtMailForConfig.Text.ToLower().Trim();
-                // The SSL flag is read from the selected caption's Code, so the combobox must
-                // always hold a selection when all fields pass the check.
-                if ((cmbSSL.SelectedItem as P7DataCenter.CustomClasses.CaptionVM).Code == "ssl-on") CurrentConfig.Mail_SSL = true;
+                // The SSL flag is read from the selected caption's Code; with no selection it is off.
+                if ((cmbSSL.SelectedItem as P7DataCenter.CustomClasses.CaptionVM)?.Code == "ssl-on") CurrentConfig.Mail_SSL = true;
                 else CurrentConfig.Mail_SSL = false;
                 CurrentConfig.Mail_Title = txtSentBy.Text;
                 CurrentConfig.Mai_Password =PasswordEncyripter.Encrypt(txtPassword.Password);

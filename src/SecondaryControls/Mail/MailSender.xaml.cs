@@ -132,10 +132,13 @@ namespace AlleVo.SecondaryControls.Mail
         }
 
         /// <summary>
-        /// A null model means validation failed or an exception was logged, and no send is started.
+        /// A null model means validation failed or an exception was logged, and no send is started;
+        /// a click while a mail is being sent does nothing.
         /// </summary>
         private void btnSend_Click(object sender, RoutedEventArgs e)
         {
+            if (bgMail.IsBusy)
+                return;
             var model = GenerateMail();
             if(model != null)
                 bgMail.RunWorkerAsync(model);
@@ -256,19 +259,20 @@ namespace AlleVo.SecondaryControls.Mail
                 CurrentConfig.Mail_OutgoingServer = txtServer.Text.Trim();
                 CurrentConfig.Mail_Port = Convert.ToInt32(nuPort.Value);
                 CurrentConfig.Mail_Sender = txtMailForConfig.Text.ToLower().Trim();
-                // Assumes an item is selected in cmbSSL; it is set when a stored configuration
-                // loads.
-                if((cmbSSL.SelectedItem as CaptionVM).Code == "ssl-on")
+                // With no item selected in cmbSSL (it is set when a stored configuration loads),
+                // SSL is off.
+                if((cmbSSL.SelectedItem as CaptionVM)?.Code == "ssl-on")
                     CurrentConfig.Mail_SSL = true;
                 else
                     CurrentConfig.Mail_SSL = false;
                 CurrentConfig.Mail_Title = txtTitle.Text;
                 CurrentConfig.Mai_Password = PasswordEncyripter.Encrypt(txtPassword.Password);
-                // The returned object replaces the current one; when it is null the panel stays
-                // open and Send stays hidden.
-                CurrentConfig = PodosatDataProvider.InserOrUpdateMailConfig(CurrentConfig);
-                if(CurrentConfig != null)
+                // The returned object replaces the current one; when it is null the current one and
+                // its ID are kept, the panel stays open and Send stays hidden.
+                MailConfiguration saved = PodosatDataProvider.InserOrUpdateMailConfig(CurrentConfig);
+                if(saved != null)
                 {
+                    CurrentConfig = saved;
                     grdConfig.Visibility = Visibility.Collapsed;
                     btnSend.Visibility = Visibility.Visible;
                     btnCancelConfig.Visibility = Visibility.Visible;

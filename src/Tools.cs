@@ -390,9 +390,9 @@ namespace AlleVo
             var endPoint = new EndpointAddress(new Uri(ConfigurationManager.AppSettings["WebServiceAddress"]));
             var serviceProxy = new AlleVo.Telderex7WebService.ServiceClient(new System.ServiceModel.BasicHttpsBinding()
             {
-                MaxReceivedMessageSize = 2147483647,
-                MaxBufferPoolSize = 2147483647,
-                MaxBufferSize = 2147483647,
+                MaxReceivedMessageSize = Int32.MaxValue,
+                MaxBufferPoolSize = Int32.MaxValue,
+                MaxBufferSize = Int32.MaxValue,
                 ReceiveTimeout = new TimeSpan(0, 0, 10),
                 SendTimeout = new TimeSpan(0, 0, 300),
                 BypassProxyOnLocal = false,

@@ -83,8 +83,7 @@ namespace AlleVo
             {
                 if (Value < Maximum)
                 {
-                    double f = 1;
-                    Value = Value + f;
+                    Value = Value + 1;
                 }
             }
             else
@@ -101,8 +100,7 @@ namespace AlleVo
             {
                 if (Value > Minimum)
                 {
-                    double f = 1;
-                    Value = Value - f;
+                    Value = Value - 1;
                 }
             }
             else
@@ -128,7 +126,7 @@ namespace AlleVo
 
         private void RadNumericUpDown_GotKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
-            BorderBrush = Tools.BorderActiveBrush; ;
+            BorderBrush = Tools.BorderActiveBrush;
         }
 
         private void RadNumericUpDown_LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)

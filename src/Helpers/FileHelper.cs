@@ -232,10 +232,10 @@ namespace AlleVo.Helpers
 						{
 							// Width becomes 40 pixels with the aspect kept, e.g. 200 x 300 gives
 							// 40 x 60.
-							using (Bitmap bitmap1 = new Bitmap(ms))
-							using (var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width)))
+							using (Bitmap source = new Bitmap(ms))
+							using (var thumbnail = new Bitmap(source, 40, (int)(40.0 * source.Height / source.Width)))
 							{
-								bigBitmap.Save(visualPath);
+								thumbnail.Save(visualPath);
 							}
 						}
 					}
@@ -260,14 +260,14 @@ namespace AlleVo.Helpers
 			{
 				// Server path is built from the piece type and material reference; the local cache
 				// is keyed by the reference only.
-				var tmp = $"/Menu/{pieceType}/Materiaux/{materialRef}.png";
+				var serverPath = $"/Menu/{pieceType}/Materiaux/{materialRef}.png";
 				string materialPath = Tools.ConfigSemelleMaterials + materialRef + ".png";
 				if (!File.Exists(materialPath))
 				{
 					using (WebClient wc = new WebClient())
 					{
 						wc.DownloadFile(
-							new Uri(Tools.ConfigurateurSemellesAddress + tmp),
+							new Uri(Tools.ConfigurateurSemellesAddress + serverPath),
 							materialPath);
 						wc.Dispose();
 					}
@@ -283,10 +283,10 @@ namespace AlleVo.Helpers
 						using (System.IO.MemoryStream ms = new System.IO.MemoryStream(result))
 						{
 							// Same 40-pixel-wide resize as DownloadConfigurateurPieceNotExists.
-							using (Bitmap bitmap1 = new Bitmap(ms))
-							using (var bigBitmap = new Bitmap(bitmap1, 40, (int)(40.0 * bitmap1.Height / bitmap1.Width)))
+							using (Bitmap source = new Bitmap(ms))
+							using (var thumbnail = new Bitmap(source, 40, (int)(40.0 * source.Height / source.Width)))
 							{
-								bigBitmap.Save(materialPath);
+								thumbnail.Save(materialPath);
 							}
 						}
 					}

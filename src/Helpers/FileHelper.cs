@@ -309,8 +309,7 @@ namespace AlleVo.Helpers
 			// OnLoad reads the whole image at EndInit, so the file is not held open afterwards.
 			bi.CacheOption = BitmapCacheOption.OnLoad;
 			bi.EndInit();
-			System.Windows.Media.Brush br = new ImageBrush(bi);
-			return br;
+			return new ImageBrush(bi);
 		}
 		internal static BitmapImage GetImageFromFile(string file)
 		{

@@ -94,7 +94,7 @@ namespace AlleVo
                     // A separator follows each visible item except the last in the list. With A, B
                     // and C visible the panel holds A | B | C, five children. If C is collapsed, B
                     // still gets one.
-                    if ((tb as PodosatTabularMenuItem).Visibility == Visibility.Visible && MenuItems.IndexOf(tb) < MenuItems.Count - 1)
+                    if (tb.Visibility == Visibility.Visible && MenuItems.IndexOf(tb) < MenuItems.Count - 1)
                     {
                         var separator = new Grid
                         {

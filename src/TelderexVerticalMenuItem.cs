@@ -188,9 +188,9 @@ namespace AlleVo
                     // Every sibling is cast to TelderexVerticalMenuItem, so the parent must be a
                     // Panel that holds only these items. Turning all of them off first leaves
                     // exactly one item On.
-                    foreach (var us in (this.Parent as Panel).Children)
+                    foreach (var sibling in (this.Parent as Panel).Children)
                     {
-                        ((TelderexVerticalMenuItem)us).On = false;
+                        ((TelderexVerticalMenuItem)sibling).On = false;
                     }
                     this.On = true;
                     Click(this);

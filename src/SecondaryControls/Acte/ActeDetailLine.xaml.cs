@@ -34,9 +34,9 @@ namespace AlleVo.SecondaryControls.Acte
 		/// </summary>
 		private void UserControl_Loaded(object sender, RoutedEventArgs e)
 		{
-			this.tbQuantity.Text = string.Format("{0:N0}", (object)this.CurrentDetail.Acde_Quantity) + " x";
+			this.tbQuantity.Text = string.Format("{0:N0}", this.CurrentDetail.Acde_Quantity) + " x";
 			this.tbActe.Text = this.CurrentDetail.Acde_LineDescription;
-			this.tbUnitPrice.Text = string.Format("{0:N2}", (object)this.CurrentDetail.Acde_TTC) + " €";
+			this.tbUnitPrice.Text = string.Format("{0:N2}", this.CurrentDetail.Acde_TTC) + " €";
 
 			// Total is quantity times unit price including tax, e.g. 3 x 12.50 gives 37.50; a null
 			// price leaves the total empty.
@@ -56,7 +56,7 @@ namespace AlleVo.SecondaryControls.Acte
 					// drop this line.
 					if (this.Deleted != null)
 					{
-						this.Deleted((object)this);
+						this.Deleted(this);
 						return;
 					}
 				}
@@ -87,7 +87,7 @@ namespace AlleVo.SecondaryControls.Acte
 			PodosatDataProvider.ChangeActeQuantity(this.CurrentDetail.Acde_ID, Tools.CurrentPrat.Prac_ID, -1);
 			if (Decreased != null)
 			{
-				Decreased((object)this);
+				Decreased(this);
 			}
 		}
 
@@ -99,7 +99,7 @@ namespace AlleVo.SecondaryControls.Acte
 			PodosatDataProvider.ChangeActeQuantity(this.CurrentDetail.Acde_ID, Tools.CurrentPrat.Prac_ID, 1);
 			if (Increased != null)
 			{
-				Increased((object)this);
+				Increased(this);
 			}
 		}
 	}

@@ -22,7 +22,7 @@ namespace AlleVo.SecondaryControls.Acte
 		/// </summary>
 		private void imgCancel_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
 		{
-			((this.Parent as Panel) as Panel).Children.Remove((UIElement)this);
+			(this.Parent as Panel).Children.Remove(this);
 		}
 
 		private void imgSave_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

@@ -40,7 +40,7 @@ namespace AlleVo.SecondaryControls.Atelier
             {
                 if(item.Name == buttonName)
                 {
-                    MenuClick?.Invoke(item as AlleVo.SecondaryControls.Examinations.MenuItem);
+                    MenuClick?.Invoke(item);
                     foreach (var gchild in (item.Parent as Panel).Children)
                     {
                         (gchild as Examinations.MenuItem).On = false;

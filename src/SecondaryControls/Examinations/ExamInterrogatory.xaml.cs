@@ -404,7 +404,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseLocalisationButtons();
                     tbLeft.FontWeight = FontWeights.SemiBold;
-                    tbLeft.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbLeft.Foreground = Tools.BorderActiveBrush;
                     tbLeft.Tag = "active";
                 }
                 else
@@ -418,7 +418,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseLocalisationButtons();
                     tbRight.FontWeight = FontWeights.SemiBold;
-                    tbRight.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbRight.Foreground = Tools.BorderActiveBrush;
                     tbRight.Tag = "active";
                 }
                 else
@@ -432,7 +432,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseLocalisationButtons();
                     tbLeftRight.FontWeight = FontWeights.SemiBold;
-                    tbLeftRight.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbLeftRight.Foreground = Tools.BorderActiveBrush;
                     tbLeftRight.Tag = "active";
                 }
                 else
@@ -456,7 +456,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseFromButtons();
                     tbDays.FontWeight = FontWeights.SemiBold;
-                    tbDays.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbDays.Foreground = Tools.BorderActiveBrush;
                     tbDays.Tag = "active";
                 }
                 else
@@ -470,7 +470,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseFromButtons();
                     tbWeeks.FontWeight = FontWeights.SemiBold;
-                    tbWeeks.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbWeeks.Foreground = Tools.BorderActiveBrush;
                     tbWeeks.Tag = "active";
                 }
                 else
@@ -484,7 +484,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseFromButtons();
                     tbMonths.FontWeight = FontWeights.SemiBold;
-                    tbMonths.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbMonths.Foreground = Tools.BorderActiveBrush;
                     tbMonths.Tag = "active";
                 }
                 else
@@ -498,7 +498,7 @@ namespace AlleVo.SecondaryControls.Examinations
                 {
                     InitialiseFromButtons();
                     tbYears.FontWeight = FontWeights.SemiBold;
-                    tbYears.Foreground = (Brush)Tools.BorderActiveBrush;
+                    tbYears.Foreground = Tools.BorderActiveBrush;
                     tbYears.Tag = "active";
                 }
                 else

@@ -137,8 +137,7 @@ namespace AlleVo.SecondaryControls.Atelier
                 {
                     // The image is fetched locally first, and its path replaces the one the
                     // service returned.
-                    var imgPath = FileHelper.DownloadMaterialIfNotExists(item.ID);
-                    item.ImagePath = imgPath;
+                    item.ImagePath = FileHelper.DownloadMaterialIfNotExists(item.ID);
 
                     MaterialLineForPieces mp = new SecondaryControls.Atelier.MaterialLineForPieces(
                     item, SelectedThickness);

@@ -158,13 +158,11 @@ namespace AlleVo.SecondaryControls.Camera
             double actualHeight = source.RenderSize.Height;
             double actualWidth = source.RenderSize.Width;
 
-            double renderHeight = actualHeight;
-
             // Render current visual state to the Bitmap
             RenderTargetBitmap renderBitmap =
             new RenderTargetBitmap(
             (int)actualWidth, // Width
-            (int)renderHeight,// Height
+            (int)actualHeight,// Height
             96, // DpiX
             96, // DpiY
             PixelFormats.Pbgra32 // PixelFormat
@@ -251,8 +249,7 @@ namespace AlleVo.SecondaryControls.Camera
                 using (FileStream fileStream = new FileStream(TempImagePath, FileMode.Create))
                 {
                     PngBitmapEncoder pngEncoder = new PngBitmapEncoder();
-                    BitmapFrame wValue = BitmapFrame.Create(bitmap);
-                    pngEncoder.Frames.Add(wValue);
+                    pngEncoder.Frames.Add(BitmapFrame.Create(bitmap));
                     pngEncoder.Save(fileStream);
                 }
                 return true;

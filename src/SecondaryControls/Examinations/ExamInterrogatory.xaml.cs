@@ -86,8 +86,7 @@ namespace AlleVo.SecondaryControls.Examinations
         /// </summary>
         private void SaveExamComment()
         {
-            string s = this.txtComment.Text;
-            P7DataCenter.PodosatDataProvider.SetExamRemark(ExamType, CurrentExamID, s);
+            P7DataCenter.PodosatDataProvider.SetExamRemark(ExamType, CurrentExamID, this.txtComment.Text);
         }
         /// <summary>
         /// Rebuilds the item strip from scratch. It clears the unit and side toggles, lists the

@@ -97,7 +97,7 @@ namespace AlleVo.SecondaryControls.Mail
             MultiLanguageHelper.FillCombobox(cmbSSL, "ssl_options", CurrentLanguage, true, false);
             // A missing stored account shows the configuration panel and hides Send until a
             // configuration is saved.
-            CurrentConfig = PodosatDataProvider.GetMailConfig(); ;
+            CurrentConfig = PodosatDataProvider.GetMailConfig();
             if (CurrentConfig == null)
             {
                 grdConfig.Visibility = Visibility.Visible;

@@ -26,7 +26,7 @@ namespace AlleVo.SecondaryControls.Acte
 		public event ActeDetailLine.IncreasedEventHandler Increased;
 
 		public delegate void DecreasedEventHandler(object sender);
-		public event ActeDetailLine.IncreasedEventHandler Decreased;
+		public event ActeDetailLine.DecreasedEventHandler Decreased;
 
 		/// <summary>
 		/// Texts are filled on Loaded, so the line shows the detail as it was when built; a

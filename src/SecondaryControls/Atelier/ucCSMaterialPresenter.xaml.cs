@@ -95,9 +95,9 @@ public partial class ucCSMaterialPresenter
     /// The thickness tiles sit in brdThicknesses, which is Hidden unless this tile is Active. Only
     /// the active material can therefore report a thickness.
     /// </summary>
-    private void Tp_Selected(double sender)
+    private void Tp_Selected(double thickness)
     {
-        CurrentThickness = sender;
+        CurrentThickness = thickness;
         if (Validated != null)
         {
             Validated(this);

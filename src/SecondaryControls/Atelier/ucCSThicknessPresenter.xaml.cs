@@ -14,7 +14,7 @@ public partial class ucCSThicknessPresenter
     /// <summary>
     /// The handler receives the thickness value itself, not the control.
     /// </summary>
-    public delegate void SelectedEventHandler(double sender);
+    public delegate void SelectedEventHandler(double thickness);
 
     #endregion
     public ucCSThicknessPresenter(double thickness)

@@ -188,9 +188,9 @@ public partial class ucCorrectionMenu
     /// <summary>
     /// True rounds only the top corners, e.g. (6, 6, 0, 0). False rounds all four at 6.
     /// </summary>
-    private void SetCorners(bool allRounded)
+    private void SetCorners(bool topOnly)
     {
-        if (!allRounded)
+        if (!topOnly)
         {
             brdLayout.CornerRadius = new CornerRadius(6);
         }

@@ -101,9 +101,9 @@ public partial class ucFormPresenter
         // sibling in the parent panel must be a ucFormPresenter, or the cast throws.
         if (!Active)
         {
-            foreach (ucFormPresenter ucCSMaterialPresenter in (Parent as Panel).Children)
+            foreach (ucFormPresenter formPresenter in (Parent as Panel).Children)
             {
-                ucCSMaterialPresenter.Active = false;
+                formPresenter.Active = false;
             }
 
             Active = true;

@@ -134,18 +134,18 @@ namespace AlleVo.SecondaryControls.Camera
         /// </summary>
         private static void SelectedWebcamMonikerString_Changed(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            ucCamera scanner = sender as ucCamera;
+            ucCamera camera = sender as ucCamera;
 
-            if (scanner != null)
+            if (camera != null)
             {
                 string val = e.NewValue as string;
 
-                if (scanner.SelectedWebcam == null)
+                if (camera.SelectedWebcam == null)
                 {
-                    scanner.SelectedWebcam = new CapDevice("");
+                    camera.SelectedWebcam = new CapDevice("");
                 }
 
-                scanner.SelectedWebcam.MonikerString = val;
+                camera.SelectedWebcam.MonikerString = val;
             }
         }
 

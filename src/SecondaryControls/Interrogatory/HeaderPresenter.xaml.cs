@@ -59,11 +59,11 @@ namespace AlleVo.SecondaryControls.Interrogatory
                 }
             }
         }
-        public HeaderPresenter(string header, string colorCode)
+        public HeaderPresenter(string headerID, string colorCode)
         {
             this.InitializeComponent();
             this.ColorCode = colorCode;
-            this.CurrentHeader = PodosatDataProvider.GetInterrogatoryHeaderByID(header);
+            this.CurrentHeader = PodosatDataProvider.GetInterrogatoryHeaderByID(headerID);
             myTimer.Elapsed += new ElapsedEventHandler(MyTimer_Elapsed);
             this.sbSave = this.TryFindResource("sbSaved") as Storyboard;
 

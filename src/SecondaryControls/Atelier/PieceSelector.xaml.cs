@@ -255,22 +255,22 @@ namespace AlleVo.SecondaryControls.Atelier
             // is hidden in that case.
             if (lblSize.Text.StartsWith("T"))
             {
-                Int32 c = Int32.Parse(lblSize.Text.Substring(1));
-                Byte m = AvailableSizes.Max(ro => ro.Size_Size);
-                if (c < m)
+                Int32 size = Int32.Parse(lblSize.Text.Substring(1));
+                Byte max = AvailableSizes.Max(ro => ro.Size_Size);
+                if (size < max)
                 {
-                    c++;
-                    lblSize.Text = "T" + c.ToString();
+                    size++;
+                    lblSize.Text = "T" + size.ToString();
                 }
             }
             else
             {
-                Int32 x = Int32.Parse(lblSize.Text);
-                Byte m = AvailableSizes.Max(ro => ro.Size_Size);
-                if (x < m)
+                Int32 size = Int32.Parse(lblSize.Text);
+                Byte max = AvailableSizes.Max(ro => ro.Size_Size);
+                if (size < max)
                 {
-                    x++;
-                    lblSize.Text = x.ToString();
+                    size++;
+                    lblSize.Text = size.ToString();
                 }
             }
         }
@@ -279,16 +279,16 @@ namespace AlleVo.SecondaryControls.Atelier
         {
             if (lblSize.Text.StartsWith("T"))
             {
-                Int32 c = Int32.Parse(lblSize.Text.Substring(1));
+                Int32 size = Int32.Parse(lblSize.Text.Substring(1));
                 // The Count check guards Min, which throws on an empty list. Stepping down stops
                 // at the smallest available size, so label "38" with a minimum of 36 goes to "37".
                 if (AvailableSizes.Count > 0)
                 {
-                    Byte m = AvailableSizes.Min(ro => ro.Size_Size);
-                    if (c > m)
+                    Byte min = AvailableSizes.Min(ro => ro.Size_Size);
+                    if (size > min)
                     {
-                        c--;
-                        lblSize.Text = "T" + c.ToString();
+                        size--;
+                        lblSize.Text = "T" + size.ToString();
                     }
                 }
             }
@@ -296,12 +296,12 @@ namespace AlleVo.SecondaryControls.Atelier
             {
                 if (AvailableSizes.Count > 0)
                 {
-                    Int32 c = Int32.Parse(lblSize.Text);
-                    Byte m = AvailableSizes.Min(ro => ro.Size_Size);
-                    if (c > m)
+                    Int32 size = Int32.Parse(lblSize.Text);
+                    Byte min = AvailableSizes.Min(ro => ro.Size_Size);
+                    if (size > min)
                     {
-                        c--;
-                        lblSize.Text = c.ToString();
+                        size--;
+                        lblSize.Text = size.ToString();
                     }
                 }
                 

@@ -145,17 +145,17 @@ namespace AlleVo.SecondaryControls.Atelier
             if (txtSearch.Text.Length > 0)
             {
                 tbSearch.Visibility = Visibility.Hidden;
-                foreach (UIElement obj in spMaterials.Children)
+                foreach (UIElement line in spMaterials.Children)
                 {
                     // Plain substring match, case-insensitive only because both sides are
                     // lower-cased; hidden lines keep their space in the panel.
-                    if (obj.Uid.Contains(txtSearch.Text.ToLower()))
+                    if (line.Uid.Contains(txtSearch.Text.ToLower()))
                     {
-                        obj.Visibility = Visibility.Visible;
+                        line.Visibility = Visibility.Visible;
                     }
                     else
                     {
-                        obj.Visibility = Visibility.Hidden;
+                        line.Visibility = Visibility.Hidden;
                     }
                 }
             }
@@ -163,9 +163,9 @@ namespace AlleVo.SecondaryControls.Atelier
             {
                 // Empty text shows the placeholder again and every line.
                 tbSearch.Visibility = Visibility.Visible;
-                foreach (UIElement obj in spMaterials.Children)
+                foreach (UIElement line in spMaterials.Children)
                 {
-                    obj.Visibility = Visibility.Visible;
+                    line.Visibility = Visibility.Visible;
                 }
             }
         }

@@ -30,14 +30,14 @@ namespace AlleVo.SecondaryControls.Interrogatory
             // ticked or not, as the page's header buttons do: index n takes StaticColors[n], and
             // headers beyond that palette fall back to DodgerBlue. A line under a header unticked
             // later still finds it.
-            List<P7DataCenter.InterrogatoryHeader> columns = P7DataCenter.PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
-            P7DataCenter.InterrogatoryHeader r1 = columns.First(ro => ro.Inhe_ID == CurrentHeader.Inhe_ID);
-            string bc = "DodgerBlue";
-            if(columns.IndexOf(r1)<Tools.StaticColors.Count)
+            List<P7DataCenter.InterrogatoryHeader> headers = P7DataCenter.PodosatDataProvider.GetAllInterrogatoryHeaders(Tools.CurrentPrat.Prac_AgencyID);
+            P7DataCenter.InterrogatoryHeader header = headers.First(ro => ro.Inhe_ID == CurrentHeader.Inhe_ID);
+            string borderColor = "DodgerBlue";
+            if(headers.IndexOf(header)<Tools.StaticColors.Count)
             {
-                bc = Tools.StaticColors[columns.IndexOf(r1)];
+                borderColor = Tools.StaticColors[headers.IndexOf(header)];
             }
-            this.brdBorder.BorderBrush = new SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(bc));
+            this.brdBorder.BorderBrush = new SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(borderColor));
         }
 
         /// <summary>

@@ -136,13 +136,13 @@ namespace AlleVo.SecondaryControls
             // stacked lines share a single one-pixel edge. With a single child, index 0 wins and
             // it gets the full border.
             int indexOf = (this.Parent as Panel).Children.IndexOf(this);
-            int count = (this.Parent as Panel).Children.Count - 1;
+            int lastIndex = (this.Parent as Panel).Children.Count - 1;
             if (indexOf == 0)
             {
                 this.brdMain.BorderThickness = new Thickness(1);
                 this.brdMain.CornerRadius = new CornerRadius(6, 0, 0, 0);
             }
-            else if (indexOf == count)
+            else if (indexOf == lastIndex)
             {
                 this.brdMain.BorderThickness = new Thickness(1, 0, 1, 1);
                 this.brdMain.CornerRadius = new CornerRadius(0, 0, 0, 6);

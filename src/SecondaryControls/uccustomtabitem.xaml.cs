@@ -63,9 +63,9 @@ namespace AlleVo.SecondaryControls
             {
                 // Every tab in the parent is cleared, this one included, so exactly one stays
                 // active. The parent must be a Panel whose children are all ucCustomTabItem.
-                foreach (ucCustomTabItem ro in (this.Parent as Panel).Children)
+                foreach (ucCustomTabItem tab in (this.Parent as Panel).Children)
                 {
-                    ro.Active = false;
+                    tab.Active = false;
                 }
                 Active = true;
                 Clicked(this);

@@ -134,18 +134,18 @@ namespace AlleVo.SecondaryControls.Camera
         /// </summary>
         private static void SelectedWebcamMonikerString_Changed(DependencyObject sender, DependencyPropertyChangedEventArgs e)
         {
-            ucCamera scanner = sender as ucCamera;
+            ucCamera camera = sender as ucCamera;
 
-            if (scanner != null)
+            if (camera != null)
             {
                 string val = e.NewValue as string;
 
-                if (scanner.SelectedWebcam == null)
+                if (camera.SelectedWebcam == null)
                 {
-                    scanner.SelectedWebcam = new CapDevice("");
+                    camera.SelectedWebcam = new CapDevice("");
                 }
 
-                scanner.SelectedWebcam.MonikerString = val;
+                camera.SelectedWebcam.MonikerString = val;
             }
         }
 
@@ -158,13 +158,11 @@ namespace AlleVo.SecondaryControls.Camera
             double actualHeight = source.RenderSize.Height;
             double actualWidth = source.RenderSize.Width;
 
-            double renderHeight = actualHeight;
-
             // Render current visual state to the Bitmap
             RenderTargetBitmap renderBitmap =
             new RenderTargetBitmap(
             (int)actualWidth, // Width
-            (int)renderHeight,// Height
+            (int)actualHeight,// Height
             96, // DpiX
             96, // DpiY
             PixelFormats.Pbgra32 // PixelFormat
@@ -251,8 +249,7 @@ namespace AlleVo.SecondaryControls.Camera
                 using (FileStream fileStream = new FileStream(TempImagePath, FileMode.Create))
                 {
                     PngBitmapEncoder pngEncoder = new PngBitmapEncoder();
-                    BitmapFrame wValue = BitmapFrame.Create(bitmap);
-                    pngEncoder.Frames.Add(wValue);
+                    pngEncoder.Frames.Add(BitmapFrame.Create(bitmap));
                     pngEncoder.Save(fileStream);
                 }
                 return true;

@@ -67,9 +67,9 @@ public partial class PathologyPresenter : UserControl, IComponentConnector
     /// CurrentPathology is set before InitializeComponent so it is in place when Loaded runs. A
     /// null pathology makes Loaded open the control expanded for a new entry.
     /// </summary>
-    public PathologyPresenter(Pathology _pathologyID, bool readOnly = false)
+    public PathologyPresenter(Pathology _pathology, bool readOnly = false)
     {
-        CurrentPathology = _pathologyID;
+        CurrentPathology = _pathology;
         InitializeComponent();
         ReadOnly = readOnly;
         if (readOnly)
@@ -145,15 +145,15 @@ public partial class PathologyPresenter : UserControl, IComponentConnector
         {
             CurrentPathology.Path_UpdatedBy = Tools.CurrentPrat.Prac_ID;
             CurrentPathology.Path_UpdatedDate = DateTime.Now;
-            string text = PodosatDataProvider.DeletePathology(CurrentPathology, Tools.CurrentLanguage);
-            if (text == "success")
+            string message = PodosatDataProvider.DeletePathology(CurrentPathology, Tools.CurrentLanguage);
+            if (message == "success")
             {
                 (base.Parent as WrapPanel).Height -= 250.0;
                 (base.Parent as WrapPanel).Children.Remove(this);
             }
             else
             {
-                LogManager.TorravexMessageBox(text, "Gartelin", true);
+                LogManager.TorravexMessageBox(message, "Gartelin", true);
             }
         }
     }

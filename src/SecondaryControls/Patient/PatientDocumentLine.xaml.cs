@@ -100,13 +100,13 @@ public partial class PatientDocumentLine : UserControl, IComponentConnector
     {
         // Years run from the current one down to 1931, newest first, so SelectedIndex 0 is the
         // current year.
-        for (int num = DateTime.Now.Year; num > 1930; num--)
+        for (int year = DateTime.Now.Year; year > 1930; year--)
         {
-            cmbYear.Items.Add(new CustomItem(num.ToString(), num.ToString()));
+            cmbYear.Items.Add(new CustomItem(year.ToString(), year.ToString()));
         }
-        foreach (CaptionVM captionsByFamily in PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "months"))
+        foreach (CaptionVM month in PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "months"))
         {
-            CustomItem customItem = new CustomItem(captionsByFamily.Code, captionsByFamily.Display);
+            CustomItem customItem = new CustomItem(month.Code, month.Display);
             // Any non-empty caption shorter than three characters makes Substring throw; the
             // exception propagates out of the constructor.
             if (customItem.Display.Length > 0)

@@ -51,13 +51,13 @@ namespace AlleVo.SecondaryControls.Patient
                 cmbYear.Items.Add(new CustomItem(i.ToString(), i.ToString()));
             }
 
-            List<CaptionVM> l = PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "months");
-            List<CaptionVM> le = PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "EventType");
-            cmbType.ItemsSource = le;
+            List<CaptionVM> months = PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "months");
+            List<CaptionVM> eventTypes = PodosatDataProvider.GetCaptionsByFamily(Tools.CurrentLanguage, "EventType");
+            cmbType.ItemsSource = eventTypes;
 
             // Month captions are cut to their first three letters for display. The Code value is
             // what Event_Date is built from, so it must parse as a month number from 1 to 12.
-            foreach (CaptionVM capt in l)
+            foreach (CaptionVM capt in months)
             {
                 
                 CustomItem cust = new CustomItem(capt.Code, capt.Display);

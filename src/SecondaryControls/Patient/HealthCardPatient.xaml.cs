@@ -19,7 +19,7 @@ namespace AlleVo.SecondaryControls.Patient
 
 	public static readonly DependencyProperty PatientNameProperty = DependencyProperty.Register("PatientName", typeof(string), typeof(HealthCardPatient), new PropertyMetadata(""));
 
-	public static readonly DependencyProperty BirthDateNameProperty = DependencyProperty.Register("BirthDate", typeof(string), typeof(HealthCardPatient), new PropertyMetadata(""));
+	public static readonly DependencyProperty BirthDateProperty = DependencyProperty.Register("BirthDate", typeof(string), typeof(HealthCardPatient), new PropertyMetadata(""));
 
 	public P7DataCenter.Patient CardPatient
 	{
@@ -55,11 +55,11 @@ namespace AlleVo.SecondaryControls.Patient
 	{
 		get
 		{
-			return GetValue(BirthDateNameProperty) as string;
+			return GetValue(BirthDateProperty) as string;
 		}
 		set
 		{
-			SetValue(BirthDateNameProperty, value);
+			SetValue(BirthDateProperty, value);
 		}
 	}
 

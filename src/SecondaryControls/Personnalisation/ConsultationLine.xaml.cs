@@ -110,7 +110,7 @@ namespace AlleVo.SecondaryControls.Personnalisation
             {
 
                 // With no room selected, the literal "none" is stored as the room code.
-                AppointmentType _at = new AppointmentType{Apty_CreatedBy=Tools.CurrentPrat.Prac_ID,Apty_CreatedDate=DateTime.Now,Apty_Duration=Convert.ToInt16(_duration),Apty_ID=_id,Apty_Label=this.txtType.Text,Apty_RoomCode=(this.cmbSalle.SelectedValue!=null?this.cmbSalle.SelectedValue.ToString():"none")};
+                AppointmentType _at = new AppointmentType{Apty_CreatedBy=Tools.CurrentPrat.Prac_ID,Apty_CreatedDate=DateTime.Now,Apty_Duration=_duration,Apty_ID=_id,Apty_Label=this.txtType.Text,Apty_RoomCode=(this.cmbSalle.SelectedValue!=null?this.cmbSalle.SelectedValue.ToString():"none")};
                 _res = PodosatDataProvider.InsertAppointmentType(_at);
             }
             else // on met à jour
@@ -118,7 +118,7 @@ namespace AlleVo.SecondaryControls.Personnalisation
                 CurrentType.Apty_UpdatedBy = Tools.CurrentPrat.Prac_ID;
                 CurrentType.Apty_UpdatedDate = DateTime.Now;
                 CurrentType.Apty_Label = this.txtType.Text;
-                CurrentType.Apty_Duration = Convert.ToInt16(_duration);
+                CurrentType.Apty_Duration = _duration;
                 if (this.cmbSalle.SelectedValue != null)
                 {
                     CurrentType.Apty_RoomCode = this.cmbSalle.SelectedValue.ToString();

@@ -35,7 +35,7 @@ namespace AlleVo.SecondaryControls.Personnalisation {
             }
         }
 
-        public SolidColorBrush ActiveColor = new SolidColorBrush(Color.FromArgb((byte)255, 203, 205, 255));
+        public SolidColorBrush ActiveColor = new SolidColorBrush(Color.FromArgb(255, 203, 205, 255));
 
         public SolidColorBrush ActiveBorderColor = new SolidColorBrush(Color.FromArgb(255, 111, 93, 245));
 

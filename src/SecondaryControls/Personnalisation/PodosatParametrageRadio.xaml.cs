@@ -76,7 +76,7 @@ namespace AlleVo.SecondaryControls.Personnalisation
             CaptionFamily = family;
             ParameterName = parameterName;
             Code = code;
-            tbDisplay.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, code); ;
+            tbDisplay.Text = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, family, code);
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace AlleVo.SecondaryControls.Prescription
                 {
                     // Convert.ToInt16 throws OverflowException for values outside -32768..32767
                     // and rounds fractional values.
-                    this.CurrentPrescription.Prit_Quantity = (Int32)Convert.ToInt16(this.nuDays.Value);
+                    this.CurrentPrescription.Prit_Quantity = Convert.ToInt16(this.nuDays.Value);
                 }
                 this.CurrentPrescription.Prit_Unit = this.cmbUnit.SelectedValue.ToString();
                 this.CurrentPrescription.Pres_Way = this.cmbWay.SelectedValue.ToString();

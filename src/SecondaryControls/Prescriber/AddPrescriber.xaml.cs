@@ -25,12 +25,12 @@ namespace AlleVo.SecondaryControls.Prescriber
         {
             // Only one AddPrescriber among the sibling controls can be the main doctor. Every
             // other one is switched off before this control takes the button's state.
-            foreach (object obj in (this.Parent as Panel).Children)
+            foreach (object child in (this.Parent as Panel).Children)
             {
-                if (obj is AddPrescriber && (obj as AddPrescriber) != this)
+                if (child is AddPrescriber && (child as AddPrescriber) != this)
                 {
-                    (obj as AddPrescriber).MainDoctor = false;
-                    (obj as AddPrescriber).ptbMainDoctor.On = false;
+                    (child as AddPrescriber).MainDoctor = false;
+                    (child as AddPrescriber).ptbMainDoctor.On = false;
                 }
             }
             this.MainDoctor = this.ptbMainDoctor.On;
@@ -68,16 +68,16 @@ namespace AlleVo.SecondaryControls.Prescriber
             List<string> existingLinks = P7DataCenter.PodosatDataProvider.GetPrescriberLinksOfPatient(Tools.CurrentPatient.Pati_ID);
 
             //FILL OUT COMBOBOX : COMBOBOX HAS TO CONTAINS PRESCRIBERS WHICH ARE NOT ALREADY ADDED AS MAIN OR OTHER PRESCRIPTION
-            List<P7DataCenter.CustomClasses.CustomItem> LL = P7DataCenter.PodosatDataProvider.GetPrescribers(Tools.CurrentPrat.Prac_AgencyID, Tools.CurrentLanguage);
+            List<P7DataCenter.CustomClasses.CustomItem> prescribers = P7DataCenter.PodosatDataProvider.GetPrescribers(Tools.CurrentPrat.Prac_AgencyID, Tools.CurrentLanguage);
             // For a new row, prescribers already linked to the patient are left out. An existing
             // row keeps the full list so that its own prescriber can still be selected.
             if (String.IsNullOrEmpty(pres_ID))
             {
-                cmbProfessionelAddPrescriber.ItemsSource = LL.Where(ro => !existingLinks.Contains(ro.Value)).ToList();
+                cmbProfessionelAddPrescriber.ItemsSource = prescribers.Where(ro => !existingLinks.Contains(ro.Value)).ToList();
             }
             else
             {
-                cmbProfessionelAddPrescriber.ItemsSource = LL;
+                cmbProfessionelAddPrescriber.ItemsSource = prescribers;
             }
             // Selecting index 0 first acts as the default. For an existing link, SelectedValue
             // below overrides it.
@@ -142,10 +142,10 @@ namespace AlleVo.SecondaryControls.Prescriber
         {
             if ((sender as NewPrescriberWindow).DialogResult == true)
             {
-                List<P7DataCenter.CustomClasses.CustomItem> LL = P7DataCenter.PodosatDataProvider.GetPrescribers(Tools.CurrentPrat.Prac_AgencyID, Tools.CurrentLanguage);
+                List<P7DataCenter.CustomClasses.CustomItem> prescribers = P7DataCenter.PodosatDataProvider.GetPrescribers(Tools.CurrentPrat.Prac_AgencyID, Tools.CurrentLanguage);
                 // The list is reloaded unfiltered so that the newly created prescriber appears,
                 // and then it is selected by its ID.
-                this.cmbProfessionelAddPrescriber.ItemsSource = LL;
+                this.cmbProfessionelAddPrescriber.ItemsSource = prescribers;
                 this.cmbProfessionelAddPrescriber.SelectedValue = (sender as NewPrescriberWindow).CurrentPrescriberID;
             }
         }

@@ -14,11 +14,11 @@ namespace AlleVo.SecondaryControls.Prescription
         public PrescriptionHeader CurrentHeader { get; set; }
         public string ColorCode { get; set; }
 
-        public PrescriptionHeaderPresenter(string header, string colorCode)
+        public PrescriptionHeaderPresenter(string headerID, string colorCode)
         {
             InitializeComponent();
             this.ColorCode = colorCode;
-            this.CurrentHeader = PodosatDataProvider.GetPrescriptionHeaderByID(header);
+            this.CurrentHeader = PodosatDataProvider.GetPrescriptionHeaderByID(headerID);
         }
 
         private bool _active;

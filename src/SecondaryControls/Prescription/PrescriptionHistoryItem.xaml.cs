@@ -21,15 +21,15 @@ namespace AlleVo.SecondaryControls.Prescription
 
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
-            string temp = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "PrescriptionOf");
+            string caption = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "PrescriptionOf");
             // The visit date is always formatted day/month/year with a 24-hour time, whatever the
             // caption language.
-            this.tbInterrogatoryOf.Text = temp + " " + string.Format("{0:dd/MM/yyyy HH:mm}", this.CurrentAppointment.Appo_StartDate);
+            this.tbInterrogatoryOf.Text = caption + " " + string.Format("{0:dd/MM/yyyy HH:mm}", this.CurrentAppointment.Appo_StartDate);
 
-            temp = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "prescriptions");
+            caption = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "captions", "prescriptions");
             // Shows a count for the visit, fetched once on load and not updated if lines are
             // copied later.
-            this.tbSymptomes.Text = PodosatDataProvider.GetPrescriptionCount(this.CurrentAppointment.Appo_ID).ToString() + " " + temp;
+            this.tbSymptomes.Text = PodosatDataProvider.GetPrescriptionCount(this.CurrentAppointment.Appo_ID).ToString() + " " + caption;
         }
 
         private void imgRemove_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)

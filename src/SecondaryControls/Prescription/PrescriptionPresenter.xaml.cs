@@ -19,10 +19,10 @@ namespace AlleVo.SecondaryControls.Prescription
         public PrescriptionHeader CurrentHeader { get; set; }
         public Prescriptions CurrentPrescription { get; set; }
 
-        public PrescriptionPresenter(Prescriptions inter)
+        public PrescriptionPresenter(Prescriptions prescription)
         {
             this.InitializeComponent();
-            this.CurrentPrescription = inter;
+            this.CurrentPrescription = prescription;
             this.CurrentHeader = PodosatDataProvider.GetPrescriptionHeaderByID(CurrentPrescription.Pres_HeaderID);
             //----- FILL COMBOBOX AND TRANSLATE USERINTERFACE
             MultiLanguageHelper.FillCombobox(this.cmbUnit, "Pres_Unit", "", true, false);
@@ -50,9 +50,9 @@ namespace AlleVo.SecondaryControls.Prescription
             if (Convert.ToBoolean(this.CurrentPrescription.Pres_WhenHurts))
                 this.chkWhenHurts.IsChecked = true;
             this.tbDisplay.Text = GetDisplay();
-            List<P7DataCenter.PrescriptionHeader> ll = P7DataCenter.PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
+            List<P7DataCenter.PrescriptionHeader> headers = P7DataCenter.PodosatDataProvider.GetPrescriptionHeaders(Tools.CurrentPrat.Prac_AgencyID);
             // First throws if the current header is not among the agency's headers.
-            P7DataCenter.PrescriptionHeader header = ll.First(ro =>
+            P7DataCenter.PrescriptionHeader header = headers.First(ro =>
             {
                 return ro.Prhe_ID == CurrentHeader.Prhe_ID;
             });
@@ -60,9 +60,9 @@ namespace AlleVo.SecondaryControls.Prescription
                // The header's position in the agency's header list picks its colour from
                // Tools.StaticColors, so a given header keeps the same border colour wherever it
                // appears. Positions past the end of that list fall back to DodgerBlue.
-               if (ll.IndexOf(header) < Tools.StaticColors.Count)
+               if (headers.IndexOf(header) < Tools.StaticColors.Count)
             {
-                   color = Tools.StaticColors[ll.IndexOf(header)];
+                   color = Tools.StaticColors[headers.IndexOf(header)];
                }
             this.brdBorder.BorderBrush = new SolidColorBrush((Color)System.Windows.Media.ColorConverter.ConvertFromString(color));
         }

@@ -130,7 +130,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
                 Active = true;
                 if (this.Mode == EPChildPresenter.DisplayMode.Tight)
                 {
-                    GetQuestions();
+                    GetAnswers();
                 }
             }
             else
@@ -143,7 +143,7 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         /// Answers are reloaded on every expansion, so the list reflects the latest stored choice
         /// for the current appointment.
         /// </summary>
-        private void GetQuestions()
+        private void GetAnswers()
         {
             wpChildren.Children.Clear();
             foreach (EpAnswerVM child in PodosatDataProvider.GetEpAnswers(Tools.CurrentLanguage, this.CurrentQuestion.Preq_ID, Tools.CurrentAppointment.Appo_ID))

@@ -65,14 +65,14 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
             List<EpHeaderVM> headers = PodosatDataProvider.GetEPHeaders(Tools.CurrentLanguage, Tools.CurrentAppointment.Appo_ID);
             // First throws InvalidOperationException if no header of the current appointment
             // matches HeaderID.
-            var first = headers.First(ro => ro.Preh_ID == CurrentResult.HeaderID);
+            var header = headers.First(ro => ro.Preh_ID == CurrentResult.HeaderID);
             string color = "DodgerBlue";
             // Colour follows the header's position. For example, index 2 takes StaticColors[2],
             // and positions past the list fall back to DodgerBlue. Entries must be strings
             // ColorConverter can parse.
-            if (headers.IndexOf(first) < Tools.StaticColors.Count)
+            if (headers.IndexOf(header) < Tools.StaticColors.Count)
             {
-                color = Tools.StaticColors[headers.IndexOf(first)];
+                color = Tools.StaticColors[headers.IndexOf(header)];
             }
 
             brdBorder.BorderBrush = new SolidColorBrush((Color)ColorConverter.ConvertFromString(color));

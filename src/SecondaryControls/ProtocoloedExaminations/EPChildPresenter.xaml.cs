@@ -112,9 +112,9 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         /// Copies the chosen answer's score onto the selected question, then tells listeners to
         /// recompute totals.
         /// </summary>
-        private void Ap_Click(object sender, bool r)
+        private void Ap_Click(object sender, bool remove)
         {
-            this.CurrentQuestionPresenter.CurrentQuestion.Score = r ? null : (sender as AnswerPresenter).CurrentAnswer.Prpa_Score;
+            this.CurrentQuestionPresenter.CurrentQuestion.Score = remove ? null : (sender as AnswerPresenter).CurrentAnswer.Prpa_Score;
             this.CurrentQuestionPresenter.tbScore.Text = this.CurrentQuestionPresenter.CurrentQuestion.Score.ToString();
             if (ScoreChanged != null)
             {

@@ -70,11 +70,11 @@ namespace AlleVo.SecondaryControls.ZalsatiaReportControls
             // Panel.
             if (!Active)
             {
-                foreach (object obj in (this.Parent as Panel).Children)
+                foreach (object child in (this.Parent as Panel).Children)
                 {
-                    if (obj is ReportButton)
+                    if (child is ReportButton)
                     {
-                        (obj as ReportButton).Active = false;
+                        (child as ReportButton).Active = false;
                     }
                 }
                 Active = true;

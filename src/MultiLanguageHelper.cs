@@ -239,9 +239,9 @@ namespace AlleVo
                     }
                 }
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                PodosatLogManager.LogManager.ParseError(x, "InitialiseUserInterface_" + Screen, false);
+                PodosatLogManager.LogManager.ParseError(ex, "InitialiseUserInterface_" + Screen, false);
             }
         }
 
@@ -299,9 +299,9 @@ namespace AlleVo
                 else
                     combo.SelectedValue = value;
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                PodosatLogManager.LogManager.ParseError(x, "FillCombobox", false);
+                PodosatLogManager.LogManager.ParseError(ex, "FillCombobox", false);
             }
         }
     
@@ -329,9 +329,9 @@ namespace AlleVo
                 combo.SelectedValuePath = "Code";
                 combo.DisplayMemberPath = "Display";
             }
-            catch (Exception x)
+            catch (Exception ex)
             {
-                PodosatLogManager.LogManager.ParseError(x, "FillCombobox", false);
+                PodosatLogManager.LogManager.ParseError(ex, "FillCombobox", false);
             }
         }
 

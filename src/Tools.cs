@@ -453,8 +453,7 @@ namespace AlleVo
                 if (cc != null)
                 {
                     brdIndicator.Background = new SolidColorBrush((Color)ColorConverter.ConvertFromString(cc.Capt_Tag));
-                    String todisplay = MultiLanguageHelper.GetCaption(CaptionList, "IMC-Result", tag);
-                    ToolTipService.SetToolTip(brdIndicator, todisplay);
+                    ToolTipService.SetToolTip(brdIndicator, MultiLanguageHelper.GetCaption(CaptionList, "IMC-Result", tag));
                 }
             }
             else

@@ -21,8 +21,7 @@ namespace AlleVo.Helpers
 		public static string DownloadSTLIfNotExists(string treeDRoot, string pieceName, string sexe = "")
 		{
 			// treeDRoot must end with a separator, since paths are built by plain concatenation.
-			var treeDPath = "CorrectionsFor2D";
-			var path = treeDRoot + "3DFiles\\" + treeDPath + "\\";
+			var path = treeDRoot + "3DFiles\\CorrectionsFor2D\\";
 			if (!Directory.Exists(path))
 				Directory.CreateDirectory(path);
 

@@ -106,10 +106,10 @@ namespace AlleVo.SecondaryControls
         {
             // Assumes the parent is a Panel; clearing every sibling first leaves exactly one
             // active line.
-            foreach (object o in (this.Parent as Panel).Children)
+            foreach (object child in (this.Parent as Panel).Children)
             {
-                if (o is ActeLine)
-                    (o as ActeLine).Active = false;
+                if (child is ActeLine)
+                    (child as ActeLine).Active = false;
             }
             this.Active = true;
             if (this.Validated != null)

@@ -319,11 +319,11 @@ namespace AlleVo.SecondaryControls.ContentManager
         /// </summary>
         private void Clear()
         {
-            foreach (object o in grdTranslation.Children)
+            foreach (object child in grdTranslation.Children)
             {
-                if (o is TextBox)
+                if (child is TextBox)
                 {
-                    (o as TextBox).Text = "";
+                    (child as TextBox).Text = "";
                 }
             }
         }

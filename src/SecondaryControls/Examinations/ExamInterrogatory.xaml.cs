@@ -153,11 +153,11 @@ namespace AlleVo.SecondaryControls.Examinations
         private void CheckMultiSelect()
         {
             int count = 0;
-            foreach (object o in wpItems.Children)
+            foreach (object child in wpItems.Children)
             {
-                if (o is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
+                if (child is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
                 {
-                    if ((o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
+                    if ((child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
                     {
                         count++;
                     }
@@ -232,11 +232,11 @@ namespace AlleVo.SecondaryControls.Examinations
                 if (Saved != null)
                 {
                     Saved(this);
-                    foreach (object o in wpItems.Children)
+                    foreach (object child in wpItems.Children)
                     {
-                        if (o is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
+                        if (child is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
                         {
-                            (o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active = false;
+                            (child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active = false;
                         }
                     }
                     // The grid is forced visible here, but the CheckMultiSelect call at the end
@@ -271,13 +271,13 @@ namespace AlleVo.SecondaryControls.Examinations
             if (grdPhrase.Visibility == Visibility.Visible)
             {
                 ChildPresenter active = null;
-                foreach (object o in wpItems.Children)
+                foreach (object child in wpItems.Children)
                 {
-                    if (o is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
+                    if (child is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
                     {
-                        if ((o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
+                        if ((child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
                         {
-                            active = o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter;
+                            active = child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter;
                             break;
                         }
                     }
@@ -369,19 +369,19 @@ namespace AlleVo.SecondaryControls.Examinations
             }
             else
             {
-                foreach (object o in wpItems.Children)
+                foreach (object child in wpItems.Children)
                 {
-                    if (o is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
+                    if (child is AlleVo.SecondaryControls.Interrogatory.ChildPresenter)
                     {
-                        if ((o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
+                        if ((child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).Active)
                         {
                             if (s.Length > 0)
                             {
-                                s = s + "\n" + (o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).DisplayText;
+                                s = s + "\n" + (child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).DisplayText;
                             }
                             else
                             {
-                                s = (o as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).DisplayText;
+                                s = (child as AlleVo.SecondaryControls.Interrogatory.ChildPresenter).DisplayText;
                             }
                         }
                     }

@@ -102,10 +102,10 @@ namespace AlleVo.SecondaryControls.Interrogatory
         private void btnSave_Click(object sender, RoutedEventArgs e)
         {
             List<string> items = new List<string>();
-            foreach (object o in this.wpItems.Children)
+            foreach (object child in this.wpItems.Children)
             {
-                if (o is ChildPresenter && (o as ChildPresenter).Active)
-                    items.Add((o as ChildPresenter).DisplayText);
+                if (child is ChildPresenter && (child as ChildPresenter).Active)
+                    items.Add((child as ChildPresenter).DisplayText);
             }
             string phrase = string.Join(", ", items);
             if (this.txtComment.Text.Length > 0)

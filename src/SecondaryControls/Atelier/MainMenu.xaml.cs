@@ -41,9 +41,9 @@ namespace AlleVo.SecondaryControls.Atelier
                 if(item.Name == buttonName)
                 {
                     MenuClick?.Invoke(item);
-                    foreach (var gchild in (item.Parent as Panel).Children)
+                    foreach (var sibling in (item.Parent as Panel).Children)
                     {
-                        (gchild as Examinations.MenuItem).On = false;
+                        (sibling as Examinations.MenuItem).On = false;
                     }
                     item.On = true;
                     break;

@@ -40,18 +40,18 @@ namespace AlleVo.SecondaryControls.Examinations
             int counter = 0;
             // Each child of spImages is a Border added on load, so the cast holds as long as
             // nothing else is added to the panel.
-            foreach (Border tempBorder in spImages.Children)
+            foreach (Border thumbnail in spImages.Children)
             {
-                if (tempBorder.Uid == "active")
+                if (thumbnail.Uid == "active")
                 {
                     if (counter == 0)
                     {
                         // Tag holds the full snapshot file path set when the thumbnail was built.
-                        FirstImagePath = tempBorder.Tag.ToString();
+                        FirstImagePath = thumbnail.Tag.ToString();
                     }
                     else
                     {
-                        SecondImagePath = tempBorder.Tag.ToString();
+                        SecondImagePath = thumbnail.Tag.ToString();
                     }
                     counter++;
                     if (counter == 2)

@@ -95,17 +95,16 @@ namespace AlleVo.SecondaryControls.Examinations
                     brdLeft.Background = activeBrush;
                     if (!string.IsNullOrEmpty(GroupNameCode))
                     {
-                        var tempPanel = (Parent as Panel);
-                        foreach (var tempChild in tempPanel.Children)
+                        foreach (var sibling in (Parent as Panel).Children)
                         {
-                            if (tempChild is ucLeftRight)
+                            if (sibling is ucLeftRight)
                             {
                                 // Comparing DisplayCode skips this control itself, and also any
                                 // sibling sharing its code. A sibling set to false runs its own
                                 // CheckTextStatus and may clear its note.
-                                if ((tempChild as ucLeftRight).DisplayCode != DisplayCode)
+                                if ((sibling as ucLeftRight).DisplayCode != DisplayCode)
                                 {
-                                    (tempChild as ucLeftRight).LeftActive = false;
+                                    (sibling as ucLeftRight).LeftActive = false;
                                 }
                             }
                         }
@@ -168,14 +167,13 @@ namespace AlleVo.SecondaryControls.Examinations
                     imgRightActive.Visibility = Visibility.Visible;
                     if (!string.IsNullOrEmpty(GroupNameCode))
                     {
-                        var tempPanel = (Parent as Panel);
-                        foreach (var tempChild in tempPanel.Children)
+                        foreach (var sibling in (Parent as Panel).Children)
                         {
-                            if (tempChild is ucLeftRight)
+                            if (sibling is ucLeftRight)
                             {
-                                if ((tempChild as ucLeftRight).DisplayCode != DisplayCode)
+                                if ((sibling as ucLeftRight).DisplayCode != DisplayCode)
                                 {
-                                    (tempChild as ucLeftRight).RightActive = false;
+                                    (sibling as ucLeftRight).RightActive = false;
                                 }
                             }
                         }

@@ -10,7 +10,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
         System.Windows.Media.SolidColorBrush
         activeBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(203, 205, 255));
         System.Windows.Media.SolidColorBrush
-       activeTextColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(138, 142, 150));
+       inactiveTextColor = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Color.FromRgb(138, 142, 150));
         bool _on;
         public P7DataCenter.InterrogatoryHeader Header { get; set; }
         /// <summary>
@@ -52,7 +52,7 @@ namespace AlleVo.SecondaryControls.Interrogatory
                     else
                     {
                         brdHeader.Background = new SolidColorBrush(Colors.White);
-                        tbHeader.Foreground = this.activeTextColor;
+                        tbHeader.Foreground = this.inactiveTextColor;
                         grdPhraser.Visibility = System.Windows.Visibility.Collapsed;
                         imgUpDown.RenderTransform = null;
                     }

@@ -16,11 +16,11 @@ namespace AlleVo.SecondaryControls.Examinations
         /// Registered under the CLR property name GroupNameCode, so bindings and styles find it;
         /// the getter reads through this field.
         /// </summary>
-        public static readonly DependencyProperty GroupNameProperty = DependencyProperty.Register("GroupNameCode", typeof(string), typeof(ucLeftRight));
+        public static readonly DependencyProperty GroupNameCodeProperty = DependencyProperty.Register("GroupNameCode", typeof(string), typeof(ucLeftRight));
         public string GroupNameCode
         {
-            get { return (string)GetValue(GroupNameProperty); }
-            set { SetValue(GroupNameProperty, value); }
+            get { return (string)GetValue(GroupNameCodeProperty); }
+            set { SetValue(GroupNameCodeProperty, value); }
         }
         /// <summary>
         /// Also registered under its CLR property name, DisplayCode.

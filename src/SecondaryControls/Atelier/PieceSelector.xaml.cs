@@ -164,19 +164,19 @@ namespace AlleVo.SecondaryControls.Atelier
             var mats = sc.GetMaterialsOfPieceBythickness(CurrentPiece.PieceID, SelectedThickness.Value);
             if(mats != null)
             {
-                var mats2 = mats.Select(ro => new MaterialVM 
+                var materials = mats.Select(ro => new MaterialVM 
                 {
                     Hardness = ro.Hardness, ID = ro.MaterialID, ImagePath = ro.ImagePath, MaterialRef = ro.MaterialRef, 
                     Name = ro.MaterialName,  SelectedThickness = SelectedThickness.Value
                 }).ToList();
-                foreach (var mat in mats2)
+                foreach (var mat in materials)
                 {
                     MaterialLineForPieces mp = new MaterialLineForPieces(mat, SelectedThickness);
                     mp.Selected += new MaterialLineForPieces.SelectedEventHandler(Mp_Selected);
                     spMaterials.Children.Add(mp);
                     // When exactly one material is compatible it is selected automatically, so the
                     // buttons become usable without a click.
-                    if (mats2.Count == 1)
+                    if (materials.Count == 1)
                     {
                         Mp_Selected(mp);
                         mp.Active = true;

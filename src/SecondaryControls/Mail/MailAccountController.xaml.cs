@@ -199,8 +199,7 @@ namespace AlleVo.SecondaryControls.Mail
                 if (res== "ok")
                 {
                     imgSuccess.Visibility = Visibility.Visible;
-                    string message = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "smtp-success-message");
-                    lblTestResult.Content = message;
+                    lblTestResult.Content = PodosatDataProvider.GetCaptionByFamilyAndCode(Tools.CurrentLanguage, "messages", "smtp-success-message");
                 }
                 else
                 {

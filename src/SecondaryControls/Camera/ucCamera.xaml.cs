@@ -138,14 +138,14 @@ namespace AlleVo.SecondaryControls.Camera
 
             if (camera != null)
             {
-                string val = e.NewValue as string;
+                string moniker = e.NewValue as string;
 
                 if (camera.SelectedWebcam == null)
                 {
                     camera.SelectedWebcam = new CapDevice("");
                 }
 
-                camera.SelectedWebcam.MonikerString = val;
+                camera.SelectedWebcam.MonikerString = moniker;
             }
         }
 

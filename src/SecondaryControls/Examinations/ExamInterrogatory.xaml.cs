@@ -103,9 +103,9 @@ namespace AlleVo.SecondaryControls.Examinations
                 wpItems.Children.Clear();
 
 
-                foreach (P7DataCenter.InterrogatoryChild pic in P7DataCenter.PodosatDataProvider.GetInterrogatoryChildren(CurrentHeader.Inhe_ID, Tools.CurrentPrat.Prac_ID))
+                foreach (P7DataCenter.InterrogatoryChild item in P7DataCenter.PodosatDataProvider.GetInterrogatoryChildren(CurrentHeader.Inhe_ID, Tools.CurrentPrat.Prac_ID))
                 {
-                    ChildPresenter cp = new AlleVo.SecondaryControls.Interrogatory.ChildPresenter("orange", pic);
+                    ChildPresenter cp = new AlleVo.SecondaryControls.Interrogatory.ChildPresenter("orange", item);
                     cp.Click += Cp_Click;
                     wpItems.Children.Add(cp);
                 }

@@ -28,8 +28,8 @@ namespace AlleVo.SecondaryControls.Personnalisation
         /// </summary>
         private void txtDuration_TextChanged(object sender, TextChangedEventArgs e)
         {
-            int _tmp;
-            if (!int.TryParse(this.txtDuration.Text, out _tmp))
+            int _duration;
+            if (!int.TryParse(this.txtDuration.Text, out _duration))
             {
                 this.txtDuration.Text = "";
             }

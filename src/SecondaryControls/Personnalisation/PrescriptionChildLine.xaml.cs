@@ -107,18 +107,18 @@ namespace AlleVo.SecondaryControls.Personnalisation
         {
             // The border depends on position. The first line has a full border and a rounded
             // top-left corner, the last has no top border and a rounded bottom-left corner, and
-            // the middle lines have square corners. With a single line, index 0 equals items 0 and
+            // the middle lines have square corners. With a single line, index 0 equals last 0 and
             // the first branch wins. The style is set once at load and is not refreshed when a
             // sibling is removed.
             int index = ((Panel)this.Parent).Children.IndexOf(this);
-            int items = ((Panel)this.Parent).Children.Count - 1;
+            int last = ((Panel)this.Parent).Children.Count - 1;
 
             if (index == 0)  //premier
             {
                 brdMain.BorderThickness = new Thickness(1);
                 brdMain.CornerRadius = new CornerRadius(6, 0, 0, 0);
             }
-            else if (index == items)  //dernier et plusieurs
+            else if (index == last)  //dernier et plusieurs
             {
                 brdMain.BorderThickness = new Thickness(1, 0, 1, 1);
                 brdMain.CornerRadius = new CornerRadius(0, 0, 0, 6);

@@ -114,14 +114,14 @@ namespace AlleVo.SecondaryControls.Personnalisation
             // Same positional styling as the child lines: the first line wins when it is also the
             // last, and the style is fixed at load.
             int index = ((Panel)this.Parent).Children.IndexOf(this);
-            int items = ((Panel)this.Parent).Children.Count - 1;
+            int last = ((Panel)this.Parent).Children.Count - 1;
 
             if (index == 0)  //premier
             {
                 brdMain.BorderThickness = new Thickness(1);
                 brdMain.CornerRadius = new CornerRadius(6, 0, 0, 0);
             }
-            else if (index == items)  //dernier et plusieurs
+            else if (index == last)  //dernier et plusieurs
             {
                 brdMain.BorderThickness = new Thickness(1, 0, 1, 1);
                 brdMain.CornerRadius = new CornerRadius(0, 0, 0, 6);

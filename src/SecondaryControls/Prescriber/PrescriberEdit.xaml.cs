@@ -66,7 +66,7 @@ namespace AlleVo.SecondaryControls.Prescriber
         /// <summary>
         /// Fills the controls with the current prescriber.
         /// </summary>
-        private void LoadPractitioner()
+        private void LoadPrescriber()
         {
             // Called only from the first Loaded, after the combo boxes are filled, so the
             // SelectedValue assignments below have items to match.
@@ -148,7 +148,7 @@ namespace AlleVo.SecondaryControls.Prescriber
 
                 if (this.CurrentPrescriber != null)
                 {
-                    this.LoadPractitioner();
+                    this.LoadPrescriber();
                 }
 
                 this.loaded = true;

@@ -80,9 +80,9 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
             spQuestions.Children.Clear();
             wpAnswers.Children.Clear();
             CurrentQuestionPresenter = null;
-            foreach (EpQuestionVM child in PodosatDataProvider.GetEpQuestions(Tools.CurrentLanguage, this.CurrentChild.Prec_ID, Tools.CurrentAppointment.Appo_ID))
+            foreach (EpQuestionVM question in PodosatDataProvider.GetEpQuestions(Tools.CurrentLanguage, this.CurrentChild.Prec_ID, Tools.CurrentAppointment.Appo_ID))
             {
-                QuestionPresenter qp = new QuestionPresenter(child, Mode);
+                QuestionPresenter qp = new QuestionPresenter(question, Mode);
                 qp.ScoreChanged += Qp_ScoreChanged;
                 qp.Click += Qp_Click;
                 spQuestions.Children.Add(qp);
@@ -100,9 +100,9 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
         private void GetAnswers(string questionID)
         {
             wpAnswers.Children.Clear();
-            foreach (EpAnswerVM child in PodosatDataProvider.GetEpAnswers(Tools.CurrentLanguage, questionID, Tools.CurrentAppointment.Appo_ID))
+            foreach (EpAnswerVM answer in PodosatDataProvider.GetEpAnswers(Tools.CurrentLanguage, questionID, Tools.CurrentAppointment.Appo_ID))
             {
-                AnswerPresenter ap = new AnswerPresenter(child);
+                AnswerPresenter ap = new AnswerPresenter(answer);
                 ap.Click += Ap_Click;
                 wpAnswers.Children.Add(ap);
             }

@@ -69,9 +69,9 @@ namespace AlleVo.SecondaryControls.ProtocoloedExaminations
             {
                 // Siblings are only recoloured here, and their stored answers are not removed by
                 // this loop. The parent must be a Panel whose children are all AnswerPresenter.
-                foreach (AnswerPresenter ro in (this.Parent as Panel).Children)
+                foreach (AnswerPresenter sibling in (this.Parent as Panel).Children)
                 {
-                    if (ro != this) { ro.Active = false; }
+                    if (sibling != this) { sibling.Active = false; }
                 }
 
                 Active = true;

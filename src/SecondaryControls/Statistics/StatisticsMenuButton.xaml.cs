@@ -110,9 +110,9 @@ namespace AlleVo.SecondaryControls.Statistics
             if (Click != null && !On)
             {
                 // The parent must be a Panel whose children are all StatisticsMenuButton.
-                foreach (StatisticsMenuButton ro in (this.Parent as Panel).Children)
+                foreach (StatisticsMenuButton sibling in (this.Parent as Panel).Children)
                 {
-                    ro.On = false;
+                    sibling.On = false;
                 }
                 On = true;
                 // Click is raised after On is set, so handlers see this button as the selected

@@ -46,9 +46,9 @@ namespace AlleVo.SecondaryControls.ZalsatiaReportControls
             var items = PodosatDataProvider.GetFieldsOfModul(subModul.ID, Tools.CurrentLanguage);
             foreach (ReportItemVM item in items)
             {
-                var sm = new ReportFieldItem(item);
-                sm.Clicked += new ReportFieldItem.ClickedEventHandler(Rfi_Clicked);
-                spItems.Children.Add(sm);
+                var rfi = new ReportFieldItem(item);
+                rfi.Clicked += new ReportFieldItem.ClickedEventHandler(Rfi_Clicked);
+                spItems.Children.Add(rfi);
             }
         }
 

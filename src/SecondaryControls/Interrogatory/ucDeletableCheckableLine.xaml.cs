@@ -43,14 +43,14 @@ namespace AlleVo.SecondaryControls.Interrogatory
         private void UserControl_Loaded(object sender, RoutedEventArgs e)
         {
             int index = ((Panel)this.Parent).Children.IndexOf(this);
-            int items = ((Panel)this.Parent).Children.Count - 1;
+            int last = ((Panel)this.Parent).Children.Count - 1;
 
             if (index == 0)  //premier
             {
                 brdMain.BorderThickness = new Thickness(1);
                 brdMain.CornerRadius = new CornerRadius(6, 0, 0, 0);
             }
-            else if (index == items)  //dernier et plusieurs
+            else if (index == last)  //dernier et plusieurs
             {
                 brdMain.BorderThickness = new Thickness(1, 0, 1, 1);
                 brdMain.CornerRadius = new CornerRadius(0, 0, 0, 6);

@@ -40,7 +40,7 @@ namespace AlleVo.SecondaryControls.Acte
 
 			// Total is quantity times unit price including tax, e.g. 3 x 12.50 gives 37.50; a null
 			// price leaves the total empty.
-			this.tbPrice.Text = string.Format("{0:N2}", ((decimal?)CurrentDetail.Acde_Quantity) * CurrentDetail.Acde_TTC) + " €";
+			this.tbPrice.Text = string.Format("{0:N2}", CurrentDetail.Acde_Quantity * CurrentDetail.Acde_TTC) + " €";
 		}
 
 		private void imgDelete_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
